@@ -1,0 +1,55 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace BelveTro.ControlPanel.FireLogMonitor
+{
+	/// <summary>
+	/// Summary description for LokacijeDirektorijaForm.
+	/// </summary>
+	public class LokacijeDirektorijaForm : PanelBaseForm
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// This form adds no controls or handlers of its own. InitializeComponent sets only size,
+		/// name and title, so the screen shows what PanelBaseForm provides.
+		/// </summary>
+		public LokacijeDirektorijaForm()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(704, 468);
+			this.Name = "LokacijeDirektorijaForm";
+			this.Text = "RDS & Web - Lokacije direktorija";
+		}
+		#endregion
+	}
+}
