@@ -24,7 +24,7 @@ namespace BelveTro.XmlIme
             // da se odreze dio s pathom ukoliko je i Filename zadan s pathom
             SI.Filename = FileNameManipulation.GetSongFileNameWithoutExtensionAndPath(SI.Filename);
             // stavljamo path koji pokazuje da je filename relativni, odnosno da se računa relativno u odnosu na lokaciju primarnog fajla
-            SI.Filename = Path.GetDirectoryName(strFileName) + @"\" + SI.Filename;
+            SI.Filename = Path.Combine(Path.GetDirectoryName(strFileName), SI.Filename);
             // Applies the same limit as the database saver, so Length plus LogicalStart never
             // exceeds LogicalEnd.
             if (SI.Length.Duration + SI.LogicalStart.Duration > SI.LogicalEnd.Duration)
