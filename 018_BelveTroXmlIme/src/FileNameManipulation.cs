@@ -43,14 +43,14 @@ namespace BelveTro.XmlIme
 				strPath = strServerPath.Trim();
 			if (strDirectory.Trim() != "")
 			{
-				strPath += "\\";
+				strPath += Path.DirectorySeparatorChar;
 				strPath += strDirectory.Trim();
 			}
 			// Only trailing blanks are cut from the file name, so leading blanks in the stored
 			// name stay part of the path.
 			if (strFileName.TrimEnd() != "")
 			{
-				strPath += "\\";
+				strPath += Path.DirectorySeparatorChar;
 				strPath += strFileName.TrimEnd();
 			}
 

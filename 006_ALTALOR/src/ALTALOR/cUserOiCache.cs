@@ -62,16 +62,16 @@ namespace ALTALOR
 
 			retVal.CachedGroups = _cachedGroups;
 
-			foreach(string additRight in _AdditionalRights)
-			{
-				s = new StringBuilder(additRight).ToString();
-				retVal.AddAdditionalRight(s);
-			}
-
 			foreach(string addRole in _AdditionalRoles)
 			{
 				s = new StringBuilder(addRole).ToString();
 				retVal.AddAdditionalRole(s);
+			}
+
+			foreach(string additRight in _AdditionalRights)
+			{
+				s = new StringBuilder(additRight).ToString();
+				retVal.AddAdditionalRight(s);
 			}
 
 			foreach(string explicitDeny in _ExplicitDenys)
