@@ -78,6 +78,18 @@ CREATE TABLE STAVKA_SINOPSIS (
 	PlayItemID INT
 );
 
+-- Deleting a plan item deletes its programme lists, and deleting a list its songs, as the
+-- relationships cascade (the delete questions of the time-plan editor and the calendar say so).
+CREATE TRIGGER TERMINSKI_PLAN_Cascade AFTER DELETE ON TERMINSKI_PLAN
+BEGIN
+	DELETE FROM SINOPSIS WHERE TermPlanID = OLD.TermPlanStavkaID;
+END;
+
+CREATE TRIGGER SINOPSIS_Cascade AFTER DELETE ON SINOPSIS
+BEGIN
+	DELETE FROM STAVKA_SINOPSIS WHERE SinopsisID = OLD.SinopsisID;
+END;
+
 -- The song library. KategorijaID -1 marks a deleted song. Duzina and DuzinaMsec split the length
 -- (seconds and milliseconds); Pocetak (s) is where the vocals start; StartCue and EndCue (s) the
 -- part that is played; Zavrsetak how the song ends (one letter). The file is
@@ -242,8 +254,8 @@ SELECT date(SINOPSIS.Datum) || ' ' || time(TERMINSKI_PLAN.PocetnoVrijeme) AS Sin
 	LIBRARY.KategorijaID, KATEGORIJA.Naziv AS CategoryName,
 	LIBRARY.Duzina + LIBRARY.DuzinaMsec / 1000.0 AS DuzinaSec,
 	LIBRARY.StartCue, LIBRARY.EndCue, LIBRARY.Pocetak, LIBRARY.Zavrsetak,
-	LIBRARY.ServerPath || CASE WHEN LIBRARY.Directory IS NULL OR LIBRARY.Directory = '' THEN '' ELSE '\' || LIBRARY.Directory END
-		|| '\' || LIBRARY.FileName AS PathName
+	LIBRARY.ServerPath || CASE WHEN LIBRARY.Directory IS NULL OR LIBRARY.Directory = '' THEN '' ELSE '/' || LIBRARY.Directory END
+		|| '/' || LIBRARY.FileName AS PathName
 FROM (((STAVKA_SINOPSIS INNER JOIN SINOPSIS ON STAVKA_SINOPSIS.SinopsisID = SINOPSIS.SinopsisID)
 	INNER JOIN TERMINSKI_PLAN ON SINOPSIS.TermPlanID = TERMINSKI_PLAN.TermPlanStavkaID)
 	INNER JOIN LIBRARY ON STAVKA_SINOPSIS.PlayItemID = LIBRARY.PjesmaID)

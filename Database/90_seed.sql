@@ -4,6 +4,8 @@
 -- 7 recording type, 9 categories, 10 automation, 11 performer type.
 
 INSERT INTO SYSTEM_PARAMETERS (ParamKey, ParamValue) VALUES ('db_version', '1');
+-- The on-air log folder; the demo installer sets it (an UPDATE of this row).
+INSERT INTO SYSTEM_PARAMETERS (ParamKey, ParamValue) VALUES ('LogDirectory', '');
 
 INSERT INTO ATTRIBUTE_TYPE (AttrTypeID) VALUES (0);
 INSERT INTO ATTRIBUTE_TYPE (AttrTypeID) VALUES (1);

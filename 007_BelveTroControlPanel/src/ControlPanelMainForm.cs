@@ -1,10 +1,7 @@
 using BelveTro.ControlPanel.Audio;
 using BelveTro.ControlPanel.BazaPjesama;
-using BelveTro.ControlPanel.Components;
 using BelveTro.ControlPanel.Datoteke;
 using BelveTro.ControlPanel.FireLogMonitor;
-using BelveTro.ControlPanel.FireSave;
-using BelveTro.ControlPanel.Licenciranje;
 using BelveTro.ControlPanel.Opcije;
 using BelveTro.UI;
 using Infragistics.Win.Misc;
@@ -27,7 +24,7 @@ namespace BelveTro.ControlPanel
         private dsSettings dsSettings;
         private dsValues dsValues;
         private ToolTip toolTip;
-        private FormatPainter formatPainter;
+        private Components.FormatPainter formatPainter;
         private PictureBox pictureBox1;
         private UltraButton cmdClose;
         private UltraButton cmdPrev;
@@ -209,7 +206,7 @@ namespace BelveTro.ControlPanel
             this.dsSettings = new dsSettings();
             this.dsValues = new dsValues();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.formatPainter = new BelveTro.ControlPanel.Components.FormatPainter(this.components);
+            this.formatPainter = new Components.FormatPainter(this.components);
             this.cmdClose = new Infragistics.Win.Misc.UltraButton();
             this.cmdPrev = new Infragistics.Win.Misc.UltraButton();
             this.cmdNext = new Infragistics.Win.Misc.UltraButton();

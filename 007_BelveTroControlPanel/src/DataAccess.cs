@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Common;
 
 namespace BelveTro.ControlPanel
 {
@@ -266,11 +265,11 @@ namespace BelveTro.ControlPanel
 			dsValues.PreloadTotalBufferSizeRow preTotalSize;
 			preTotalSize = ds.PreloadTotalBufferSize.NewPreloadTotalBufferSizeRow();
 			preTotalSize.Text="10 M";
-			preTotalSize.Value=12800000;
+			preTotalSize.Value=10240000;
 			ds.PreloadTotalBufferSize.Rows.Add(preTotalSize);
 			preTotalSize = ds.PreloadTotalBufferSize.NewPreloadTotalBufferSizeRow();
 			preTotalSize.Text="20 M";
-			preTotalSize.Value=25600000;
+			preTotalSize.Value=20480000;
 			ds.PreloadTotalBufferSize.Rows.Add(preTotalSize);
 			preTotalSize = ds.PreloadTotalBufferSize.NewPreloadTotalBufferSizeRow();
 			preTotalSize.Text="50 M";

@@ -16,9 +16,9 @@ namespace BelveTro.ControlPanel
 
 		public static void LoadFromFile(dsSettings ds, string TableName, string Separator, string FileName)
 		{
-			if(File.Exists(Application.StartupPath + "\\" + FileName))
+			if(File.Exists(Path.Combine(Application.StartupPath, FileName)))
 			{
-				using(StreamReader sr = new StreamReader(Application.StartupPath + "\\" + FileName))
+				using(StreamReader sr = new StreamReader(Path.Combine(Application.StartupPath, FileName)))
 				{
 					while(sr.Peek() >= 0)
 					{
@@ -47,7 +47,7 @@ namespace BelveTro.ControlPanel
 		public static void SaveToFile(dsSettings ds, string TableName, string Separator, string FileName)
 		{
 			// Overwrites any existing file.
-			StreamWriter stw = File.CreateText(Application.StartupPath + "\\" + FileName);
+			StreamWriter stw = File.CreateText(Path.Combine(Application.StartupPath, FileName));
 
 			string tmp;
 

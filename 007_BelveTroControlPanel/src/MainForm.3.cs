@@ -6,12 +6,11 @@ using System.Data;
 using System.IO;
 
 using Infragistics.Win.UltraWinTabControl;
-using Components.FormatPainter;
+using static Components.FormatPainter;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 
-using BelveTro.ControlPanel.Data;
 
 
 namespace BelveTro.ControlPanel

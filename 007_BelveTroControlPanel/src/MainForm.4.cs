@@ -32,7 +32,7 @@ namespace BelveTro.ControlPanel
 		/// </summary>
 		private void categoryColor_OnItemsChanged(string item, BelveTro.UI.CategoryColor.Action action)
 		{
-			if (action == BelveTro.UI.CategoryColor.Action.Remove)
+			if (action == BelveTro.UI.CategoryColor.Action.CategoryRemoved)
 			{
 				lstKategorije.Items.Remove(item);
 			}

@@ -7,9 +7,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinEditors;
 using System.Collections;
 using Infragistics.Win;
-using RegistrationOffice;
 using Infragistics.Win.UltraWinGrid;
-using BelveTro.Audio;
 
 namespace BelveTro.ControlPanel
 {

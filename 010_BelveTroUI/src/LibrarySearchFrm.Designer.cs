@@ -1,3 +1,4 @@
+using AttribSearchComponents = BelveTro.UI;
 namespace BelveTro.UI
 {
     partial class LibrarySearchFrm

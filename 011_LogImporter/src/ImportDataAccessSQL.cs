@@ -38,17 +38,20 @@ namespace LogImporter
 
 		public override void RollbackImportTransaction()
 		{
-			// Nothing to roll back when no transaction was started.
+			// Nothing to roll back when no transaction is open (none was started, or it has been
+			// committed or rolled back already).
 			if (sqlTran == null)
 				return;
 
 			sqlTran.Rollback();
+			sqlTran = null;
 		}
 
 		public override void CommitImportTransaction()
 		{
 			// Throws if BeginImportTransaction was not called first.
 			sqlTran.Commit();
+			sqlTran = null;
 		}
 		
 		

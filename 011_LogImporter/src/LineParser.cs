@@ -109,7 +109,7 @@ namespace LogImporter
 					stavke[6] = @"\" + stavke[6];
 				}
 
-				if (mode == LogImport.ImportMode.ImportPlayLog)
+				if (mode == LogImport.ImportMode.ImportPlayEvents)
 				{
 					//Takav zapis
 					if (stavke[1] == "100" && (stavke[3] == "200" || stavke[3] == "201" || stavke[3] == "202"))

@@ -304,11 +304,14 @@ namespace LogImporter
 					_prevFilesSize += (int)fileInfo.Length;
 					_importDataAccess.DeletePlayLog(_companyID);
 
+					if (_importDataAccess.dbMode == DBMode.SqlMode)
+					{
 					ImportDataAdaptersSql dataadapterssql = new ImportDataAdaptersSql(BelveTro.Context.Connection);
 					// The adapter must join the open import transaction so its updates commit or
 					// roll back with the file's rows.
 					dataadapterssql.Transaction = ((ImportDataAccessSQL)_importDataAccess).Transaction;
 					dataadapterssql.UpdatePathTypes(_companyID);	
+					}
 
 					_importDataAccess.CommitImportTransaction();
 				}

@@ -206,7 +206,7 @@ namespace BelveTro.UI
 					System.Data.DataRow datarow = dt.Rows[0];
 
 					// Slijedi dohvat puta do sample pjesme
-					serverPath = datarow["ServerPath"] + @"\" + datarow["Directory"] + @"\" + datarow["FileName"];
+					serverPath = datarow["ServerPath"].ToString() + System.IO.Path.DirectorySeparatorChar + datarow["Directory"] + System.IO.Path.DirectorySeparatorChar + datarow["FileName"];
 
 					// Slijede ostali podaci o pjesmi
 					Title = datarow["Naziv"] as string;

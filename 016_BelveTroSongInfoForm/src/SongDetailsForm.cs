@@ -802,7 +802,6 @@ namespace BelveTro.SongInfoForm
 			// 
 			// buttSave
 			// 
-			this.buttSave.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttSave.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.buttSave.Location = new System.Drawing.Point(480, 344);
 			this.buttSave.Name = "buttSave";
@@ -991,9 +990,10 @@ namespace BelveTro.SongInfoForm
 			_songInfo.Ending = GetMixingModeValueFromCombo();
 			UpdateLogChangesEntry();
 			isSaved = true;
-			// isSaved must be set before Close so the Closing handler does not ask about unsaved
-			// data.
-			this.Close();
+			// isSaved must be set before the dialog closes so the Closing handler does not ask
+			// about unsaved data; the button itself sets no DialogResult, as that would close the
+			// dialog (and ask) before this handler runs.
+			this.DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>
@@ -2166,13 +2166,13 @@ namespace BelveTro.SongInfoForm
 		/// </summary>
 		private void UpdateLogChangesEntry()
 		{
-			// Stamps the editing user and the current time as a Modify action, creating the entry
+			// Stamps the editing user and the current time as a Markers action, creating the entry
 			// if there is none.
 			if(_songInfo.ChangeEntry == null) _songInfo.ChangeEntry = new logChangesEntryType();
 			_songInfo.ChangeEntry.UserID = this._UserID;
 			_songInfo.ChangeEntry.UserName = _UserName;
 			_songInfo.ChangeEntry.DateTimeChanged = DateTime.Now;
-			_songInfo.ChangeEntry.ActionType = LogChangesEntryActionType.Modify;
+			_songInfo.ChangeEntry.ActionType = LogChangesEntryActionType.Markers;
 		}
 
 		/// <summary>
@@ -2189,7 +2189,7 @@ namespace BelveTro.SongInfoForm
 				if(_songInfo.Album == null && txtAlbum.Text.Trim() != "") return true;
 				if(_songInfo.Album != null && ReturnTrueIfNotTheSameAndCountNullAsEmptyString(_songInfo.Album.Title, txtAlbum.Text)) return true;
 				if(_songInfo.Year.ToString() != txtGodina.Text.Trim()) return true;
-				if(_songInfo.TrackNo.ToString() != txtTrackNo.Text.Trim()) return true;
+				if((_songInfo.TrackNo >= 0 ? _songInfo.TrackNo.ToString() : "") != txtTrackNo.Text.Trim()) return true;
 				if(_songInfo.DateRecorded != dateDatum.Value) return true;
 				if(ReturnTrueIfNotTheSameAndCountNullAsEmptyString(_songInfo.Category, comboKategorija.Text)) return true;
 				if(_songInfo.LogicalStart.Duration != this._iPosCueIn) return true;

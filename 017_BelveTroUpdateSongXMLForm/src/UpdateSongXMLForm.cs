@@ -27,7 +27,6 @@ namespace BelveTro.UpdateSongXMLForm
 		{
 			InitializeComponent();
 			_connection= conn;
-			StartUpdate();		
 		}
 
 		protected override void Dispose( bool disposing )
@@ -155,9 +154,13 @@ namespace BelveTro.UpdateSongXMLForm
 			this.Close();
 		}
 
+		/// <summary>
+		/// The update starts once the window is there, so that its Close at the end finds the
+		/// window to close.
+		/// </summary>
 		private void frmUpdateSongXML_Load(object sender, System.EventArgs e)
 		{
-			return;
+			StartUpdate();
 		}
 
 		private void buttExit_Click(object sender, System.EventArgs e)

@@ -146,7 +146,7 @@ namespace BelveTro.XmlIme
 			try
 			{
 				comm = new OleDbCommand("SELECT PjesmaID FROM LIBRARY WHERE ( " +
-					" ServerPath + \"\\\" + Directory + \"\\\" + FileName )" +
+					" ServerPath + \"" + Path.DirectorySeparatorChar + "\" + Directory + \"" + Path.DirectorySeparatorChar + "\" + FileName )" +
 					" = ?;", FireOPS_Database);
 				comm.Parameters.Add("?", OleDbType.VarWChar).Value = GetSongFileNameWithoutExtension (strFileName);
 				reader = comm.ExecuteReader();
@@ -161,7 +161,7 @@ namespace BelveTro.XmlIme
 					comm.Dispose();
 					comm = null;
 					comm = new OleDbCommand("SELECT PjesmaID FROM LIBRARY WHERE ( " +
-						" ( ServerPath + \"\\\" + FileName ) " +
+						" ( ServerPath + \"" + Path.DirectorySeparatorChar + "\" + FileName ) " +
 						" = ? ) " +
 						" AND ( ( Directory = \"\" ) OR ( Directory IS NULL ) )" + ";", FireOPS_Database);
 					comm.Parameters.Add("?", OleDbType.VarWChar).Value = GetSongFileNameWithoutExtension (strFileName);

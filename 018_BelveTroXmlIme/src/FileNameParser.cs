@@ -62,8 +62,8 @@ namespace BelveTro.XmlIme
             isParsed = false;
             try //(xtrackno)        
             {
-                // This removes the first character whether or not it is "(".
-                strTemp = strTemp.Remove(0, 1); // izbacim (
+                if (strTemp.StartsWith("("))
+                    strTemp = strTemp.Remove(0, 1); // izbacim (
                 strTrackNo = strTemp.Substring(0, strTemp.IndexOf(')')).Trim();
                 iTrackNo = Convert.ToInt32(strTrackNo);
             }

@@ -590,6 +590,11 @@ namespace BelveTro.XmlIme
                 name = name.Substring(System.IO.Path.GetPathRoot(fileName).Length);
             }
 
+            if (name.StartsWith("/"))
+            {
+                name = name.Substring(System.IO.Path.GetPathRoot(fileName).Length);
+            }
+
             return name;
         }
 
@@ -600,7 +605,7 @@ namespace BelveTro.XmlIme
         {
             string name = System.IO.Path.GetPathRoot(fileName);
 
-            while (name.EndsWith(@"\"))
+            while (name.EndsWith(@"\") || name.EndsWith("/"))
             {
                 name = name.Substring(0, name.Length - 1);
             }

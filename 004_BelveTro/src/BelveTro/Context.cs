@@ -20,7 +20,7 @@ namespace BelveTro
 		static private volatile BelveTro.User.User _user = null;
 		private System.ComponentModel.Container components = null;
 
-		static private FileConfig _machineConfig = null;
+		static private ConfigManager _machineConfig = null;
 		static private DbConfig _systemConfig = null;
 		static private string _configFileName;
 		static private string _dbAppRole;

@@ -91,7 +91,7 @@ namespace Modules
 			if (_modules == null) {
 				_modules = new Hashtable();
 				// load modules
-				DirectoryInfo d = new DirectoryInfo(".\\");
+				DirectoryInfo d = new DirectoryInfo("." + Path.DirectorySeparatorChar);
 				foreach(FileInfo f in d.GetFiles("*.dll")) {
 					Type t = GetTypeFromAssembly(f.FullName, typeof(IModule));
 					if (t != null) {
@@ -129,7 +129,7 @@ namespace Modules
 		private Type GetTypeFromAssembly(string AssemblyFile, Type TypeToGet) {
 			// Turns a path into an assembly name, for example "C:\app\Sales.dll" into "Sales".
 			// Assembly.Load then resolves that name through normal probing, not through the path.
-			string FileName = AssemblyFile.Substring(AssemblyFile.LastIndexOf("\\") + 1);
+			string FileName = AssemblyFile.Substring(AssemblyFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 			FileName = FileName.Substring(0, FileName.Length - 4) ;
 			Assembly a = Assembly.Load(FileName);
 			foreach(Type t in a.GetTypes()) {

@@ -736,7 +736,7 @@ namespace ALTALOR
 
 		private void UpdateLogChangesEntry()
 		{
-			// The entry is created on first edit, then the user, time and Edit action are
+			// The entry is created on first edit, then the user, time and Details action are
 			// overwritten on every save.
 			if (_songInfo.ChangeEntry==null)
 			{
@@ -745,7 +745,7 @@ namespace ALTALOR
 			_songInfo.ChangeEntry.UserID = BelveTro.FSystem.Context.User.UserID;
 			_songInfo.ChangeEntry.UserName = BelveTro.FSystem.Context.User.Name;
 			_songInfo.ChangeEntry.DateTimeChanged = System.DateTime.Now;
-			_songInfo.ChangeEntry.ActionType = BelveTro.XmlIme.LogChangesEntryActionType.Edit;
+			_songInfo.ChangeEntry.ActionType = BelveTro.XmlIme.LogChangesEntryActionType.Details;
 		}
 	}	
 }

@@ -720,7 +720,12 @@ namespace ALTALOR
 			foreach (System.Windows.Forms.ListViewItem lvItem in this.lstBlokoviUEmisiji.Items)
 			{
 				// Shares are read back from the list text. For example, 40 + 35 + 25 = 100 passes,
-				// while 50 + 40 = 90 is rejected.
+				// while 50 + 40 = 90 is rejected. A cleared share box leaves an empty share.
+				if (lvItem.SubItems[1].Text == "")
+				{
+					System.Windows.Forms.MessageBox.Show("Unesite zastupljenost bloka " + lvItem.SubItems[0].Text + "!","Neispravna definicija emisije",MessageBoxButtons.OK,MessageBoxIcon.Error); 
+					return;
+				}
 				sumaZastupljenosti += int.Parse(lvItem.SubItems[1].Text.ToString());
 			}
 			if (sumaZastupljenosti != 100)

@@ -10,6 +10,7 @@ namespace ALTALOR
 	using Infragistics.Win;
 	using Infragistics.Win.UltraWinSchedule;
 	using BelveTro;
+	using FSystem = BelveTro.FSystem;
 	using BelveTro.UI;
 	using BelveTro.User;
 	using BelveTro.Managers;
@@ -839,8 +840,6 @@ namespace ALTALOR
 					
 					// create an instance of the configuration class to check the db version					
 					BelveTro.Common.DbConfigJet dbConfig = new BelveTro.Common.DbConfigJet( FSystem.Context.FireOPS_Database );
-					// The value starts at -1 so that a failed read also fails the version check
-					// below.
 					int iDbVersion = -1;
 					try
 					{
@@ -850,6 +849,7 @@ namespace ALTALOR
 					{
 						MessageBox.Show( "Baza podataka nema verziju. Potrebna verzija baze podataka: 1","Greška", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						System.Windows.Forms.Application.Exit();
+						return;
 					}
 					// Only database version 1 is accepted.
 					if (iDbVersion != 1)
@@ -1379,6 +1379,8 @@ namespace ALTALOR
 					if ( ! this.fSinopsis.GetSinopsisRelatedData() )
 					{
 						MessageBox.Show( "Pogreska prilikom učitavanja podataka potrebnih za definiranje/mijenjanje sinopsisa. Pokušajte ponovno.", "Pogreška", MessageBoxButtons.OK, MessageBoxIcon.Information);			
+						this.frmSinopsis_OnClosed();
+						Cursor = Cursors.Default;
 						return;
 					}
 					// The handlers are attached only after a successful load, so a failed load
@@ -1490,6 +1492,8 @@ namespace ALTALOR
 			if( ! this.fSinopsis.GetSinopsisRelatedData() )
 			{
 				MessageBox.Show( "Pogreška prilikom učitavanja podataka potrebnih za definiranje/mijenjanje sinopsisa. Pokušajte ponovno.", "Pogreška", MessageBoxButtons.OK, MessageBoxIcon.Information);			
+				this.frmSinopsis_OnClosed();
+				Cursor = Cursors.Default;
 				return;
 			}
 			this.fSinopsis.OnUpdateChanges += new frmSinopsis.UpdateChanges(this.frmSinopsis_OnUpdateChanges);
@@ -1617,6 +1621,8 @@ namespace ALTALOR
 			if( ! this.fSinopsis.GetSinopsisRelatedData() )
 			{
 				MessageBox.Show( "Pogreska prilikom učitavanja podataka potrebnih za definiranje/mijenjanje sinopsisa. Pokušajte ponovno.", "Pogreška", MessageBoxButtons.OK, MessageBoxIcon.Information);			
+				this.frmSinopsis_OnClosed();
+				Cursor = Cursors.Default;
 				return;
 			}
 			this.fSinopsis.OnUpdateChanges += new frmSinopsis.UpdateChanges(this.frmSinopsis_OnUpdateChanges);
@@ -2149,6 +2155,11 @@ namespace ALTALOR
 					this.ShowUsers();
 					break;
 				}
+				case "buttRoles" :
+				{
+					new frmGrupe().ShowDialog(this);
+					break;
+				}
 				case "buttIzradaSinopsisa" :
 				{
 					this.ShowSinopsisReports();
@@ -2268,7 +2279,7 @@ namespace ALTALOR
 				CommandObject = new OleDbCommand (@"INSERT INTO [VALUES] ( PjesmaID, EnumVal, AttributeID )
 				SELECT LIBRARY.PjesmaID, BASE_VALUES.BaseValueID, 9 AS Expr1
 				FROM (LIBRARY INNER JOIN KATEGORIJA ON LIBRARY.KategorijaID = KATEGORIJA.KategorijaID) 
-				INNER JOIN BASE_VALUES ON KATEGORIJA.Naziv = BASE_VALUES.TextVal");
+				INNER JOIN BASE_VALUES ON KATEGORIJA.Naziv = BASE_VALUES.TextVal AND BASE_VALUES.AttributeID = 9");
 				CommandObject.Connection = FSystem.Context.FireOPS_Database; 
 				m_commAdapter.InsertCommand = CommandObject; 
 				m_commAdapter.InsertCommand.ExecuteNonQuery ();

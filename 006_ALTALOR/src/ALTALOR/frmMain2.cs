@@ -7,10 +7,10 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using BelveTro.FSystem;
-using BelveTro.Classes;
 using BelveTro.User;
 using BelveTro.Managers;
 using Janus.Windows.ExplorerBar;
+using DayOfWeek = System.DayOfWeek;
 
 namespace ALTALOR
 {

@@ -993,17 +993,15 @@ namespace ALTALOR
 			string dz = i.SubItems[3].Text;
 			string dani = i.SubItems[4].Text;
 		
-			string[] delim = vp.Split(new char[] {':'}, 2);
-			timeVrijemePocetka.Value = new DateTime(2002, 1, 1, Int16.Parse(delim[0]), Int16.Parse(delim[1]), 0, 0);
+			// The texts were written by ToShortTimeString/ToShortDateString, so they are read back
+			// in the same culture.
+			timeVrijemePocetka.Value = new DateTime(2002, 1, 1) + DateTime.Parse(vp).TimeOfDay;
 
-			delim = vz.Split(new char[] {':'}, 2);
-			timeVrijemeZavrsetka.Value = new DateTime(2002, 1, 1, Int16.Parse(delim[0]), Int16.Parse(delim[1]), 0, 0);
+			timeVrijemeZavrsetka.Value = new DateTime(2002, 1, 1) + DateTime.Parse(vz).TimeOfDay;
 
-			delim = dp.Split(new char[] {'.'}, 3);
-			datePrviDan.Value = new DateTime(Int16.Parse(delim[2]), Int16.Parse(delim[1]), Int16.Parse(delim[0]));
+			datePrviDan.Value = DateTime.Parse(dp);
 
-			delim = dz.Split(new char[] {'.'}, 3);
-			dateZadnjiDan.Value = new DateTime(Int16.Parse(delim[2]), Int16.Parse(delim[1]), Int16.Parse(delim[0]));
+			dateZadnjiDan.Value = DateTime.Parse(dz);
 			
    			string[] dlm = dani.Split(new char[] {','}, 7);	
 			ResetDani();
@@ -1048,19 +1046,16 @@ namespace ALTALOR
 			string dani = i.SubItems[4].Text;
 			string index = i.SubItems[5].Text;
 			
-			string[] delim = vpocetak.Split(new char[] {':'}, 2);
-			r["PocetnoVrijeme"] = new DateTime(2002, 1, 1, Int16.Parse(delim[0]), Int16.Parse(delim[1]), 0, 0);
+			// Read back in the culture that ToShortTimeString/ToShortDateString wrote them in.
+			r["PocetnoVrijeme"] = new DateTime(2002, 1, 1) + DateTime.Parse(vpocetak).TimeOfDay;
 			
-			delim = vzavrsetak.Split(new char[] {':'}, 2);
-			r["ZavrsnoVrijeme"] = new DateTime(2002, 1, 1, Int16.Parse(delim[0]), Int16.Parse(delim[1]), 0, 0);
+			r["ZavrsnoVrijeme"] = new DateTime(2002, 1, 1) + DateTime.Parse(vzavrsetak).TimeOfDay;
 
-			delim = dpocetak.Split(new char[] {'.'}, 3);
-			r["PocetniDatum"] = new DateTime(Int16.Parse(delim[2]), Int16.Parse(delim[1]), Int16.Parse(delim[0]));
+			r["PocetniDatum"] = DateTime.Parse(dpocetak);
 
-			delim = dzavrsetak.Split(new char[] {'.'}, 3);
-			r["ZavrsniDatum"] = new DateTime(Int16.Parse(delim[2]), Int16.Parse(delim[1]), Int16.Parse(delim[0]));
+			r["ZavrsniDatum"] = DateTime.Parse(dzavrsetak);
 
-			delim = dani.Split(new char[] {','}, 7);
+			string[] delim = dani.Split(new char[] {','}, 7);
 			r["Pon"] = false;
 			r["Ut"] = false;
 			r["Sri"] = false;
@@ -1822,8 +1817,8 @@ namespace ALTALOR
 			{
 				DataRow[] rows = null;
 				string dani = DaniBool2String(pon, ut, sri, cet, pet, su, ne);
-				string search = "(PocetnoVrijeme >= ZavrsnoVrijeme) AND (PocetniDatum >='" 
-					+ poc.ToString() + "' AND ZavrsniDatum <='" + kraj.ToString() + "') AND (" 
+				string search = "(PocetnoVrijeme >= ZavrsnoVrijeme) AND (PocetniDatum <='" 
+					+ kraj.ToString() + "' AND ZavrsniDatum >='" + poc.ToString() + "') AND (" 
 					+ dani + ") AND (TermPlanStavkaID <>'" + _row["TermPlanStavkaID"].ToString() + "')";				
 			#if DEBUG
 				System.Diagnostics.Trace.WriteLine(search);
@@ -1837,8 +1832,8 @@ namespace ALTALOR
 			{
 				DataRow[] rows = null;
 				string dani = DaniBool2String(pon, ut, sri, cet, pet, su, ne);
-				string search = "(PocetnoVrijeme < ZavrsnoVrijeme) AND (PocetniDatum >='" 
-					+ poc.ToString() + "' AND ZavrsniDatum <='" + kraj.ToString() + "') AND (" 
+				string search = "(PocetnoVrijeme < ZavrsnoVrijeme) AND (PocetniDatum <='" 
+					+ kraj.ToString() + "' AND ZavrsniDatum >='" + poc.ToString() + "') AND (" 
 					+ dani + ") AND (TermPlanStavkaID <>'" + _row["TermPlanStavkaID"].ToString() + "')";
 			#if DEBUG
 				System.Diagnostics.Trace.WriteLine(search);

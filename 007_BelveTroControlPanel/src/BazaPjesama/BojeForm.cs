@@ -440,6 +440,7 @@ namespace BelveTro.ControlPanel.BazaPjesama
 			this.categoryColor5.Name = "categoryColor5";
 			this.categoryColor5.Size = new System.Drawing.Size(132, 148);
 			this.categoryColor5.TabIndex = 71;
+			this.categoryColor5.OnItemsChanged += new BelveTro.UI.CategoryColor.ItemsChanged(this.categoryColor_OnItemsChanged);
 			// 
 			// pictureBox1
 			// 

@@ -14,8 +14,6 @@ namespace BelveTro.ControlPanel.Datoteke
 	using Infragistics.Win.UltraWinExplorerBar;
 	using Infragistics.Win.UltraWinTabControl;
 
-	using BelveTro.FireAmp.CategoryColor;
-	using BelveTro.FormatPainter;
 
 	#endregion
 

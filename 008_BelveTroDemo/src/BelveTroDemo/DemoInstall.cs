@@ -50,10 +50,10 @@ namespace BelveTroDemo
 			// The installer fills "assemblypath" with the full path of this assembly; if the key
 			// is absent the value is null and the next line throws.
 			string strProjectFolder = d["assemblypath"];
-			// Keeps everything before the last backslash, so "C:\Apps\Demo\FPDInstall.dll" gives
-			// "C:\Apps\Demo" with no trailing separator. A path without a backslash makes
+			// Keeps everything before the last directory separator, so "C:\Apps\Demo\FPDInstall.dll"
+			// gives "C:\Apps\Demo" with no trailing separator. A path without a separator makes
 			// LastIndexOf return -1 and Substring throw.
-			strProjectFolder = strProjectFolder.Substring(0, strProjectFolder.LastIndexOf(@"\"));
+			strProjectFolder = strProjectFolder.Substring(0, strProjectFolder.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			
 			frmCustomSetup = new SetupForm(stateSaver, strProjectFolder, SetupForm.Mode.Install);
 			// Modal, so the install step waits until the dialog closes.
@@ -70,7 +70,7 @@ namespace BelveTroDemo
 
 			StringDictionary d = Context.Parameters;
 			string strProjectFolder = d["assemblypath"];
-			strProjectFolder = strProjectFolder.Substring(0, strProjectFolder.LastIndexOf(@"\"));
+			strProjectFolder = strProjectFolder.Substring(0, strProjectFolder.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			
 			frmCustomSetup = new SetupForm(savedState, strProjectFolder, SetupForm.Mode.Uninstall);
 			frmCustomSetup.ShowDialog();

@@ -387,14 +387,14 @@ namespace BelveTroDemo
 			// Uninstall runs entirely in Load and closes without showing any page.
 			if(installMode == Mode.Uninstall)
 			{
-				DeleteFromDir(installPath + "\\OnAir", true);
-				DeleteFromDir(installPath + "\\FireOpsII", true);
-				DeleteFromDir(installPath + "\\Database", true);
+				DeleteFromDir(Path.Combine(installPath, "OnAir"), true);
+				DeleteFromDir(Path.Combine(installPath, "FireOpsII"), true);
+				DeleteFromDir(Path.Combine(installPath, "Database"), true);
 				// Only Audio is checked before deleting. DeleteFromDir throws on a missing folder,
 				// so OnAir, FireOpsII and Database must exist.
-				if(Directory.Exists(installPath + "\\Audio")) 
+				if(Directory.Exists(Path.Combine(installPath, "Audio"))) 
 				{
-					DeleteFromDir(installPath + "\\Audio", true);	
+					DeleteFromDir(Path.Combine(installPath, "Audio"), true);	
 				}
 				string RegistryData = "SOFTWARE\\BelveTro\\";
 				RegistryKey Reg = Registry.LocalMachine;
@@ -450,6 +450,7 @@ namespace BelveTroDemo
 					// radio has to be set before SaveConfigFile, because the config line starts
 					// with it.
 					radio = txtRadio.Text;
+					Settings.Licensing.Rows[0]["Customer"] = radio;
 
 					SaveConfigFile();
 					SetDBValues();
@@ -502,7 +503,7 @@ namespace BelveTroDemo
 					{
 						// The demo library path and the demo playlist are only set up when the
 						// Audio folder was installed.
-						if(Directory.Exists(installPath + "\\Audio")) 
+						if(Directory.Exists(Path.Combine(installPath, "Audio"))) 
 						{
 							UpdateLibrary();
 							SavePlayList();
@@ -524,7 +525,7 @@ namespace BelveTroDemo
 					}
 					else
 					{
-						if(Directory.Exists(installPath + "\\Audio")) 
+						if(Directory.Exists(Path.Combine(installPath, "Audio"))) 
 						{
 							UpdateLibrary();
 							SavePlayList();
@@ -541,7 +542,7 @@ namespace BelveTroDemo
 		}
 		private void SavePlayList()
 		{
-			string sqlSettings    = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + installPath + "\\Database\\BelveTro.mdb\";Mode=Share Deny None";
+			string sqlSettings    = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + Path.Combine(installPath, "Database", "BelveTro.mdb") + "\";Mode=Share Deny None";
 			OleDbConnection MyConnection = new OleDbConnection(sqlSettings);
 			MyConnection.Open();
 
@@ -556,8 +557,8 @@ namespace BelveTroDemo
 			
 			// The same list is saved twice: once as the on-air PlayList.fps and once as DEMO.fps
 			// in the Lists folder.
-			aList.SaveFile(this.installPath + @"\OnAir" + @"\PlayList.fps",sqlSettings);
-			aList.SaveFile(this.installPath + @"\OnAir" + @"\Lists\DEMO.fps" ,sqlSettings);
+			aList.SaveFile(Path.Combine(this.installPath, "OnAir", "PlayList.fps"),sqlSettings);
+			aList.SaveFile(Path.Combine(this.installPath, "OnAir", "Lists", "DEMO.fps") ,sqlSettings);
 
 			if(MyConnection.State == System.Data.ConnectionState.Open)
 				MyConnection.Close();
@@ -567,12 +568,12 @@ namespace BelveTroDemo
 		{
 			StreamWriter My_Stream ;
 			// CreateText overwrites any existing file. The FireOpsII folder must already exist.
-			My_Stream = File.CreateText(installPath + "\\FireOpsII\\firebase.cfg");
+			My_Stream = File.CreateText(Path.Combine(installPath, "FireOpsII", "firebase.cfg"));
 
 			// Writes a single line of the form name;database;lists folder. For example, radio
 			// "Radio1" and install path C:\FP give
 			// "Radio1;C:\FP\Database\BelveTro.mdb;C:\FP\OnAir\Lists".
-			My_Stream.WriteLine(String.Format("{0};{1}\\Database\\BelveTro.mdb;{1}\\OnAir\\Lists",radio,installPath));
+			My_Stream.WriteLine(String.Format("{0};{1}{2}Database{2}BelveTro.mdb;{1}{2}OnAir{2}Lists",radio,installPath,Path.DirectorySeparatorChar));
 
 			My_Stream.Close();
 		}
@@ -640,10 +641,10 @@ namespace BelveTroDemo
 			if(Settings.FileLocations.Rows.Count == 0)
 				Settings.FileLocations.Rows.Add(Settings.FileLocations.NewFileLocationsRow());
 			
-			Settings.FileLocations.Rows[0]["BelveTroDb"] = this.installPath + @"\database\belvetro.mdb";
-			Settings.FileLocations.Rows[0]["PlayListDir"] = this.installPath + @"\OnAir\Lists";
-			Settings.FileLocations.Rows[0]["JingleDir"] = this.installPath + @"\OnAir\Jingles";
-			Settings.FileLocations.Rows[0]["LogDir"] = this.installPath + @"\OnAir\Log";
+			Settings.FileLocations.Rows[0]["BelveTroDb"] = Path.Combine(this.installPath, "Database", "BelveTro.mdb");
+			Settings.FileLocations.Rows[0]["PlayListDir"] = Path.Combine(this.installPath, "OnAir", "Lists");
+			Settings.FileLocations.Rows[0]["JingleDir"] = Path.Combine(this.installPath, "OnAir", "Jingles");
+			Settings.FileLocations.Rows[0]["LogDir"] = Path.Combine(this.installPath, "OnAir", "Log");
 
 			//Licensing
 			if(Settings.Licensing.Rows.Count == 0)
@@ -746,13 +747,13 @@ namespace BelveTroDemo
 		{
 			string LogDirAssignment = "UPDATE SYSTEM_PARAMETERS SET ParamValue = ? WHERE ParamKey = \"LogDirectory\"";
 
-			string sqlSettings    = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + installPath + "\\Database\\BelveTro.mdb\";Mode=Share Deny None";
+			string sqlSettings    = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + Path.Combine(installPath, "Database", "BelveTro.mdb") + "\";Mode=Share Deny None";
 			OleDbConnection MyConnection = new OleDbConnection(sqlSettings);
 			
 			OleDbCommand MyCommand = new OleDbCommand(LogDirAssignment,MyConnection);
 			// OLE DB parameters are bound by position, not by name, so this value fills the single
 			// "?". Jet reads the double-quoted text in the SQL as a string literal.
-			MyCommand.Parameters.AddWithValue("@ParamValue", installPath + "\\OnAir\\Log");
+			MyCommand.Parameters.AddWithValue("@ParamValue", Path.Combine(installPath, "OnAir", "Log"));
 			
 			MyConnection.Open();
 			MyCommand.ExecuteNonQuery();
@@ -763,11 +764,11 @@ namespace BelveTroDemo
 		{
 			string LogDirAssignment = "UPDATE LIBRARY SET ServerPath = ? WHERE Directory = \"DEMO\"";
 
-			string sqlSettings    = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + installPath + "\\Database\\BelveTro.mdb\";Mode=Share Deny None";
+			string sqlSettings    = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + Path.Combine(installPath, "Database", "BelveTro.mdb") + "\";Mode=Share Deny None";
 			OleDbConnection MyConnection = new OleDbConnection(sqlSettings);
 			
 			OleDbCommand MyCommand = new OleDbCommand(LogDirAssignment,MyConnection);
-			MyCommand.Parameters.AddWithValue("@ServerPath", installPath + "\\Audio");
+			MyCommand.Parameters.AddWithValue("@ServerPath", Path.Combine(installPath, "Audio"));
 			
 			MyConnection.Open();
 			MyCommand.ExecuteNonQuery();
@@ -781,13 +782,15 @@ namespace BelveTroDemo
 			{
 				this.Settings.Audio.Rows[0]["Device0Active"] = 4;
 				this.cmbCueDevice.SelectedRow = this.cmbCueDevice.Rows[0];
+				this.Settings.Audio.Rows[0]["CuerDevice"] = this.cmbCueDevice.Value;
 				return;
 			}
+			this.Settings.Audio.Rows[0]["CuerDevice"] = this.cmbCueDevice.Value;
 			
 			//ako je selektiran samo jedan FP device
 			if(this.chklstAudio.CheckedItems.Count == 1)
 			{
-				this.Settings.Audio.Rows[0]["Device0Active"] = 4;
+				this.Settings.Audio.Rows[0]["Device" + this.FindAudioDeviceIndex(this.chklstAudio.CheckedItems[0].ToString()) + "Active"] = 4;
 				this.cmbCueDevice.SelectedRow = this.cmbCueDevice.Rows[0];
 				return;
 			}
@@ -825,8 +828,8 @@ namespace BelveTroDemo
 			{
 				p = new System.Diagnostics.Process();
 				p.StartInfo.WorkingDirectory = this.installPath;
-				p.StartInfo.FileName = "FireScan.exe";
-				p.StartInfo.Arguments = ultraTextEditor1.Text;
+				p.StartInfo.FileName = Path.Combine(this.installPath, "FireScan.exe");
+				p.StartInfo.Arguments = "\"" + ultraTextEditor1.Text + "\"";
 				p.StartInfo.CreateNoWindow = false;
 				p.Start();
 				// This blocks the UI thread until FireScan exits.
@@ -908,11 +911,11 @@ namespace BelveTroDemo
 				ultraTextEditor1.Text = MyDialog.FolderPath;
 				try
 				{
-					// Adds a trailing backslash, so C:\Music becomes C:\Music\ while C:\ stays as
+					// Adds a trailing separator, so C:\Music becomes C:\Music\ while C:\ stays as
 					// it is. An empty path makes Substring throw, and the catch leaves the text
 					// empty.
-					if(ultraTextEditor1.Text.Substring(ultraTextEditor1.Text.Length - 1,1) != "\\")
-						ultraTextEditor1.Text += "\\";
+					if(ultraTextEditor1.Text.Substring(ultraTextEditor1.Text.Length - 1,1) != Path.DirectorySeparatorChar.ToString())
+						ultraTextEditor1.Text += Path.DirectorySeparatorChar;
 				}
 				catch{}
 			}

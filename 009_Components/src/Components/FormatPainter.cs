@@ -7,7 +7,6 @@ using FormatterInterfaces;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
-using Common;
 
 namespace Components
 {

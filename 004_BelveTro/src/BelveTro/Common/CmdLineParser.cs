@@ -36,9 +36,9 @@ namespace BelveTro.Common
 			{
 				foreach(string key in parsed.Keys)
 				{
-                        // Matches any argument that contains the key anywhere; the first matching
-                        // key in hashtable order wins, and the later loop stops there.
-                        if (arguments[i].IndexOf(key) != -1) 
+                        // Matches the bare switch or the switch with a value; the later loop stops
+                        // at the first matching key.
+                        if (arguments[i] == SwitchChar + key || arguments[i].StartsWith(SwitchChar + key + ValueChar)) 
 					{
 						if (arguments[i].StartsWith(SwitchChar + key + ValueChar) == true)
 						{

@@ -44,6 +44,8 @@ namespace BelveTro.Common
 				DataSet Changes=Parameters.GetChanges();
 				bool CancelTransaction=false;
 
+				// GetChanges gives null when nothing was changed: then nothing is sent.
+				if (Changes!=null)
 				foreach (DataRow Row in Changes.Tables["Params"].Rows)
 				{
 					// A handler can set Cancel; the remaining rows are still sent, and then the

@@ -22,7 +22,7 @@ namespace BelveTro.UI
 			sw.Close();
 
 			Process p=new Process();
-			p.StartInfo.FileName=System.Windows.Forms.Application.StartupPath+"\\FireSimple.exe";
+			p.StartInfo.FileName=System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,"FireSimple.exe");
 			p.StartInfo.Arguments=PipeName;
 			p.StartInfo.WindowStyle=ProcessWindowStyle.Minimized;
 			p.Start();

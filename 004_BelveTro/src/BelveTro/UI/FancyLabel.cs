@@ -97,7 +97,7 @@ namespace BelveTro.UI
 		protected override void OnPaintBackground(PaintEventArgs pevent)
 		{
 			GfxUtil.DrawTiledBackground(pevent.Graphics, _topLeft, _top, _topRight, _left, _back, _right, _bottomLeft, _bottom, _bottomRight, 
-				pevent.ClipRectangle.Width, pevent.ClipRectangle.Height, ref _cachedBackground);
+				ClientSize.Width, ClientSize.Height, ref _cachedBackground);
 		}
 
 		protected override void OnResize(EventArgs e)

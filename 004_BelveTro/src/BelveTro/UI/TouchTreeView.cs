@@ -1161,10 +1161,7 @@ namespace BelveTro.UI
 									gfxInfo._widthMover.TargetPosition=w;
 									bool posModified=gfxInfo._nodePointMover.Move();
 									bool widthModified=gfxInfo._widthMover.Move();
-									// Both branches of this choice pass childSelected, so every
-									// animated child is drawn with the selected skin whatever the
-									// value of selected.
-									DrawItem(gr, n.Text, gfxInfo._nodePointMover.CurrentPosition.X, gfxInfo._nodePointMover.CurrentPosition.Y, gfxInfo._widthMover.CurrentPosition, ItemHeight, selected?ItemType.childSelected:ItemType.childSelected);
+									DrawItem(gr, n.Text, gfxInfo._nodePointMover.CurrentPosition.X, gfxInfo._nodePointMover.CurrentPosition.Y, gfxInfo._widthMover.CurrentPosition, ItemHeight, selected?ItemType.childSelected:ItemType.childUnselected);
 									if(Rectangle.Intersect(e.ClipRectangle, new Rectangle(gfxInfo._nodePointMover.CurrentPosition, new Size(gfxInfo._widthMover.CurrentPosition, ItemHeight))).IsEmpty)
 									{
 										if(Rectangle.Intersect(e.ClipRectangle, new Rectangle(gfxInfo._nodePointMover.TargetPosition, new Size(gfxInfo._widthMover.TargetPosition, ItemHeight))).IsEmpty)

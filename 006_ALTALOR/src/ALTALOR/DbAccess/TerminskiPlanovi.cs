@@ -72,7 +72,7 @@ namespace ALTALOR.DbAccess
 		/// For each such showing we check if there is a sinopsis for it.
 		/// If there is, then
 		///			check its time to determine whether sinopsis is in the past or in the future
-		/// Finally the show filter and the empty shows filter are applied.
+		/// Finally the show filter, the empty shows filter and the date filters (on the slot's start) are applied.
 		/// </summary>
 		/// <returns></returns>
 		public TerminiData GetData()
@@ -204,6 +204,14 @@ namespace ALTALOR.DbAccess
 			if(_onlyEmptyShows)
 			{
 				AddWithAnd(ref filter,"Type='showNew'");
+			}
+			if(_startDateFilterActive)
+			{
+				AddWithAnd(ref filter,"StartTime >= #" + _startDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#");
+			}
+			if(_stopDateFilterActive)
+			{
+				AddWithAnd(ref filter,"StartTime <= #" + _stopDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#");
 			}
 			//Sort by dates, everybody should do that...
 			TerminiData tDat =new TerminiData();

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using BelveTro;
+using FSystem = BelveTro.FSystem;
 using BelveTro.XmlIme;
 
 namespace ALTALOR.RecAndScan
@@ -330,7 +331,7 @@ namespace ALTALOR.RecAndScan
 				
 					// Duzina 90 and DuzinaMsec 0 give 900,000,000 ticks, which is 90 s and shows
 					// as "01:30.000". The format has no hours, so 3,700 s shows as "01:40.000".
-					cas = new DateTime((rowLibrary.Duzina * 10000L + rowLibrary.DuzinaMsec) * 1000L);
+					cas = new DateTime((rowLibrary.Duzina * 1000L + rowLibrary.DuzinaMsec) * 10000L);
 				
 					newRow.PjesmaID = rowLibrary.PjesmaID;
 					newRow.Lokacija = System.IO.Path.GetDirectoryName(filePath);

@@ -516,9 +516,8 @@ namespace ALTALOR.RecAndScan
                                                   MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
             {
-                // The same grid index is used in both tables, so this relies on row i of
-                // DIRECTORIES and row i of AllDirectories being the same folder.
-                dataSetDirectories.DIRECTORIES[selectedIndex].Delete();               
+                // The DIRECTORIES row is found by the DirectoryID of the grid's AllDirectories row.
+                dataSetDirectories.DIRECTORIES.FindByDirectoryID(dataSetDirectories.AllDirectories[selectedIndex].DirectoryID).Delete();
                 dataSetDirectories.AllDirectories[selectedIndex].Delete();
 
                 System.Data.OleDb.OleDbDataAdapter dataAdapter = new System.Data.OleDb.OleDbDataAdapter(

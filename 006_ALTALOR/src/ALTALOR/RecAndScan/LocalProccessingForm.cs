@@ -870,7 +870,7 @@ namespace ALTALOR.RecAndScan
 						if (File.Exists(BelveTro.XmlIme.FileNameManipulation.ChangeExtensionToImeXML(dataSetLocalProccessing.SongListLocalProccessing[ugr.Index].FileName)))
 						{
 							songInfo = BelveTro.XmlIme.SongInfoLoader.GetSongInfoFromFileName(BelveTro.XmlIme.FileNameManipulation.ChangeExtensionToImeXML(dataSetLocalProccessing.SongListLocalProccessing[ugr.Index].FileName));
-							songInfo.Filename = strFilePath + @"\" + strFileNameNew + strFileNameExtension;
+							songInfo.Filename = Path.Combine(strFilePath, strFileNameNew + strFileNameExtension);
 							sixW = new BelveTro.XmlIme.SongInfoXmlWriter();
 							sixW.WriteToFile(songInfo, BelveTro.XmlIme.FileNameManipulation.ChangeExtensionToImeXML(dataSetLocalProccessing.SongListLocalProccessing[ugr.Index].FileName)); 
 						}
@@ -881,9 +881,9 @@ namespace ALTALOR.RecAndScan
 							// its full tail (".ime.xml") and moves under the new name together
 							// with the audio file.
 							strEnd = filepath.Substring((strFilePath + strFileNameWithoutExtensionAndPath).Length + 1);
-							File.Move(filepath, strFilePath + @"\" + strFileNameNew + strEnd);
+							File.Move(filepath, Path.Combine(strFilePath, strFileNameNew + strEnd));
 						}
-						dataSetLocalProccessing.SongListLocalProccessing[ugr.Index].FileName = strFilePath + @"\" + strFileNameNew + strFileNameExtension;
+						dataSetLocalProccessing.SongListLocalProccessing[ugr.Index].FileName = Path.Combine(strFilePath, strFileNameNew + strFileNameExtension);
 						dataSetLocalProccessing.SongListLocalProccessing[ugr.Index].ImeDatoteke = strFileNameNew;
 					}
 				}
@@ -915,12 +915,12 @@ namespace ALTALOR.RecAndScan
 		private void InitUIByPermisions()
 		{
 			// Without the "firerec" key these controls are hidden. Enabled is still set by
-			// InitUIBySelection. buttDelete, menuItemChangeCategory and menuItemPlay stay visible
-			// either way.
+			// InitUIBySelection. buttDelete and menuItemPlay stay visible either way.
 			if (BelveTro.FSystem.Context.Authorization.HasKey("firerec"))
 			{
 				this.buttEdit.Visible = true;
 				this.buttChangeCategory.Visible = true;
+				this.menuItemChangeCategory.Visible = true;
 				this.buttSongDetails.Visible = true;
 				this.menuItemOpen.Visible = true;
 				this.menuItemDelete.Visible = true;
@@ -931,6 +931,7 @@ namespace ALTALOR.RecAndScan
 			{
 				this.buttEdit.Visible = false;
 				this.buttChangeCategory.Visible = false;
+				this.menuItemChangeCategory.Visible = false;
 				this.buttSongDetails.Visible = false;
 				this.menuItemOpen.Visible = false;
 				this.menuItemDelete.Visible = false;

@@ -12,7 +12,6 @@ using BelveTro.Common;
 using BelveTro.SongInfoForm;
 using FireMP3Tools;
 using BelveTro.FSystem;
-using ALTALOR.Tasks;
 using System.Windows.Forms.Design;
 
 namespace ALTALOR.RecAndScan
@@ -97,7 +96,7 @@ namespace ALTALOR.RecAndScan
 			Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance("Popravljen", 4272487);
 			Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance("Greška", 4272488);
 			Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance("VBR", 4272489);
-			Infragistics.Win.Appearance appearance6 = new Appearance();
+			Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
@@ -792,7 +791,7 @@ namespace ALTALOR.RecAndScan
 				else
 				{
 					// Is song in DB?
-					dbSongID = FileNameManipulation.FindSongInDB(songInfo.Filename, Context.FireOPS_Database);
+					dbSongID = FileNameManipulation.FindSongInDB(dataSetScan.SongListScan[index].FileName, Context.FireOPS_Database);
 					
 					result = RowStatuses.Fixed;
 					buttRescan.Enabled = true;

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using FireOps.SongInfoFormAPI;
 using BelveTro.Common;
 using BelveTro.FSystem;
+using FSystem = BelveTro.FSystem;
 using BelveTro.XmlIme;
 using LogImporter;
 
@@ -544,7 +544,7 @@ namespace ALTALOR.SongErrorReporting
 			if (e.Type == typeof(UltraGridRow))
 				switch (int.Parse(ultraGrid1.Selected.Rows[0].Cells["ErrorType"].Value.ToString()))
 				{
-					case (int)SongErrorType.Empty: // Prazna datoteka
+					case (int)SongErrorType.Ostalo: // Prazna datoteka
 						btnPlay.Appearance.FontData.Bold = DefaultableBoolean.True;
 						btnDetalji.Appearance.FontData.Bold =
 							btnMarkeri.Appearance.FontData.Bold = 
@@ -553,7 +553,7 @@ namespace ALTALOR.SongErrorReporting
 						cmnuDetalji.DefaultItem = cmnuMarkeri.DefaultItem = cmnuObrisi.DefaultItem = cmnuZamjeni.DefaultItem = false;
 						cmnuPlay.DefaultItem = true;
 						break;
-					case (int)SongErrorType.Corrupted: // Pokvarena datoteka
+					case (int)SongErrorType.Modulacija: // Pokvarena datoteka
 						btnPlay.Appearance.FontData.Bold =
 							btnDetalji.Appearance.FontData.Bold =
 							btnMarkeri.Appearance.FontData.Bold =
@@ -562,7 +562,7 @@ namespace ALTALOR.SongErrorReporting
 						cmnuPlay.DefaultItem = cmnuDetalji.DefaultItem = cmnuMarkeri.DefaultItem = cmnuObrisi.DefaultItem = false;
 						cmnuZamjeni.DefaultItem = true;
 						break;
-					case (int)SongErrorType.MissingMarkers: // Datoteka je bez markera
+					case (int)SongErrorType.Markeri: // Datoteka je bez markera
 						btnPlay.Appearance.FontData.Bold =
 							btnDetalji.Appearance.FontData.Bold =
 							btnObrisi.Appearance.FontData.Bold =
@@ -571,7 +571,7 @@ namespace ALTALOR.SongErrorReporting
 						cmnuPlay.DefaultItem = cmnuDetalji.DefaultItem = cmnuObrisi.DefaultItem = cmnuZamjeni.DefaultItem =false;
 						cmnuMarkeri.DefaultItem = true;
 						break;
-					case (int)SongErrorType.MissingSongInfo: // Datoteka je bez .ime.xml
+					case (int)SongErrorType.Podaci: // Datoteka je bez .ime.xml
 						btnPlay.Appearance.FontData.Bold =
 							btnMarkeri.Appearance.FontData.Bold =
 							btnObrisi.Appearance.FontData.Bold =
@@ -580,7 +580,7 @@ namespace ALTALOR.SongErrorReporting
 						cmnuPlay.DefaultItem = cmnuMarkeri.DefaultItem = cmnuObrisi.DefaultItem = cmnuZamjeni.DefaultItem = false;
 						cmnuDetalji.DefaultItem = true;
 						break;
-					case (int)SongErrorType.MissingSong: // Datoteka ne postoji
+					case (int)SongErrorType.Duplikat: // Datoteka ne postoji
 						btnPlay.Appearance.FontData.Bold =
 							btnDetalji.Appearance.FontData.Bold =
 							btnMarkeri.Appearance.FontData.Bold =
@@ -607,19 +607,19 @@ namespace ALTALOR.SongErrorReporting
 			if (ultraGrid1.Selected.Rows.Count == 1)
 				switch (int.Parse(ultraGrid1.Selected.Rows[0].Cells["ErrorType"].Value.ToString()))
 				{
-					case (int)SongErrorType.Empty: // Prazna datoteka
+					case (int)SongErrorType.Ostalo: // Prazna datoteka
 						btnPlay_Click(null,null);
 						break;
-					case (int)SongErrorType.Corrupted: // Pokvarena datoteka
+					case (int)SongErrorType.Modulacija: // Pokvarena datoteka
 						buttZamjeni_Click(null,null);
 						break;
-					case (int)SongErrorType.MissingMarkers: // Datoteka je bez markera
+					case (int)SongErrorType.Markeri: // Datoteka je bez markera
 						btnMarkeri_Click(null,null);
 						break;
-					case (int)SongErrorType.MissingSongInfo: // Datoteka je bez .ime.xml
+					case (int)SongErrorType.Podaci: // Datoteka je bez .ime.xml
 						btnDetalji_Click(null,null);
 						break;
-					case (int)SongErrorType.MissingSong: // Datoteka je obrisana
+					case (int)SongErrorType.Duplikat: // Datoteka je obrisana
 						btnObrisi_Click(null,null);
 						break;
 				}
@@ -652,7 +652,7 @@ namespace ALTALOR.SongErrorReporting
 			}
 			
 			log.LogDirectory = txtLogDir.Text;
-			log.StartImport(LogImport.ImportMode.NoDeleting);
+			log.StartImport(LogImport.ImportMode.ImportErrors);
 
 			FillGrid();
 		}
@@ -798,10 +798,8 @@ namespace ALTALOR.SongErrorReporting
 		}
 		private void txtLogDir_EditorButtonClick(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
 		{
-			folderBrowser.ShowDialog();
-			// The dialog result is not checked. After Cancel, the box takes the dialog's previous
-			// path, which is empty on first use.
-			txtLogDir.Text = folderBrowser.SelectedPath;
+			if (folderBrowser.ShowDialog() == DialogResult.OK)
+				txtLogDir.Text = folderBrowser.SelectedPath;
 		}
 		/// <summary>
 		/// Obiljezi gresku kao riješenu

@@ -55,4 +55,11 @@ namespace BelveTro.Common.UI
     }
 
     #endregion
+
+    /// <summary>
+    /// The browse grid that an IController formats (IController.FormatGrid).
+    /// </summary>
+    public class AsyncDbGrid : UltraGrid
+    {
+    }
 }

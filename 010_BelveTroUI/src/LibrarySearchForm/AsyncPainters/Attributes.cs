@@ -1,0 +1,152 @@
+using System.Collections;
+using System.Data.OleDb;
+
+namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
+{
+	/// <summary>
+	/// Fills the attribute columns that the user added to the results (ColumnInfo entries with
+	/// Checked set). Initialize reads the values of those attributes for every song of Query
+	/// (the ID-only search); ScanItem writes a row's values: the text of a listed value, the
+	/// number of a numeric one, several values joined with ", ", "" for none.
+	/// </summary>
+	public class Attributes : IAsyncPainter
+	{
+		private Janus.Windows.GridEX.GridEX _grid;
+		private ArrayList _columnInfo;
+		private string _query;
+		private OleDbConnection _database;
+		/// <summary>
+		/// "PjesmaID:AttributeID" -> the text for the cell.
+		/// </summary>
+		private Hashtable _values = new Hashtable();
+		/// <summary>
+		/// The PjesmaIDs whose rows are filled.
+		/// </summary>
+		private Hashtable _painted = new Hashtable();
+		private int _itemToScan = -1;
+		private int _cursor = 0;
+		private int _firstRow = -1;
+
+		public Attributes()
+		{
+		}
+
+		public Janus.Windows.GridEX.GridEX Grid
+		{
+			get { return _grid; }
+			set { _grid = value; }
+		}
+
+		public ArrayList ColumnInfo
+		{
+			get { return _columnInfo; }
+			set { _columnInfo = value; }
+		}
+
+		public string Query
+		{
+			get { return _query; }
+			set { _query = value; }
+		}
+
+		public OleDbConnection Database
+		{
+			get { return _database; }
+			set { _database = value; }
+		}
+
+		/// <summary>
+		/// The IDs of the checked attributes, e.g. "3, 9"; "" when none is checked.
+		/// </summary>
+		private string CheckedAttributeIDs()
+		{
+			string ids = "";
+			foreach (LibrarySearchFrm.AttributeColumnData d in _columnInfo)
+			{
+				if (d.Checked)
+				{
+					if (ids != "") ids += ", ";
+					ids += d.AttributeID.ToString();
+				}
+			}
+			return ids;
+		}
+
+		public void Initialize()
+		{
+			_values.Clear();
+			_painted.Clear();
+			_cursor = 0;
+			_firstRow = -1;
+			string ids = CheckedAttributeIDs();
+			if (ids == "")
+				return;
+
+			OleDbCommand cmd = new OleDbCommand(
+				"SELECT [VALUES].PjesmaID, [VALUES].AttributeID, [VALUES].IntVal, BASE_VALUES.TextVal " +
+				"FROM [VALUES] LEFT JOIN BASE_VALUES ON [VALUES].EnumVal = BASE_VALUES.BaseValueID " +
+				"WHERE [VALUES].AttributeID IN (" + ids + ") AND [VALUES].PjesmaID IN (" + _query + ") " +
+				"ORDER BY BASE_VALUES.TextVal", _database);
+			OleDbDataReader reader = cmd.ExecuteReader();
+			while (reader.Read())
+			{
+				string key = reader.GetInt32(0).ToString() + ":" + reader.GetInt32(1).ToString();
+				string text;
+				if (!reader.IsDBNull(3))
+					text = reader.GetString(3);
+				else if (!reader.IsDBNull(2))
+					text = reader.GetInt32(2).ToString();
+				else
+					continue;
+				if (_values.Contains(key))
+					_values[key] = (string)_values[key] + ", " + text;
+				else
+					_values[key] = text;
+			}
+			reader.Close();
+			cmd.Dispose();
+		}
+
+		public bool FindNextToScan()
+		{
+			if (CheckedAttributeIDs() == "")
+				return false;
+			int count = _grid.RowCount;
+			if (_grid.FirstRow != _firstRow)
+			{
+				_firstRow = _grid.FirstRow;
+				_cursor = System.Math.Max(_firstRow, 0);
+			}
+			for (int n = 0; n < count; n++)
+			{
+				int i = (_cursor + n) % count;
+				if (!_painted.Contains(_grid.GetRow(i).Cells["PjesmaID"].Value))
+				{
+					_cursor = i;
+					_itemToScan = i;
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public int ItemtoScan
+		{
+			get { return _itemToScan; }
+		}
+
+		public void ScanItem(int row)
+		{
+			int pjesmaID = (int)_grid.GetRow(row).Cells["PjesmaID"].Value;
+			foreach (LibrarySearchFrm.AttributeColumnData d in _columnInfo)
+			{
+				if (d.Checked)
+				{
+					string text = (string)_values[pjesmaID.ToString() + ":" + d.AttributeID.ToString()];
+					_grid.GetRow(row).Cells[d.ColumnName].Value = (text == null) ? "" : text;
+				}
+			}
+			_painted[pjesmaID] = true;
+		}
+	}
+}

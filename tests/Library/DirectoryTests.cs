@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using ALTALOR.RecAndScan;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Tests.Library
+{
+	/// <summary>
+	/// Dodavanje u bazu: the watched folders of InsertIntoDatabaseForm (DIRECTORIES).
+	/// </summary>
+	[Collection("Library")]
+	public class DirectoryTests
+	{
+		[Fact]
+		public void AddedFolderIsStoredAndListedWithItsCategory()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				data.AddCategory(1, "Pop");
+				data.AddCategory(2, "Rock");
+				InsertIntoDatabaseForm form = new InsertIntoDatabaseForm();
+				Gui.Show(form);
+
+				Gui.OnDialog<DirectoryForm>(delegate { Gui.Click(form, "buttAdd"); }, delegate(DirectoryForm dialog)
+				{
+					Gui.Find<ComboBox>(dialog, "comboKategorija").SelectedIndex = 1;
+					Gui.Find<TextBox>(dialog, "txtMapa").Text = data.Music;
+					Gui.Find<CheckBox>(dialog, "checkRecursive").Checked = true;
+					Gui.Click(dialog, "buttOK");
+				});
+
+				ArrayList folders = data.Select("SELECT DirectoryID, KategorijaID, DirectoryName, Recursive FROM DIRECTORIES");
+				Assert.Equal(1, folders.Count);
+				object[] folder = (object[])folders[0];
+				Assert.Equal(new object[] { 2, data.Music, true }, new object[] { folder[1], folder[2], folder[3] });
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridDirectories");
+				Assert.Equal(1, grid.Rows.Count);
+				Assert.Equal(folder[0], grid.Rows[0].Cells["DirectoryID"].Value);
+				Assert.Equal("Rock", grid.Rows[0].Cells["Kategorija"].Value);
+				Assert.True(Gui.Find<Button>(form, "buttScanAll").Enabled);
+				form.Close();
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void DeleteRemovesTheChosenFolderWhenAnEarlierOneIsNotListed()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				data.AddCategory(1, "Pop");
+				// The first folder's category is gone, so the grid lists only the second.
+				ScanTests.AddFolder(data, 5, "/glazba/stara");
+				int listed = ScanTests.AddFolder(data, 1, data.Music);
+				InsertIntoDatabaseForm form = new InsertIntoDatabaseForm();
+				Gui.Show(form);
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridDirectories");
+				Assert.Equal(1, grid.Rows.Count);
+				Gui.Pick(grid, 0);
+
+				Gui.Answer("Yes", delegate { Gui.Click(form, "buttErase"); });
+
+				ArrayList folders = data.Select("SELECT DirectoryName FROM DIRECTORIES");
+				Assert.Equal(1, folders.Count);
+				Assert.Equal("/glazba/stara", ((object[])folders[0])[0]);
+				form.Close();
+				form.Dispose();
+			}
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ALTALOR.RecAndScan;
+using BelveTro.XmlIme;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Tests.Library
+{
+	/// <summary>
+	/// Lokalna obrada: LocalProccessingForm prepares song files before they are scanned in.
+	/// </summary>
+	[Collection("Library")]
+	public class LocalProcessingTests
+	{
+		[Fact]
+		public void RenameGivesAProcessedSongAGuidNameTogetherWithItsSongInfo()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				string sub = Path.Combine(data.Music, "novo");
+				Directory.CreateDirectory(sub);
+				LibraryData.WriteSong(Path.Combine(sub, "prva.mp3"), "Prva", "Ivo", "Pop");
+				LibraryData.WriteMp3(Path.Combine(data.Music, "druga.mp3"));
+
+				LocalProccessingForm form = new LocalProccessingForm();
+				Gui.Show(form);
+				// The folder is dropped on the window; its subfolders are read too.
+				MethodInfo onDragDrop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+				onDragDrop.Invoke(form, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { data.Music }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListLocalProccessing");
+				Assert.Equal(2, grid.Rows.Count);
+				int processed = ScanTests.RowOf(grid, "prva.mp3").Index;
+				int raw = ScanTests.RowOf(grid, "druga.mp3").Index;
+				Assert.Equal("Prva", grid.Rows[processed].Cells["Naziv"].Value);
+
+				Gui.Pick(grid, processed);
+				grid.Rows[raw].Selected = true;
+				foreach (MenuItem item in grid.ContextMenu.MenuItems)
+				{
+					if (item.Text == "Preimenuj")
+						item.PerformClick();
+				}
+
+				string renamed = (string)grid.Rows[processed].Cells["FileName"].Value;
+				string name = Path.GetFileNameWithoutExtension(renamed);
+				Assert.Equal(sub, Path.GetDirectoryName(renamed));
+				Assert.Matches("^[0-9A-F]{32}$", name);
+				Assert.Equal(name, grid.Rows[processed].Cells["ImeDatoteke"].Value);
+				Assert.Equal(new string[] { name + ".ime.xml", name + ".mp3" }, Sorted(Directory.GetFiles(sub)));
+				SongInfo song = new SongInfoXmlReader().ReadFromFile(Path.Combine(sub, name + ".ime.xml"));
+				Assert.Equal(Path.Combine(sub, name), song.Filename);
+				Assert.Equal("Prva", song.Title);
+				// A song without its song info keeps its name.
+				Assert.Equal(Path.Combine(data.Music, "druga.mp3"), grid.Rows[raw].Cells["FileName"].Value);
+				Assert.Equal(new string[] { "druga.mp3" }, Sorted(Directory.GetFiles(data.Music)));
+				form.Close();
+				form.Dispose();
+			}
+		}
+
+		private static string[] Sorted(string[] paths)
+		{
+			string[] names = new string[paths.Length];
+			for (int i = 0; i < paths.Length; i++)
+				names[i] = Path.GetFileName(paths[i]);
+			Array.Sort(names, StringComparer.Ordinal);
+			return names;
+		}
+	}
+}

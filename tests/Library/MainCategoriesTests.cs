@@ -1,0 +1,97 @@
+using System;
+using System.Collections;
+using System.IO;
+using ALTALOR.RecAndScan;
+using BelveTro.XmlIme;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Tests.Library
+{
+	/// <summary>
+	/// Glavne kategorije: MainCategoriesForm edits KATEGORIJA; a rename reaches the category's
+	/// value of attribute 9 and the .ime.xml of its songs.
+	/// </summary>
+	[Collection("Library")]
+	public class MainCategoriesTests
+	{
+		[Fact]
+		public void RenameReachesTheAttributeValueAndTheSongsXml()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				int pop = data.AddCategory(1, "Pop");
+				data.AddCategory(2, "Rock");
+				string song = Path.Combine(data.Music, "prva.mp3");
+				LibraryData.WriteSong(song, "Prva", "Ivo", "Pop");
+				data.AddSong(1, "Prva", "Ivo", 1, pop, data.Music, "prva", 1, 0);
+
+				MainCategoriesForm form = new MainCategoriesForm();
+				Gui.Show(form);
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridCategories");
+				Assert.Equal("Pop", grid.Rows[0].Cells["Naziv"].Value);
+				grid.Rows[0].Cells["Naziv"].Value = "Pop rock";
+				Gui.Click(form, "buttOK");
+
+				Assert.Equal("Pop rock", data.Value("SELECT Naziv FROM KATEGORIJA WHERE KategorijaID = 1"));
+				Assert.Equal("Rock", data.Value("SELECT Naziv FROM KATEGORIJA WHERE KategorijaID = 2"));
+				Assert.Equal("Pop rock", data.Value("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", pop));
+				Assert.Equal(0, data.Scalar("SELECT COUNT(*) FROM CHANGED_SONGS_LIST"));
+				SongInfo written = new SongInfoXmlReader().ReadFromFile(FileNameManipulation.ChangeExtensionToImeXML(song));
+				Assert.Equal("Pop rock", written.Category);
+				Assert.Equal("Prva", written.Title);
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void RenameToAnotherCategorysValueIsRefused()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				int pop = data.AddCategory(1, "Pop");
+				data.AddCategory(2, "Rock");
+
+				MainCategoriesForm form = new MainCategoriesForm();
+				Gui.Show(form);
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridCategories");
+				grid.Rows[0].Cells["Naziv"].Value = "Rock";
+				ArrayList texts = Gui.Answer("OK", delegate { Gui.Click(form, "buttOK"); });
+
+				Assert.Equal(1, texts.Count);
+				Assert.Contains("'Rock' vec postoji", (string)texts[0]);
+				Assert.Equal("Pop", grid.Rows[0].Cells["Naziv"].Value);
+				Assert.Equal("Pop", data.Value("SELECT Naziv FROM KATEGORIJA WHERE KategorijaID = 1"));
+				Assert.Equal("Pop", data.Value("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", pop));
+				form.Close();
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void OnlyACategoryNoSongUsesCanBeDeleted()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				int pop = data.AddCategory(1, "Pop");
+				data.AddCategory(2, "Rock");
+				data.AddSong(1, "Prva", "Ivo", 1, pop, data.Music, "prva", 1, 0);
+
+				MainCategoriesForm form = new MainCategoriesForm();
+				Gui.Show(form);
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridCategories");
+				Gui.Pick(grid, 0);
+				Gui.Click(form, "buttErase");
+				Assert.Equal(2, ((DataSetCategories)grid.DataSource).KATEGORIJA.Select().Length);
+				Gui.Pick(grid, 1);
+				Gui.Click(form, "buttErase");
+				Gui.Click(form, "buttOK");
+
+				ArrayList categories = data.Select("SELECT KategorijaID, Naziv FROM KATEGORIJA");
+				Assert.Equal(1, categories.Count);
+				Assert.Equal(new object[] { 1, "Pop" }, (object[])categories[0]);
+				form.Dispose();
+			}
+		}
+	}
+}

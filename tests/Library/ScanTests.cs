@@ -1,0 +1,90 @@
+using System;
+using System.Collections;
+using System.IO;
+using ALTALOR.RecAndScan;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Tests.Library
+{
+	/// <summary>
+	/// Dodavanje u bazu / Skeniraj: ScanForm reads a watched folder into LIBRARY.
+	/// </summary>
+	[Collection("Library")]
+	public class ScanTests
+	{
+		[Fact]
+		public void ScanInsertsTheSongsWithSongInfoAndListsTheOneWithout()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				data.AddCategory(1, "Pop");
+				int folderID = AddFolder(data, 1, data.Music);
+				LibraryData.WriteSong(Path.Combine(data.Music, "prva.mp3"), "Prva", "Ivo", "Pop");
+				LibraryData.WriteSong(Path.Combine(data.Music, "druga.mp3"), "Druga", "Ana", "Pop");
+				LibraryData.WriteMp3(Path.Combine(data.Music, "treca.mp3"));
+
+				ScanForm form = Scan(data.Music, "Pop", folderID);
+
+				ArrayList songs = data.Select("SELECT Naziv, Autor, KategorijaID, FileName FROM LIBRARY ORDER BY Naziv");
+				Assert.Equal(2, songs.Count);
+				Assert.Equal(new object[] { "Druga", "Ana", 1, "druga" }, (object[])songs[0]);
+				Assert.Equal(new object[] { "Prva", "Ivo", 1, "prva" }, (object[])songs[1]);
+
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListScan");
+				Assert.Equal(3, grid.Rows.Count);
+				Assert.Equal("Nema podataka", RowOf(grid, "treca.mp3").Cells["Pogreska"].Value);
+				Assert.Equal("", RowOf(grid, "prva.mp3").Cells["Pogreska"].Value);
+				Assert.NotEqual(DBNull.Value, data.Value("SELECT LastScanDate FROM DIRECTORIES WHERE DirectoryID = ?", folderID));
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SongOfAnotherCategoryIsNotInserted()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				data.AddCategory(1, "Pop");
+				data.AddCategory(2, "Rock");
+				int folderID = AddFolder(data, 1, data.Music);
+				LibraryData.WriteSong(Path.Combine(data.Music, "rock.mp3"), "Rock", "Ivo", "Rock");
+
+				ScanForm form = Scan(data.Music, "Pop", folderID);
+
+				Assert.Equal(0, data.Scalar("SELECT COUNT(*) FROM LIBRARY"));
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListScan");
+				Assert.Equal("Kriva kategorija", RowOf(grid, "rock.mp3").Cells["Pogreska"].Value);
+				form.Dispose();
+			}
+		}
+
+		internal static int AddFolder(LibraryData data, int categoryID, string folder)
+		{
+			data.Exec("INSERT INTO DIRECTORIES (KategorijaID, DirectoryName, Recursive) VALUES (?, ?, ?)", categoryID, folder, false);
+			return data.Scalar("SELECT MAX(DirectoryID) FROM DIRECTORIES");
+		}
+
+		/// <summary>
+		/// A scan of one never scanned folder, as InsertIntoDatabaseForm starts it; the scan runs
+		/// on its own thread and ends with a message box, which is answered here.
+		/// </summary>
+		private static ScanForm Scan(string folder, string category, int folderID)
+		{
+			ScanForm form = new ScanForm(new ArrayList(new object[] { folder }), new ArrayList(new object[] { false }),
+				new ArrayList(new object[] { category }), new ArrayList(new object[] { DateTime.MinValue }), new ArrayList(new object[] { folderID }));
+			Assert.Equal("Dodavanje u bazu je završeno!", Gui.AnswerFromThread());
+			return form;
+		}
+
+		internal static UltraGridRow RowOf(UltraGrid grid, string file)
+		{
+			foreach (UltraGridRow row in grid.Rows)
+			{
+				if (Path.GetFileName((string)row.Cells["FileName"].Value) == file)
+					return row;
+			}
+			throw new Exception("no row for " + file);
+		}
+	}
+}

@@ -1,0 +1,79 @@
+extern alias sysdata;
+using System;
+using sysdata::System.Data;
+using BelveTro;
+using BelveTro.Common;
+using Xunit;
+
+namespace Tests.Library13
+{
+	/// <summary>
+	/// BelveTro.Context, the SQL Server session: the connection named by the configuration file,
+	/// the application role, the login dialog loop and the settings of the logged-on user.
+	/// </summary>
+	public class ContextTests
+	{
+		[Fact]
+		public void TheConnectionIsTheDatabaseOfTheConfigFileUnderTheApplicationRole()
+		{
+			SqlServerSession.Open();
+
+			Assert.Equal(ConnectionState.Open, Context.Connection.State);
+			Assert.Same(Context.Connection, Context.Connection);
+			Assert.NotEqual(0L, SqlServerSession.Scalar("SELECT COUNT(*) FROM APPROLE_LOG WHERE RoleName = @p0 AND Password = @p1",
+				SqlServerSession.AppRole, SqlServerSession.AppRolePassword));
+		}
+
+		[Fact]
+		public void LogonUserAsksAgainAfterABadPasswordWithTheNameFilledIn()
+		{
+			SqlServerSession.Open();
+			int userID = SqlServerSession.AddUser("urednik", "Lozinka1");
+
+			bool loggedOn = false;
+			Dialogs dialogs = Dialogs.Run(delegate { loggedOn = Context.LogonUser(); },
+				"urednik", "lozinka1", "urednik", "Lozinka1");
+
+			Assert.True(loggedOn);
+			Assert.Equal(BelveTro.User.User.UserStatus.UserOK, Context.User.Status);
+			Assert.Equal(userID, Context.User.UserID);
+			Assert.Equal(new object[] { "", "urednik" }, dialogs.PrefilledLogins.ToArray());
+			Assert.Contains("Lozinka", (string)Assert.Single(dialogs.Messages));
+		}
+
+		[Fact]
+		public void LogonUserGivesUpWhenTheDialogIsCancelledAndForgetsAnUnknownName()
+		{
+			SqlServerSession.Open();
+
+			bool loggedOn = true;
+			Dialogs dialogs = Dialogs.Run(delegate { loggedOn = Context.LogonUser(); },
+				"nitko", "nista");
+
+			Assert.False(loggedOn);
+			Assert.Equal(BelveTro.User.User.UserStatus.NoUser, Context.User.Status);
+			Assert.Equal(new object[] { "", "" }, dialogs.PrefilledLogins.ToArray());
+			Assert.Contains("ne postoji", (string)Assert.Single(dialogs.Messages));
+		}
+
+		[Fact]
+		public void EachUserHasSettingsOfHisOwn()
+		{
+			SqlServerSession.Open();
+			SqlServerSession.AddUser("voditelj", "v");
+			SqlServerSession.AddUser("tehnicar", "t");
+
+			Context.User.Logon("voditelj", "v");
+			Context.UserConfig.SetValue("Raspored", "studio A");
+			Context.UserConfig.SetValue("Zoom", 3);
+
+			Context.User.Logon("tehnicar", "t");
+			Assert.Null(Context.UserConfig.GetValue("Raspored", typeof(string)));
+			Context.UserConfig.SetValue("Raspored", "studio B");
+
+			Context.User.Logon("voditelj", "v");
+			Assert.Equal("studio A", Context.UserConfig.GetValue("Raspored", typeof(string)));
+			Assert.Equal(3, Context.UserConfig["Zoom", typeof(int)]);
+		}
+	}
+}

@@ -1,0 +1,342 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BelveTro.SongInfoForm;
+using BelveTro.UI;
+using BelveTro.XmlIme;
+using Janus.Windows.GridEX;
+using Tests.Library;
+using Xunit;
+
+namespace Tests.Songs
+{
+	/// <summary>
+	/// The song jobs of FireOps II, driven as a user drives them, with the calls frmMain makes
+	/// around each form.
+	/// </summary>
+	public class SongJobsTests
+	{
+		/// <summary>
+		/// Runs the action once the modal dialog that the code about to run shows is up.
+		/// </summary>
+		internal static void WhenShown(ThreadStart action)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 300;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				timer.Dispose();
+				action();
+			};
+			timer.Start();
+		}
+
+		internal static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+
+		/// <summary>
+		/// What frmMain does after a details form saved: the song to the database and to its
+		/// .ime.xml file.
+		/// </summary>
+		internal static void SaveAsFrmMain(SongsData d, SongInfo song)
+		{
+			SongInfoDbSaver dbSaver = new SongInfoDbSaver(false, d.UserID, d.UserName);
+			dbSaver.DbConnection = d.Connection;
+			dbSaver.Update(song);
+			new SongInfoXmlWriter().WriteToFile(song, FileNameManipulation.ChangeExtensionToImeXML(song.Filename));
+		}
+
+		internal static SongInfo Load(SongsData d, int id)
+		{
+			SongInfoDbLoader loader = new SongInfoDbLoader();
+			loader.DbConnection = d.Connection;
+			return loader.LoadByID(id);
+		}
+
+		/// <summary>
+		/// A click on the check box of the row showing this song.
+		/// </summary>
+		private static void CheckSong(GridEX grid, int songID)
+		{
+			for (int i = 0; i < grid.RowCount; i++)
+			{
+				if ((int)grid.GetRow(i).Cells["PjesmaID"].Value == songID)
+				{
+					grid.SelectedItems.Add(i);
+					int column = grid.Columns["Selected"].Index;
+					typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+						new object[] { new DataGridViewCellMouseEventArgs(column, i, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+					typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+						new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+					Application.DoEvents();
+					return;
+				}
+			}
+			throw new Exception("song " + songID + " is not in the grid");
+		}
+
+		[Fact]
+		public void SearchPanelShowsTheBlockSongsAndGivesTheMarkedOnesInMarkingOrder()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int rock = d.AddCategory(2, "Rock");
+				d.AddSong(1, "Prva", "A", 1, pop);
+				d.AddSong(2, "Druga", "B", 2, rock);
+				d.AddSong(3, "Treca", "C", 1, pop);
+				d.AddSong(4, "Cetvrta", "D", 1, pop);
+				d.AddBlock("Pop blok", "9:" + pop);
+
+				// As frmMain.ShowLibrarySearch sets up the panel.
+				LibrarySearchFrm f = new LibrarySearchFrm(true, d.UserName, d.UserID);
+				f.Database = d.Connection;
+				f.HideUnusedButtons();
+				SavedQueries saved = new SavedQueries();
+				saved.EnforceConstraints = false;
+				new System.Data.OleDb.OleDbDataAdapter("SELECT SAVED_QUERIES.* FROM SAVED_QUERIES", d.Connection).Fill(saved.Tables["SAVED_QUERIES"]);
+				f.AllowedQueries = saved;
+				f.ShowResults();
+				Gui.Show(f);
+				GridEX grid = Gui.Find<GridEX>(f, "gridRezultati");
+
+				Assert.Equal(3, grid.RowCount);
+				Assert.Equal("3", Gui.Find<Label>(f, "lblPronadjenih").Text);
+				CheckSong(grid, 4);
+				CheckSong(grid, 1);
+				Thread.Sleep(200);
+				Application.DoEvents();
+
+				Assert.Equal(new object[] { 4, 1 }, f.GetSelectedIDList().ToArray());
+				Assert.Equal("2", Gui.Find<Label>(f, "lblKomada").Text);
+				f.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SongDetailsAreSavedToTheDatabaseAndTheXmlFile()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int da = d.AddValue(4, "Da");
+				d.AddValue(4, "Ne");
+				string file = d.AddSong(1, "Prva", "A", 1, pop);
+
+				frmDetaljiPjesma_Run(d, 1);
+
+				Assert.Equal("Nova", d.Text("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
+				Assert.Equal(128, d.Scalar("SELECT IntVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 1"));
+				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 4"));
+				// Logged as a change of details (0).
+				Assert.Equal(0, d.Scalar("SELECT ActionType FROM CHANGES_LOG WHERE SongID = 1"));
+				SongInfo xml = new SongInfoXmlReader().ReadFromFile(FileNameManipulation.ChangeExtensionToImeXML(file));
+				Assert.Equal("Nova", xml.Title);
+			}
+		}
+
+		private static void frmDetaljiPjesma_Run(SongsData d, int id)
+		{
+			// As frmMain.otvoriDetalje.
+			SongInfo song = Load(d, id);
+			ALTALOR.frmDetaljiPjesma f = new ALTALOR.frmDetaljiPjesma(id, song, true);
+			WhenShown(delegate
+			{
+				Gui.Find<TextBox>(f, "nazivPjesme").Text = "Nova";
+				Gui.Find<AtributControl.SimpleNumericAttributeControl>(f, "tempo").Value = 128;
+				Gui.Find<ComboBox>(Gui.Find<AtributControl.FixedTextAttributeControl>(f, "govor"), "comboBox").SelectedItem = "Da";
+				Gui.Click(f, "spremi");
+			});
+			f.ShowDialog();
+			Assert.True(f.GetIsSaved());
+			SaveAsFrmMain(d, f.GetSongInfo());
+		}
+
+		[Fact]
+		public void RenamedAttributeValueIsSavedAndTheSongsUsingItGetNewXmlFiles()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int da = d.AddValue(4, "Da");
+				string file = d.AddSong(1, "Prva", "A", 1, pop);
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", da);
+
+				ALTALOR.frmBaseValues f = new ALTALOR.frmBaseValues();
+				Gui.Show(f);
+				Gui.Find<ComboBox>(f, "comboBox").SelectedItem = "Govor";
+				Application.DoEvents();
+				GridEX grid = Gui.Find<GridEX>(f, "gridLista");
+				Assert.Equal(1, grid.RowCount);
+				// The user types the new name over the value.
+				grid.CurrentCell = grid[grid.Columns["TextVal"].Index, 0];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "Govori";
+				grid.EndEdit();
+				Application.DoEvents();
+				Gui.Click(f, "buttSpremi");
+
+				Assert.Equal("Govori", d.Text("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", da));
+				Assert.Equal(0, d.Scalar("SELECT COUNT(*) FROM CHANGED_SONGS_LIST"));
+				SongInfo xml = new SongInfoXmlReader().ReadFromFile(FileNameManipulation.ChangeExtensionToImeXML(file));
+				SimpleTextAttribute govor = null;
+				foreach (AttributeBase a in xml.AttributeValues)
+					if (a.ID == 4)
+						govor = (SimpleTextAttribute)a;
+				Assert.Equal("Govori", govor.Value);
+				f.Dispose();
+			}
+		}
+
+		[Fact]
+		public void BasicDataAreSavedAsAChangeOfMarkers()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				d.AddSong(1, "Prva", "A", 1, pop);
+
+				// As frmMain.OsnovniPodaci.
+				SongDetailsForm f = new SongDetailsForm(Load(d, 1), d.Connection, d.UserID, d.UserName, true);
+				ArrayList asked = null;
+				WhenShown(delegate
+				{
+					Gui.Find<TextBox>(f, "txtNaziv").Text = "Nova";
+					Gui.Find<TextBox>(f, "txtTrackNo").Text = "5";
+					asked = Gui.Answer("Yes", delegate { Gui.Click(f, "buttSave"); });
+				});
+				Assert.Equal(DialogResult.OK, f.ShowDialog());
+				// Saving asks nothing.
+				Assert.Empty(asked);
+				SaveAsFrmMain(d, f.GetSongInfo());
+
+				Assert.Equal("Nova", d.Text("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
+				Assert.Equal(5, d.Scalar("SELECT TrackNo FROM LIBRARY_EX WHERE PjesmaID = 1"));
+				// Logged as a change of markers (2).
+				Assert.Equal(2, d.Scalar("SELECT ActionType FROM CHANGES_LOG WHERE SongID = 1"));
+			}
+		}
+
+		/// <summary>
+		/// ExternalPlayer starts FireSimple.exe beside the program, so the job runs in a program of
+		/// its own made in the test's folder, where FireSimple.exe is: it plays song args[1] of the
+		/// database args[0] as frmMain's Na player does.
+		/// </summary>
+		private const string NaPlayerProgram =
+			"class NaPlayer { [System.STAThread] static int Main(string[] args) {" +
+			" System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(\"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\" + args[0]);" +
+			" conn.Open();" +
+			" return BelveTro.UI.PlayerForm.Play(conn, int.Parse(args[1])) ? 0 : 1; } }";
+
+		[Fact]
+		public void NaPlayerHandsTheSongToFireSimple()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				string file = d.AddSong(1, "Prva", "Izvodjac", 1, pop);
+				string bin = AppDomain.CurrentDomain.BaseDirectory;
+				string program = Path.Combine(bin, "NaPlayer.exe");
+				string log = Path.Combine(bin, "FireSimple.log");
+				File.Delete(log);
+				System.CodeDom.Compiler.CompilerParameters options = new System.CodeDom.Compiler.CompilerParameters(
+					new string[] { typeof(PlayerForm).Assembly.Location, "System.dll", "System.Windows.Forms.dll" }, program);
+				options.GenerateExecutable = true;
+				// System.Data under an alias, so that OleDb means ALTALOR's stand-in.
+				options.CompilerOptions = "-r:sysdata=System.Data.dll";
+				System.CodeDom.Compiler.CompilerResults made = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, NaPlayerProgram);
+				string errors = "";
+				foreach (System.CodeDom.Compiler.CompilerError e in made.Errors)
+					if (!e.IsWarning)
+						errors += e.ToString() + " ";
+				Assert.Equal("", errors);
+
+				System.Diagnostics.Process run = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + program + "\" \"" + d.DatabasePath + "\" 1") { UseShellExecute = false });
+				run.WaitForExit();
+
+				Assert.Equal(0, run.ExitCode);
+				DateTime end = DateTime.Now.AddSeconds(20);
+				while (!File.Exists(log) && DateTime.Now < end)
+					Thread.Sleep(100);
+				Thread.Sleep(200);
+				// FireSimple got the song's path (with the separators the database gives), title and performer.
+				string[] heard = File.ReadAllText(log).TrimEnd().Split('\t');
+				Assert.Equal(new string[] { file, "Prva", "Izvodjac" }, new string[] { Path.GetFullPath(heard[0]), heard[1], heard[2] });
+			}
+		}
+
+		[Fact]
+		public void AReplacedFileIsTheSongsFileFromThenOn()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				string old = d.AddSong(1, "Prva", "A", 1, pop);
+				string chosen = Path.Combine(d.Folder, "novo.mp2");
+				Mp3.Write(chosen, 200, false, null);
+
+				// The file steps of frmMain.cmnuZamjeni_Click.
+				string fileTo = FileNameManipulation.GetFileNameFromSongID(1, d.Connection);
+				string newFilePath = FileNameManipulation.GetPathAndFilenameFromOneAndExtensionFromOtherFilename(fileTo, chosen);
+				string backup = FileNameManipulation.GetBackupName(fileTo);
+				File.Move(fileTo, backup);
+				File.Copy(chosen, newFilePath, true);
+				SongInfo song = Load(d, 1);
+				SongDetailsForm f = new SongDetailsForm(song, d.Connection, d.UserID, d.UserName, true);
+				WhenShown(delegate { Gui.Click(f, "buttSave"); });
+				Assert.Equal(DialogResult.OK, f.ShowDialog());
+				SaveAsFrmMain(d, f.GetSongInfo());
+
+				Assert.Equal(old, fileTo);
+				Assert.Equal(Path.ChangeExtension(old, ".~"), backup);
+				Assert.True(File.Exists(backup));
+				Assert.Equal(Path.ChangeExtension(old, ".mp2"), Path.GetFullPath(FileNameManipulation.GetFileNameFromSongID(1, d.Connection)));
+				Assert.True(File.Exists(Path.ChangeExtension(old, ".ime.xml")));
+			}
+		}
+
+		[Fact]
+		public void MultiCategorySetsTheChosenValueOnEverySelectedSong()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int da = d.AddValue(4, "Da");
+				d.AddSong(1, "Prva", "A", 1, pop);
+				d.AddSong(2, "Druga", "B", 1, pop);
+				string file3 = d.AddSong(3, "Treca", "C", 1, pop);
+
+				// As frmMain.MultiCategory_Click, with the songs the search panel gives.
+				MultiCategoryWizard.MultiCategoryWizardForm f = new MultiCategoryWizard.MultiCategoryWizardForm(d.Connection, new ArrayList(new int[] { 1, 3 }));
+				WhenShown(delegate
+				{
+					ComboBox combo = Field<ComboBox>(f, "comboBox");
+					foreach (object item in combo.Items)
+						if (item.ToString() == "Govor")
+							combo.SelectedItem = item;
+					Button next = Field<Button>(f, "buttonNext");
+					next.PerformClick();
+					foreach (object item in combo.Items)
+						if (item.ToString() == "Da")
+							combo.SelectedItem = item;
+					next.PerformClick();
+					next.PerformClick();
+					Application.DoEvents();
+					Field<Button>(f, "buttonCancel").PerformClick();
+				});
+				f.ShowDialog();
+
+				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 4"));
+				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 3 AND AttributeID = 4"));
+				Assert.Equal(0, d.Scalar("SELECT COUNT(*) FROM [VALUES] WHERE PjesmaID = 2 AND AttributeID = 4"));
+				Assert.True(File.Exists(FileNameManipulation.ChangeExtensionToImeXML(file3)));
+			}
+		}
+	}
+}

@@ -1,0 +1,197 @@
+using System;
+using System.Collections;
+using System.Data.OleDb;
+using System.IO;
+using System.Windows.Forms;
+using BelveTro.SongInfoForm;
+using BelveTro.UI;
+using BelveTro.XmlIme;
+using Tests.Library;
+using Xunit;
+
+namespace Tests.Songs
+{
+	/// <summary>
+	/// The rules the song jobs rest on: file name parsing, the attribute search SQL, reading
+	/// MPEG files, saving a song's details and the details form's check for unsaved changes.
+	/// </summary>
+	public class SongRulesTests
+	{
+		[Fact]
+		public void FileNamesAreSplitIntoTheirParts()
+		{
+			FileNameParser full = new FileNameParser("/glazba/(07) [Best of] Neki Izvodjac - Neka Pjesma #123, 1999.mp3");
+			FileNameParser plain = new FileNameParser("Izvodjac - Pjesma #5, 2001.mp3");
+
+			Assert.Equal(new object[] { 7, "Best of", "Neki Izvodjac", "Neka Pjesma", "123", 1999 },
+				new object[] { full.TrackNo, full.Album, full.Artist, full.Title, full.ID, full.Year });
+			// Without a track number, the artist keeps its first letter.
+			Assert.Equal(new object[] { 0, "", "Izvodjac", "Pjesma", "5", 2001 },
+				new object[] { plain.TrackNo, plain.Album, plain.Artist, plain.Title, plain.ID, plain.Year });
+		}
+
+		private static AttribSearch SearchPanel(SongsData d)
+		{
+			AttribSearch search = new AttribSearch();
+			search.Database = d.Connection;
+			return search;
+		}
+
+		private static ArrayList Ids(SongsData d, string sql)
+		{
+			ArrayList ids = new ArrayList();
+			OleDbDataReader r = new OleDbCommand(sql + " ORDER BY LIBRARY.PjesmaID", d.Connection).ExecuteReader();
+			while (r.Read())
+				ids.Add(r.GetInt32(r.GetOrdinal("PjesmaID")));
+			r.Close();
+			return ids;
+		}
+
+		[Fact]
+		public void AttributeSearchJoinsEachChosenAttributeAndFindsItsSongs()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int rock = d.AddCategory(2, "Rock");
+				int da = d.AddValue(4, "Da");
+				int ne = d.AddValue(4, "Ne");
+				d.AddSong(1, "Prva", "A", 1, pop);
+				d.AddSong(2, "Druga", "B", 1, pop);
+				d.AddSong(3, "Treca", "C", 1, pop);
+				d.AddSong(4, "Cetvrta", "D", 2, rock);
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (2, 9, ?)", rock);
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (3, 9, ?)", rock);
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", ne);
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (2, 4, ?)", da);
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (3, 4, ?)", ne);
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (1, 1, 100)");
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (3, 1, 130)");
+				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (4, 1, 140)");
+				AttribSearch search = SearchPanel(d);
+
+				// Pop and Rock both (@), Govor none of Da (!), tempo from 90 to 130.
+				search.SearchParameters = "9:@" + pop + "," + rock + ";4:!" + da + ";1:90,130";
+
+				Assert.Equal("9:@" + pop + "," + rock + ";4:!" + da + ";1:90,130", search.SearchParameters);
+				Assert.Equal("SELECT DISTINCT LIBRARY.PjesmaID  FROM ((((LIBRARY  INNER JOIN [VALUES] AS VALUES9_" + pop + " ON Library.PjesmaID=VALUES9_" + pop + ".PjesmaID)"
+					+ " INNER JOIN [VALUES] AS VALUES9_" + rock + " ON Library.PjesmaID=VALUES9_" + rock + ".PjesmaID)"
+					+ " INNER JOIN [VALUES] AS VALUES4 ON Library.PjesmaID=VALUES4.PjesmaID)"
+					+ " INNER JOIN [VALUES] AS VALUES1 ON Library.PjesmaID=VALUES1.PjesmaID)"
+					+ " WHERE ((VALUES9_" + pop + ".AttributeID)=9) AND ((VALUES9_" + pop + ".EnumVal)=" + pop + ")"
+					+ " AND ((VALUES9_" + rock + ".AttributeID)=9) AND ((VALUES9_" + rock + ".EnumVal)=" + rock + ")"
+					+ " AND ((VALUES4.AttributeID)=4) AND ((VALUES4.EnumVal) Not In (" + da + "))"
+					+ " AND ((VALUES1.AttributeID)=1) AND ((VALUES1.IntVal)>=90) AND ((VALUES1.IntVal)<=130)",
+					search.QueryStringIDOnly);
+				Assert.Equal(new object[] { 3 }, Ids(d, search.QueryStringIDOnly).ToArray());
+				Assert.Equal(new object[] { 3 }, Ids(d, search.QueryString).ToArray());
+
+				// Any of Pop or Rock, a tempo of at least 120.
+				search.SearchParameters = "9:" + pop + "," + rock + ";1:120,";
+				Assert.Equal(new object[] { 3, 4 }, Ids(d, search.QueryString).ToArray());
+			}
+		}
+
+		[Fact]
+		public void AttributeSearchRefusesAValueThatIsNoNumber()
+		{
+			using (SongsData d = new SongsData())
+			{
+				d.AddValue(4, "Da");
+				AttribSearch search = SearchPanel(d);
+				search.SearchParameters = "1:90,130";
+				NumericRangeAS tempo = Gui.Find<NumericRangeAS>(search, "attrib1");
+				Gui.Find<TextBox>(tempo, "txtMax").Text = "130 OR 1=1";
+
+				Assert.Throws<FormatException>(delegate { string sql = search.QueryString; });
+			}
+		}
+
+		[Fact]
+		public void Id3ReaderReadsTheStreamAndTheId3v1Tag()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "id3-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				string cbr = Path.Combine(dir, "cbr.mp3");
+				string vbr = Path.Combine(dir, "vbr.mp3");
+				// 383 frames of 1152 samples at 44100 Hz: 10.005 s.
+				Mp3.Write(cbr, 383, false, new string[] { "Naslov", "Izvodjac", "Album", "1999", "7" });
+				Mp3.Write(vbr, 383, true, null);
+
+				FireMP3Tools.FireID3TagReader c = new FireMP3Tools.FireID3TagReader(cbr);
+				FireMP3Tools.FireID3TagReader v = new FireMP3Tools.FireID3TagReader(vbr);
+
+				Assert.False(c.GetIsVBREncoded());
+				Assert.Equal("44100 Hz", c.GetFrequency());
+				Assert.Equal("Joint stereo", c.GetChannelMode());
+				Assert.Equal("128 kbps", c.GetBitrate());
+				// A constant bitrate length comes from the size: 383 * 417 bytes at 128 kbps.
+				Assert.Equal(9982, c.GetLengthInMSec());
+				Assert.True(c.HasID3v1());
+				Assert.Equal(new object[] { "Naslov", "Izvodjac", "Album", 1999, 7 },
+					new object[] { c.GetID3v1SongName(), c.GetID3v1ArtistName(), c.GetID3v1AlbumName(), c.GetID3v1Year(), c.GetID3v1TrackNo() });
+				Assert.True(v.GetIsVBREncoded());
+				// A variable bitrate length comes from the Xing header's frame count.
+				Assert.Equal(10005, v.GetLengthInMSec());
+				Assert.False(v.HasID3v1());
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void ASongWhoseDetailsCannotAllBeSavedKeepsItsOldDetails()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				d.AddSong(1, "Prva", "A", 1, pop);
+				SongInfo song = SongJobsTests.Load(d, 1);
+				song.Title = "Nova";
+				SimpleNumericAttribute unknown = new SimpleNumericAttribute();
+				unknown.AttributeName = "Nepostojeci";
+				unknown.Value = 1;
+				song.AttributeValues.Add(unknown);
+				SongInfoDbSaver saver = new SongInfoDbSaver(false, d.UserID, d.UserName);
+				saver.DbConnection = d.Connection;
+
+				Assert.Throws<NoAttributeException>(delegate { saver.Update(song); });
+
+				Assert.Equal("Prva", d.Text("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
+				Assert.Equal(1, d.Scalar("SELECT COUNT(*) FROM [VALUES] WHERE PjesmaID = 1"));
+			}
+		}
+
+		[Fact]
+		public void ClosingTheBasicDataUnchangedAsksNothing()
+		{
+			using (SongsData d = new SongsData())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				d.AddSong(1, "Prva", "A", 1, pop);
+				// A song without a track number (-1), as the form itself saves it.
+				d.Exec("INSERT INTO LIBRARY_EX (PjesmaID, AutorTekstaID, AutorGlazbeID, AranzerID, AlbumID, Godina, TrackNo) VALUES (1, 0, 0, 0, 0, 0, -1)");
+				SongDetailsForm f = new SongDetailsForm(SongJobsTests.Load(d, 1), d.Connection, d.UserID, d.UserName, true);
+				ArrayList asked = null;
+
+				SongJobsTests.WhenShown(delegate
+				{
+					asked = Gui.Answer("No", delegate { Gui.Click(f, "buttCancel"); });
+					// Answered No, the form stays: it is closed as if saved.
+					if (f.Visible)
+					{
+						typeof(SongDetailsForm).GetField("isSaved", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(f, true);
+						f.Close();
+					}
+				});
+				f.ShowDialog();
+
+				Assert.Empty(asked);
+			}
+		}
+	}
+}
