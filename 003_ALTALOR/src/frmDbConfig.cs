@@ -48,7 +48,7 @@ namespace ALTALOR
             {
                 // The file holds one profile per line as name;database;playlists, read with the
                 // system's default ANSI code page.
-                sr = new System.IO.StreamReader(_StartUpPath + "\\firebase.cfg", System.Text.Encoding.Default);
+                sr = new System.IO.StreamReader(System.IO.Path.Combine(_StartUpPath, "firebase.cfg"), System.Text.Encoding.Default);
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
@@ -459,9 +459,9 @@ namespace ALTALOR
             System.IO.StreamWriter sw = null;
             try
             {
-                if (System.IO.File.Exists(_StartUpPath + "\\firebase.cfg"))
-                    System.IO.File.Delete(_StartUpPath + "\\firebase.cfg");
-                sw = new System.IO.StreamWriter(_StartUpPath + "\\firebase.cfg", false, System.Text.Encoding.Default);
+                if (System.IO.File.Exists(System.IO.Path.Combine(_StartUpPath, "firebase.cfg")))
+                    System.IO.File.Delete(System.IO.Path.Combine(_StartUpPath, "firebase.cfg"));
+                sw = new System.IO.StreamWriter(System.IO.Path.Combine(_StartUpPath, "firebase.cfg"), false, System.Text.Encoding.Default);
             }
             catch (System.Exception ex)
             {

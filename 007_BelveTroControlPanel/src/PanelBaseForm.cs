@@ -163,6 +163,24 @@ namespace BelveTro.ControlPanel
 			}
 		}
 
+		/// <summary>
+		/// Placed in the main form, the page takes the focus once the page it replaces is closed:
+		/// under Mono the keys (PageUp/PageDown for the main form) go nowhere when no control
+		/// has the focus.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if(this.Parent != null && this.Parent.IsHandleCreated)
+				this.Parent.BeginInvoke(new MethodInvoker(this.TakeFocus));
+		}
+
+		private void TakeFocus()
+		{
+			if(!this.IsDisposed && this.SelectNextControl(null, true, true, true, true))
+				this.ActiveControl.Focus();
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 			this.lblTitle.Text = this.Text;

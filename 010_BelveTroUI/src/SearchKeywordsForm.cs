@@ -7,11 +7,11 @@ namespace BelveTro.UI
 	/// </summary>
 	public class SearchKeywordsForm : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		protected System.Windows.Forms.Label label1;
+		protected System.Windows.Forms.Label label2;
 		public System.Windows.Forms.TextBox txtTitle;
 		public System.Windows.Forms.TextBox txtArtist;
-		private System.Windows.Forms.Button cmdOK;
+		protected System.Windows.Forms.Button cmdOK;
 		private System.Windows.Forms.Button cmdOdustani;
 		private System.ComponentModel.Container components = null;
 

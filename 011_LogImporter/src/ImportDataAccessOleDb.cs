@@ -111,8 +111,8 @@ namespace LogImporter
 		{
 		
 			adapters.GetSongID.CommandText = "SELECT PjesmaID FROM LIBRARY WHERE ";
-			adapters.GetSongID.CommandText += "(ServerPath + \"\\\" + Directory + \"\\\" + FileName = ?) OR ";
-			adapters.GetSongID.CommandText += "(ServerPath + \"\\\" + FileName = ?)";
+			adapters.GetSongID.CommandText += "(ServerPath + \"" + System.IO.Path.DirectorySeparatorChar + "\" + Directory + \"" + System.IO.Path.DirectorySeparatorChar + "\" + FileName = ?) OR ";
+			adapters.GetSongID.CommandText += "(ServerPath + \"" + System.IO.Path.DirectorySeparatorChar + "\" + FileName = ?)";
 
 			adapters.GetSongID.Parameters.Clear();
 			// The same value is bound twice because each positional placeholder needs its own

@@ -67,12 +67,12 @@ namespace BelveTro.XmlIme
 				strPath = strServerPath.Trim();
 			if (strDirectory.Trim() != "")
 			{
-				strPath += "\\";
+				strPath += Path.DirectorySeparatorChar;
 				strPath += strDirectory.Trim();
 			}
 			if (strFileName.TrimEnd() != "")
 			{
-				strPath += "\\";
+				strPath += Path.DirectorySeparatorChar;
 				strPath += strFileName.TrimEnd();
 			}
 

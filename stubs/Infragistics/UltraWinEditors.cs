@@ -136,6 +136,12 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			private bool pressed;
 
+			// A click leaves the focus in the editor, so its text is still what the form writes back.
+			public ButtonControl()
+			{
+				this.SetStyle(ControlStyles.Selectable, false);
+			}
+
 			protected override void OnMouseDown(MouseEventArgs e)
 			{
 				this.pressed = true;

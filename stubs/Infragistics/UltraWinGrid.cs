@@ -1586,6 +1586,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private int lastActiveIndex = -1;
 		private int userAction;
 		private bool syncing;
+		private bool addingRow;
+		private bool resetPending;
 
 		public event AfterSelectChangeEventHandler AfterSelectChange;
 		public event EventHandler AfterRowActivate;
@@ -1769,6 +1771,20 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (this.displayLayout.FirstBand == null || this.ColumnsOutOfDate())
 				this.SyncColumns();
+			// Mono's DataGridView adds a second row for a new item when the item is ended: the rows
+			// are made again from the list.
+			if (!this.resetPending && this.IsHandleCreated && base.Rows.Count > this.source.Count + (this.AllowUserToAddRows ? 1 : 0))
+			{
+				this.resetPending = true;
+				this.BeginInvoke(new MethodInvoker(this.ResetRowsFromList));
+			}
+		}
+
+		private void ResetRowsFromList()
+		{
+			this.resetPending = false;
+			if (this.DataSource != null && this.BindingContext != null)
+				((CurrencyManager)this.BindingContext[this.DataSource, this.DataMember]).Refresh();
 		}
 
 		private bool ColumnsOutOfDate()
@@ -2056,12 +2072,48 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>
+		/// Mono's DataGridView adds a data item (twice, and not where the edit goes) as soon as the
+		/// current cell enters the new row; here the item is added when an edit begins there, the
+		/// edit moves to the item's row and AfterRowInsert is raised for it.
+		/// </summary>
 		protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
 		{
-			base.OnUserAddedRow(e);
-			int i = this.CurrentCellAddress.Y;
-			if (i >= 0 && i < this.source.Count && this.AfterRowInsert != null)
+		}
+
+		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+		{
+			if (this.addingRow || e.RowIndex < this.source.Count || this.DataSource == null)
+			{
+				base.OnCellBeginEdit(e);
+				return;
+			}
+			e.Cancel = true;
+			int i;
+			this.addingRow = true;
+			try
+			{
+				((CurrencyManager)this.BindingContext[this.DataSource, this.DataMember]).AddNew();
+				i = this.source.Count - 1;
+				this.CurrentCell = base.Rows[i].Cells[e.ColumnIndex];
+				this.BeginEdit(true);
+			}
+			finally
+			{
+				this.addingRow = false;
+			}
+			if (this.AfterRowInsert != null)
 				this.AfterRowInsert(this, new RowEventArgs(this.source.RowAt(i)));
+		}
+
+		/// <summary>
+		/// Leaving the grid ends the edit and the row, as the grid's update on lost focus does.
+		/// </summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			base.OnLeave(e);
+			if (this.DataSource != null && this.BindingContext != null && this.EndEdit())
+				((CurrencyManager)this.BindingContext[this.DataSource, this.DataMember]).EndCurrentEdit();
 		}
 
 		/// <summary>
@@ -2092,7 +2144,14 @@ namespace Infragistics.Win.UltraWinGrid
 			ArrayList before = this.BeginUserAction();
 			try
 			{
-				base.OnMouseDown(e);
+				// Mono's DataGridView drops the whole selection on a Ctrl+click: the row is added to
+				// the selection, or taken from it, instead.
+				HitTestInfo hit = this.HitTest(e.X, e.Y);
+				if (e.Button == MouseButtons.Left && (Control.ModifierKeys & Keys.Control) == Keys.Control && this.MultiSelect
+					&& this.SelectionMode == DataGridViewSelectionMode.FullRowSelect && hit.RowIndex >= 0 && hit.ColumnIndex >= 0)
+					base.Rows[hit.RowIndex].Selected = !base.Rows[hit.RowIndex].Selected;
+				else
+					base.OnMouseDown(e);
 			}
 			finally
 			{
@@ -2212,6 +2271,17 @@ namespace Infragistics.Win.UltraWinGrid
 			this.source.RowAppearanceChanged = new RowSource.RowHandler(this.RowAppearanceChanged);
 			this.rows = new RowsCollection(this.source);
 			this.DrawMode = DrawMode.OwnerDrawFixed;
+		}
+
+		/// <summary>
+		/// A combo whose form the key has closed (the Control Panel's PageUp/PageDown) takes it no
+		/// further, as a destroyed window gets no keys.
+		/// </summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if (this.IsDisposed)
+				return;
+			base.OnKeyDown(e);
 		}
 
 		public new object DataSource

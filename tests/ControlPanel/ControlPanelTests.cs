@@ -133,6 +133,93 @@ namespace Tests.ControlPanel
 			}
 		}
 
+		/// <summary>
+		/// A folder typed into a picker field stays the page's edit when its "..." button is
+		/// clicked (the mouse's button-down, then button-up) and the folder dialog is cancelled.
+		/// </summary>
+		[Fact]
+		public void ATypedFolderIsSavedAfterTheFolderDialogIsCancelled()
+		{
+			using (ControlPanelSession session = new ControlPanelSession(delegate(dsSettings s) { }))
+			{
+				DirektorijiForm page = session.Open(new DirektorijiForm());
+				UltraTextEditor editor = Find<UltraTextEditor>(page, "txtPlayListDir");
+				editor.Text = "/srv/Lists";
+				Button picker = (Button)editor.Controls[0];
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+				timer.Interval = 50;
+				timer.Tick += delegate
+				{
+					foreach (Form f in new ArrayList(Application.OpenForms))
+					{
+						if (f.Visible && f.Modal)
+							f.DialogResult = DialogResult.Cancel;
+					}
+				};
+				timer.Start();
+				wndProc.Invoke(picker, new object[] { Message.Create(picker.Handle, 0x0201, (IntPtr)1, (IntPtr)0x00050005) });
+				wndProc.Invoke(picker, new object[] { Message.Create(picker.Handle, 0x0202, IntPtr.Zero, (IntPtr)0x00050005) });
+				timer.Stop();
+				timer.Dispose();
+				session.Save(page);
+
+				Assert.Equal("/srv/Lists", session.Registry("FileLocations", "PlayListDir"));
+			}
+		}
+
+		/// <summary>
+		/// PageDown walks the main form through every visible page and PageUp walks back: the
+		/// key goes, as a keyboard gives it, to the control that has the focus.
+		/// </summary>
+		[Fact]
+		public void PageDownAndPageUpWalkThroughThePages()
+		{
+			using (ControlPanelSession session = new ControlPanelSession(delegate(dsSettings s) { }))
+			using (ControlPanelMainForm main = new ControlPanelMainForm())
+			{
+				main.Show();
+				Application.DoEvents();
+				Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar navigator = (Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar)typeof(ControlPanelMainForm).GetField("navigator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+				ArrayList keys = new ArrayList();
+				for (int i = 0; i < 12; i++)
+				{
+					PressKey(main, Keys.PageDown);
+					keys.Add(navigator.CheckedItem.Key);
+				}
+				for (int i = 0; i < 12; i++)
+					PressKey(main, Keys.PageUp);
+
+				Assert.Equal(new string[] { "audio.precuing", "audio.bufferi", "audio.resampling", "datoteke.bazapodataka", "datoteke.direktoriji",
+					"datoteke.zamjenadirektorija", "datoteke.historyfolders", "bazapjesama.tipke", "bazapjesama.boje", "bazapjesama.starostpjesme",
+					"opcije.kompatibilnost", "opcije.timesync" }, (string[])keys.ToArray(typeof(string)));
+				Assert.Equal("audio.kanali", navigator.CheckedItem.Key);
+			}
+		}
+
+		private static void PressKey(Form form, Keys key)
+		{
+			Control focused = Focused(form);
+			if (focused == null)
+				throw new Exception("no control has the focus");
+			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+			wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, 0x0100, (IntPtr)(int)key, IntPtr.Zero) });
+			Application.DoEvents();
+		}
+
+		private static Control Focused(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c.Focused)
+					return c;
+				Control inner = Focused(c);
+				if (inner != null)
+					return inner;
+			}
+			return null;
+		}
+
 		[Fact]
 		public void ZamjenaDirektorijaKeepsThePairsInFilesubstitutionsCfg()
 		{

@@ -50,6 +50,7 @@ namespace Tests.Library
 				Assert.Equal(2, grid.Rows.Count);
 				Assert.Equal(2, grid.Rows[0].Cells["PjesmaID"].Value);
 				Assert.Equal("03:05.250", grid.Rows[0].Cells["Trajanje"].Value);
+				Assert.Equal(data.Music, grid.Rows[0].Cells["Lokacija"].Value);
 				Assert.Equal(3, grid.Rows[1].Cells["PjesmaID"].Value);
 				Assert.Equal("Treca", grid.Rows[1].Cells["Naziv"].Value);
 				Assert.Equal("Eva", grid.Rows[1].Cells["Izvodjac"].Value);

@@ -45,6 +45,34 @@ namespace Tests.Library
 		}
 
 		[Fact]
+		public void ACategoryTypedInTheNewRowIsAdded()
+		{
+			using (LibraryData data = new LibraryData())
+			{
+				data.AddCategory(1, "Pop");
+
+				MainCategoriesForm form = new MainCategoriesForm();
+				Gui.Show(form);
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridCategories");
+				// As the user types a name in the grid's new row and goes on to OK.
+				int naziv = 0;
+				while (((System.Windows.Forms.DataGridView)grid).Columns[naziv].DataPropertyName != "Naziv")
+					naziv++;
+				grid.CurrentCell = grid[naziv, 1];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "Jazz";
+				grid.EndEdit();
+				typeof(System.Windows.Forms.Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+				Gui.Click(form, "buttOK");
+
+				ArrayList categories = data.Select("SELECT Naziv FROM KATEGORIJA ORDER BY KategorijaID");
+				Assert.Equal(2, categories.Count);
+				Assert.Equal("Jazz", ((object[])categories[1])[0]);
+				form.Dispose();
+			}
+		}
+
+		[Fact]
 		public void RenameToAnotherCategorysValueIsRefused()
 		{
 			using (LibraryData data = new LibraryData())

@@ -19,9 +19,10 @@ namespace Tests.Library
 	{
 		// The on-air program's line: time, function, channel (500: an error report), status (the
 		// error type), "reporting user","description","path".
-		private const string MarkersLine = "2006-01-15 10:00:00,100,500,502,\"Ivo\",\"Nema markera\",\"\\\\srv\\glazba\\pop\\prva\"";
-		private const string DataLine = "2006-01-15 11:30:00,100,500,503,\"Ana\",\"Krivi izvodjac\",\"\\\\srv\\glazba\\nepoznata\"";
-		private const string PlayLine = "2006-01-15 10:00:05,100,201,200,\"Prva\",\"Ivo\",\"\\\\srv\\glazba\\pop\\prva\"";
+		// The path is the song's file as the library keeps it on this machine, without extension.
+		private const string MarkersLine = "2006-01-15 10:00:00,100,500,502,\"Ivo\",\"Nema markera\",\"/srv/glazba/pop/prva\"";
+		private const string DataLine = "2006-01-15 11:30:00,100,500,503,\"Ana\",\"Krivi izvodjac\",\"/srv/glazba/nepoznata\"";
+		private const string PlayLine = "2006-01-15 10:00:05,100,201,200,\"Prva\",\"Ivo\",\"/srv/glazba/pop/prva\"";
 
 		[Fact]
 		public void ImportListsTheReportedErrorsWithTheirSongs()
@@ -29,7 +30,7 @@ namespace Tests.Library
 			using (LibraryData data = new LibraryData())
 			{
 				data.AddCategory(1, "Pop");
-				data.Exec("INSERT INTO LIBRARY (PjesmaID, Naziv, Autor, KategorijaID, ServerPath, Directory, FileName) VALUES (7, 'Prva', 'Ivo', 1, '\\\\srv\\glazba', 'pop', 'prva')");
+				data.Exec("INSERT INTO LIBRARY (PjesmaID, Naziv, Autor, KategorijaID, ServerPath, Directory, FileName) VALUES (7, 'Prva', 'Ivo', 1, '', 'srv/glazba/pop', 'prva')");
 				string logs = Path.Combine(data.Folder, "logovi");
 				Directory.CreateDirectory(logs);
 				WriteLog(Path.Combine(logs, "on20060115.log"), MarkersLine, PlayLine, DataLine);

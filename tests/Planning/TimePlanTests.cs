@@ -75,6 +75,29 @@ namespace Tests.Planning
 		}
 
 		/// <summary>
+		/// A plan picked in the list shows its first and last day in the date boxes, to be read
+		/// and edited there.
+		/// </summary>
+		[Fact]
+		public void APickedPlanShowsItsDatesInTheDateBoxes()
+		{
+			using (PlanningData db = new PlanningData())
+			{
+				int morning = MakeShows(db);
+				DateTime monday = PlanningData.NextWeekday(DayOfWeek.Monday);
+				db.AddPlan(morning, monday, monday.AddDays(14), DayOfWeek.Monday, 10, 0, 11, 0);
+
+				frmTerminski f = new frmTerminski();
+				Ui.Show(f);
+				Ui.Find<ComboBox>(f, "comboEmisije").SelectedIndex = 0;
+				Ui.Select(f, "listPlanovi", 0);
+				Assert.Equal(monday.ToShortDateString(), Ui.Find<DateTimePicker>(f, "datePrviDan").Text);
+				Assert.Equal(monday.AddDays(14).ToShortDateString(), Ui.Find<DateTimePicker>(f, "dateZadnjiDan").Text);
+				f.Dispose();
+			}
+		}
+
+		/// <summary>
 		/// A deleted plan takes the sinopsisi made for it, and their songs, with it, as the
 		/// editor's question says.
 		/// </summary>

@@ -193,5 +193,29 @@ namespace Tests.Songs
 				Assert.Empty(asked);
 			}
 		}
+
+		[Fact]
+		public void TheBpmTapperCountsEachSpaceOnce()
+		{
+			// Space pressed three times, 100 ms apart, with the focus on the tap button: 600 BPM.
+			ALTALOR.BpmForm f = new ALTALOR.BpmForm();
+			f.Show();
+			Application.DoEvents();
+			Button tap = Gui.Find<Button>(f, "buttTap");
+			tap.Focus();
+			for (int i = 0; i < 3; i++)
+			{
+				Message down = Message.Create(tap.Handle, 0x100, (IntPtr)(int)Keys.Space, IntPtr.Zero);
+				tap.PreProcessMessage(ref down);
+				Message up = Message.Create(tap.Handle, 0x101, (IntPtr)(int)Keys.Space, IntPtr.Zero);
+				typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tap, new object[] { up });
+				Application.DoEvents();
+				if (i < 2)
+					System.Threading.Thread.Sleep(100);
+			}
+
+			Assert.InRange(f._vrijeme, 400, 650);
+			f.Dispose();
+		}
 	}
 }

@@ -190,6 +190,17 @@ namespace ALTALOR
 		}
 
 		/// <summary>
+		/// The release of Space is kept from the focused button: Mono's button takes it as a click,
+		/// which would count the beat twice (or press Prihvati).
+		/// </summary>
+		protected override bool ProcessKeyPreview(ref Message m)
+		{
+			if (m.Msg == 0x101 && (Keys)(int)(long)m.WParam == Keys.Space)
+				return true;
+			return base.ProcessKeyPreview(ref m);
+		}
+
+		/// <summary>
 		/// The Closing handlers (the owner reads _enter and _vrijeme there) run, and the window is
 		/// hidden instead of closed.
 		/// </summary>

@@ -140,7 +140,6 @@ namespace ALTALOR
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(126, 166);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -214,8 +213,9 @@ namespace ALTALOR
 			if(problem != null)
 			{
 				MessageBox.Show(problem, "Novi korisnik", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				this.DialogResult = DialogResult.None;
+				return;
 			}
+			this.DialogResult = DialogResult.OK;
 		}
 	}
 }

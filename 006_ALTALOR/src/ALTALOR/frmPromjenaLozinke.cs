@@ -126,7 +126,6 @@ namespace ALTALOR
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(126, 136);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -186,8 +185,9 @@ namespace ALTALOR
 			if(txtNew.Text != txtConfirm.Text)
 			{
 				MessageBox.Show("Nova lozinka i potvrda se ne podudaraju.", "Promjena lozinke", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				this.DialogResult = DialogResult.None;
+				return;
 			}
+			this.DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -288,7 +288,7 @@ namespace ALTALOR
 			// dateZadnjiDan
 			// 
 			this.dateZadnjiDan.Enabled = false;
-			this.dateZadnjiDan.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.dateZadnjiDan.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dateZadnjiDan.Location = new System.Drawing.Point(128, 48);
 			this.dateZadnjiDan.Name = "dateZadnjiDan";
 			this.dateZadnjiDan.Size = new System.Drawing.Size(92, 20);
@@ -298,7 +298,7 @@ namespace ALTALOR
 			// datePrviDan
 			// 
 			this.datePrviDan.Enabled = false;
-			this.datePrviDan.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.datePrviDan.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.datePrviDan.Location = new System.Drawing.Point(128, 24);
 			this.datePrviDan.Name = "datePrviDan";
 			this.datePrviDan.Size = new System.Drawing.Size(92, 20);

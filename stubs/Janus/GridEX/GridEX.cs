@@ -557,7 +557,13 @@ namespace Janus.Windows.GridEX
 			if (column.Alignment != DataGridViewContentAlignment.NotSet)
 				result.DefaultCellStyle.Alignment = column.Alignment;
 			if (column.CellFont != null)
+			{
 				result.DefaultCellStyle.Font = column.CellFont;
+				// Mono's text cell draws no text where its font does not fit the row: the rows are
+				// made high enough for it.
+				if (result is DataGridViewTextBoxColumn && RowTemplate.Height < column.CellFont.Height + 5)
+					RowTemplate.Height = column.CellFont.Height + 5;
+			}
 			if (!column.CellForeColor.IsEmpty)
 				result.DefaultCellStyle.ForeColor = column.CellForeColor;
 			return result;
@@ -1170,6 +1176,8 @@ namespace Janus.Windows.GridEX
 			return _formatRow;
 		}
 
+		private static readonly Image NoImage = new Bitmap(1, 1);
+
 		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
 		{
 			GridEXColumn column = ColumnAt(e.ColumnIndex);
@@ -1180,7 +1188,8 @@ namespace Janus.Windows.GridEX
 				if (column.ColumnType == GridEXColumn.Kind.Image)
 				{
 					int index = cell.ImageIndex;
-					Image image = null;
+					// No image: an empty one, as Mono's image cell draws a "missing" glyph for null.
+					Image image = NoImage;
 					if (_externalImageList != null && index >= 0 && index < _externalImageList.Images.Count)
 						image = _externalImageList.Images[index];
 					e.Value = image;
