@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using cp::BelveTro.ControlPanel;
 using Tests.Data;
-using Tests.Demo;
 
 namespace Tests.ControlPanel
 {
@@ -154,18 +153,6 @@ namespace Tests.ControlPanel
 		public object Registry(string table, string name)
 		{
 			return _registry.Value(table, name);
-		}
-
-		/// <summary>
-		/// A named control of the page; focused first, as a user clicks into it.
-		/// </summary>
-		public static T Find<T>(Control parent, string name) where T : Control
-		{
-			Control[] found = parent.Controls.Find(name, true);
-			if (found.Length == 0)
-				throw new Exception("no control " + name);
-			found[0].Focus();
-			return (T)found[0];
 		}
 
 		public void Dispose()

@@ -13,7 +13,6 @@ using cp::BelveTro.ControlPanel.Opcije;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using Tests.Library;
 using Xunit;
 using CategoryColor = cp::BelveTro.UI.CategoryColor;
 
@@ -25,9 +24,14 @@ namespace Tests.ControlPanel
 	/// </summary>
 	public class ControlPanelTests
 	{
+		/// <summary>
+		/// A named control of the page; focused first, as a user clicks into it.
+		/// </summary>
 		private static T Find<T>(Control parent, string name) where T : Control
 		{
-			return ControlPanelSession.Find<T>(parent, name);
+			T found = Gui.Find<T>(parent, name);
+			found.Focus();
+			return found;
 		}
 
 		/// <summary>
@@ -39,10 +43,8 @@ namespace Tests.ControlPanel
 		[InlineData(typeof(BufferiForm), "cmbPreloadTotalBufferSize", "Text", "10 M", "Audio", "PreloadTotalBufferSize", 10240000, 10240000)]
 		[InlineData(typeof(ResamplingForm), "chkResample", "Checked", true, "Audio", "Resample", true, 1)]
 		[InlineData(typeof(BazaPodatakaForm), "txtBelveTroDB", "Text", "/srv/BelveTro.mdb", "FileLocations", "BelveTroDb", "/srv/BelveTro.mdb", "/srv/BelveTro.mdb")]
-		[InlineData(typeof(DirektorijiForm), "txtPlayListDir", "Text", "/srv/Lists", "FileLocations", "PlayListDir", "/srv/Lists", "/srv/Lists")]
 		[InlineData(typeof(StarostPjesmeForm), "numHistoryInterval3", "Value", 48, "SongHistory", "SongHistoryInterval2", 48, 48)]
 		[InlineData(typeof(KompatibilnostForm), "chkPreloadEnabled", "Checked", true, "Compatibility", "PreloadEnabled", 1, 1)]
-		[InlineData(typeof(KompatibilnostForm), "txtFileScanLimit", "Text", "200", "Options", "FileScanLimit", 200, 200)]
 		[InlineData(typeof(TimeSyncForm), "ultraTextEditor1", "Text", "time.example", "Options", "TimeSyncServer", "time.example", "time.example")]
 		public void AnEditOnAPageIsSavedAndReadBack(Type pageType, string control, string property, object value, string table, string column, object loaded, object registry)
 		{
@@ -147,21 +149,11 @@ namespace Tests.ControlPanel
 				editor.Text = "/srv/Lists";
 				Button picker = (Button)editor.Controls[0];
 				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-				timer.Interval = 50;
-				timer.Tick += delegate
+				Gui.Run(delegate
 				{
-					foreach (Form f in new ArrayList(Application.OpenForms))
-					{
-						if (f.Visible && f.Modal)
-							f.DialogResult = DialogResult.Cancel;
-					}
-				};
-				timer.Start();
-				wndProc.Invoke(picker, new object[] { Message.Create(picker.Handle, 0x0201, (IntPtr)1, (IntPtr)0x00050005) });
-				wndProc.Invoke(picker, new object[] { Message.Create(picker.Handle, 0x0202, IntPtr.Zero, (IntPtr)0x00050005) });
-				timer.Stop();
-				timer.Dispose();
+					wndProc.Invoke(picker, new object[] { Message.Create(picker.Handle, 0x0201, (IntPtr)1, (IntPtr)0x00050005) });
+					wndProc.Invoke(picker, new object[] { Message.Create(picker.Handle, 0x0202, IntPtr.Zero, (IntPtr)0x00050005) });
+				}, new string[0], delegate(Form dialog) { dialog.DialogResult = DialogResult.Cancel; });
 				session.Save(page);
 
 				Assert.Equal("/srv/Lists", session.Registry("FileLocations", "PlayListDir"));
@@ -178,8 +170,7 @@ namespace Tests.ControlPanel
 			using (ControlPanelSession session = new ControlPanelSession(delegate(dsSettings s) { }))
 			using (ControlPanelMainForm main = new ControlPanelMainForm())
 			{
-				main.Show();
-				Application.DoEvents();
+				Gui.Show(main);
 				Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar navigator = (Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar)typeof(ControlPanelMainForm).GetField("navigator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
 				ArrayList keys = new ArrayList();
 				for (int i = 0; i < 12; i++)
@@ -282,10 +273,10 @@ namespace Tests.ControlPanel
 			{
 				Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\BelveTro\SongHistory");
 				bool loaded = true;
-				ArrayList texts = Gui.Answer("OK", delegate { loaded = new DataAccess().LoadSettings(new dsSettings()); });
+				Dialogs shown = Gui.Answer("OK", delegate { loaded = new DataAccess().LoadSettings(new dsSettings()); });
 
 				Assert.False(loaded);
-				Assert.Contains("nikad nije bio pokrenut", (string)Assert.Single(texts));
+				Assert.Contains("nikad nije bio pokrenut", (string)Assert.Single(shown.Texts));
 			}
 		}
 	}

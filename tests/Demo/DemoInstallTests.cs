@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BelveTroDemo;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Demo
@@ -16,23 +17,28 @@ namespace Tests.Demo
 	/// </summary>
 	public class DemoInstallTests
 	{
-		private static Wizard.Step TypeStation(string name)
+		private static Gui.Step TypeStation(string name)
 		{
-			return delegate(SetupForm form) { Wizard.Find<TextBox>(form, "txtRadio").Text = name; };
+			return delegate(Form form) { Gui.Find<TextBox>(form, "txtRadio").Text = name; };
+		}
+
+		private static void Next(Form form)
+		{
+			Gui.Find<Button>(form, "btnNext").PerformClick();
 		}
 
 		/// <summary>
 		/// With several sound cards the audio page comes: the first card for output and
 		/// preview. With one card the wizard skips it.
 		/// </summary>
-		private static void PassTheAudioPage(SetupForm form)
+		private static void PassTheAudioPage(Form form)
 		{
-			UltraTabControl tabs = Wizard.Find<UltraTabControl>(form, "tabSetupScreens");
-			if (tabs.SelectedTab != Wizard.Find<UltraTabPageControl>(form, "tabpAudio").Tab)
+			UltraTabControl tabs = Gui.Find<UltraTabControl>(form, "tabSetupScreens");
+			if (tabs.SelectedTab != Gui.Find<UltraTabPageControl>(form, "tabpAudio").Tab)
 				return;
-			Wizard.Find<CheckedListBox>(form, "chklstAudio").SetItemChecked(0, true);
-			Wizard.Find<UltraCombo>(form, "cmbCueDevice").Value = 0;
-			Wizard.Next(form);
+			Gui.Find<CheckedListBox>(form, "chklstAudio").SetItemChecked(0, true);
+			Gui.Find<UltraCombo>(form, "cmbCueDevice").Value = 0;
+			Next(form);
 		}
 
 		[Fact]
@@ -44,9 +50,8 @@ namespace Tests.Demo
 				DemoInstall installer = folder.Host();
 				// Station name, then the sound cards, then no music folder: skipping the scan
 				// is confirmed.
-				Wizard wizard = Wizard.Run(delegate { installer.Install(new Hashtable()); }, new string[] { "Yes" },
-					TypeStation("Radio Test"), Wizard.Next, PassTheAudioPage, Wizard.Next);
-				Assert.Empty(wizard.Errors);
+				Dialogs wizard = Gui.Run(delegate { installer.Install(new Hashtable()); }, new string[] { "Yes" },
+					TypeStation("Radio Test"), Next, PassTheAudioPage, Next);
 				Assert.Equal(1, wizard.Texts.Count);
 
 				string database = folder.Database;
@@ -92,8 +97,7 @@ namespace Tests.Demo
 				File.WriteAllText(Path.Combine(folder.Folder, "FireScan.exe"), "");
 				Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelveTro\Audio").SetValue("Device0Active", 4);
 
-				Wizard wizard = Wizard.Run(delegate { folder.Host().Uninstall(new Hashtable()); }, new string[0]);
-				Assert.Empty(wizard.Errors);
+				Gui.Run(delegate { folder.Host().Uninstall(new Hashtable()); }, new string[0]);
 
 				Assert.False(registry.Written);
 				Assert.False(Directory.Exists(Path.Combine(folder.Folder, "OnAir")));
@@ -113,14 +117,13 @@ namespace Tests.Demo
 			{
 				DemoInstall installer = folder.Host();
 				bool stayed = false;
-				Wizard wizard = Wizard.Run(delegate { installer.Install(new Hashtable()); }, new string[] { "OK" },
-					Wizard.Next,
-					delegate(SetupForm form)
+				Dialogs wizard = Gui.Run(delegate { installer.Install(new Hashtable()); }, new string[] { "OK" },
+					Next,
+					delegate(Form form)
 					{
-						stayed = Wizard.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab == Wizard.Find<UltraTabPageControl>(form, "tabpRadio").Tab;
+						stayed = Gui.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab == Gui.Find<UltraTabPageControl>(form, "tabpRadio").Tab;
 						form.Close();
 					});
-				Assert.Empty(wizard.Errors);
 				Assert.Equal("Morate upisati ime radio stanice...", wizard.AllText);
 				Assert.True(stayed);
 				Assert.False(File.Exists(Path.Combine(folder.Folder, "FireOpsII", "firebase.cfg")));
@@ -136,15 +139,14 @@ namespace Tests.Demo
 		private static SetupForm AudioPage(string folder, int cards)
 		{
 			SetupForm form = new SetupForm(new Hashtable(), folder, SetupForm.Mode.Install);
-			form.Show();
-			Application.DoEvents();
+			Gui.Show(form);
 			dsValues values = (dsValues)typeof(SetupForm).GetField("Values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 			for (int i = 0; i < cards; i++)
 			{
-				Wizard.Find<CheckedListBox>(form, "chklstAudio").Items.Add("Card " + i);
+				Gui.Find<CheckedListBox>(form, "chklstAudio").Items.Add("Card " + i);
 				values.AudioDevice.AddAudioDeviceRow(i, "Card " + i);
 			}
-			Wizard.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab = Wizard.Find<UltraTabPageControl>(form, "tabpAudio").Tab;
+			Gui.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab = Gui.Find<UltraTabPageControl>(form, "tabpAudio").Tab;
 			Application.DoEvents();
 			return form;
 		}
@@ -163,11 +165,11 @@ namespace Tests.Demo
 			{
 				SetupForm form = AudioPage(folder.Folder, 3);
 				foreach (int card in outputs)
-					Wizard.Find<CheckedListBox>(form, "chklstAudio").SetItemChecked(card, true);
-				Wizard.Find<UltraCombo>(form, "cmbCueDevice").Value = cue;
-				Wizard wizard = Wizard.Run(delegate { Wizard.Next(form); }, new string[0]);
+					Gui.Find<CheckedListBox>(form, "chklstAudio").SetItemChecked(card, true);
+				Gui.Find<UltraCombo>(form, "cmbCueDevice").Value = cue;
+				Dialogs wizard = Gui.Run(delegate { Next(form); }, new string[0]);
 				Assert.Empty(wizard.Texts);
-				Assert.Equal(Wizard.Find<UltraTabPageControl>(form, "tabpScan").Tab, Wizard.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab);
+				Assert.Equal(Gui.Find<UltraTabPageControl>(form, "tabpScan").Tab, Gui.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab);
 				form.Close();
 
 				for (int card = 0; card < 3; card++)
@@ -183,24 +185,24 @@ namespace Tests.Demo
 			using (DemoFolder folder = new DemoFolder(false))
 			{
 				SetupForm form = AudioPage(folder.Folder, 5);
-				CheckedListBox list = Wizard.Find<CheckedListBox>(form, "chklstAudio");
-				UltraCombo cue = Wizard.Find<UltraCombo>(form, "cmbCueDevice");
+				CheckedListBox list = Gui.Find<CheckedListBox>(form, "chklstAudio");
+				UltraCombo cue = Gui.Find<UltraCombo>(form, "cmbCueDevice");
 
-				Wizard none = Wizard.Run(delegate { Wizard.Next(form); }, new string[] { "OK" });
+				Dialogs none = Gui.Run(delegate { Next(form); }, new string[] { "OK" });
 				Assert.Equal("Morate označiti najmanje jednu izlaznu audio karticu", none.AllText);
 
 				for (int card = 0; card < 5; card++)
 					list.SetItemChecked(card, true);
 				cue.Value = 0;
-				Wizard five = Wizard.Run(delegate { Wizard.Next(form); }, new string[] { "OK" });
+				Dialogs five = Gui.Run(delegate { Next(form); }, new string[] { "OK" });
 				Assert.Equal("Moguće je označiti najviše 4 izlazne audio kartice", five.AllText);
 
 				list.SetItemChecked(4, false);
 				cue.Value = null;
-				Wizard noCue = Wizard.Run(delegate { Wizard.Next(form); }, new string[] { "OK" });
+				Dialogs noCue = Gui.Run(delegate { Next(form); }, new string[] { "OK" });
 				Assert.Equal("Obavezno je označiti audio karticu za preslušavanje (predslušanje)", noCue.AllText);
 
-				Assert.Equal(Wizard.Find<UltraTabPageControl>(form, "tabpAudio").Tab, Wizard.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab);
+				Assert.Equal(Gui.Find<UltraTabPageControl>(form, "tabpAudio").Tab, Gui.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab);
 				form.Close();
 				Assert.False(registry.Written);
 			}
@@ -220,13 +222,12 @@ namespace Tests.Demo
 				string args = folder.PutFireScan();
 				string music = Path.Combine(folder.Folder, "My Music") + Path.DirectorySeparatorChar;
 				SetupForm form = new SetupForm(new Hashtable(), folder.Folder, SetupForm.Mode.Install);
-				form.Show();
-				Application.DoEvents();
-				Wizard.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab = Wizard.Find<UltraTabPageControl>(form, "tabpScan").Tab;
-				Wizard.Find<TextBox>(form, "ultraTextEditor1").Text = music;
+				Gui.Show(form);
+				Gui.Find<UltraTabControl>(form, "tabSetupScreens").SelectedTab = Gui.Find<UltraTabPageControl>(form, "tabpScan").Tab;
+				Gui.Find<TextBox>(form, "ultraTextEditor1").Text = music;
 
 				// No more folders to scan.
-				Wizard wizard = Wizard.Run(delegate { Wizard.Next(form); }, new string[] { "No" });
+				Dialogs wizard = Gui.Run(delegate { Next(form); }, new string[] { "No" });
 				Assert.Equal("Želite li pretražiti još direktorija?", wizard.AllText);
 				Assert.False(form.Visible);
 

@@ -1,9 +1,9 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 using ALTALOR.RecAndScan;
 using Infragistics.Win.UltraWinGrid;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Library
@@ -11,29 +11,28 @@ namespace Tests.Library
 	/// <summary>
 	/// Dodavanje u bazu / Provjera baze: DatabaseCheckForm lists the songs whose file is gone.
 	/// </summary>
-	[Collection("Library")]
 	public class DatabaseCheckTests
 	{
 		/// <summary>
 		/// Song 1's file is there; 2 and 3 are gone, 2 is in a programme list; 4 is marked
 		/// deleted already.
 		/// </summary>
-		private static void AddSongs(LibraryData data)
+		private static void AddSongs(AppDatabase data)
 		{
 			int pop = data.AddCategory(1, "Pop");
-			LibraryData.WriteMp3(Path.Combine(data.Music, "prva.mp3"));
-			data.AddSong(1, "Prva", "Ivo", 1, pop, data.Music, "prva", 200, 0);
-			data.AddSong(2, "Druga", "Ana", 1, pop, data.Music, "druga", 185, 250);
-			data.AddSong(3, "Treca", "Eva", 1, pop, data.Music, "treca", 90, 500);
-			data.AddSong(4, "Cetvrta", "Iva", -1, pop, data.Music, "cetvrta", 60, 0);
-			data.Exec("INSERT INTO STAVKA_SINOPSIS (SinopsisID, BlokID, PlayItemID) VALUES (1, 1, 2)");
+			SongFiles.WriteMp3(Path.Combine(data.Music, "prva.mp3"), 40, false, null);
+			data.AddSong(1, "Prva", "Ivo", 1, pop, Path.Combine(data.Music, "prva"), 200, 0);
+			data.AddSong(2, "Druga", "Ana", 1, pop, Path.Combine(data.Music, "druga"), 185, 250);
+			data.AddSong(3, "Treca", "Eva", 1, pop, Path.Combine(data.Music, "treca"), 90, 500);
+			data.AddSong(4, "Cetvrta", "Iva", -1, pop, Path.Combine(data.Music, "cetvrta"), 60, 0);
+			data.Execute("INSERT INTO STAVKA_SINOPSIS (SinopsisID, BlokID, PlayItemID) VALUES (1, 1, 2)");
 		}
 
 		private static DatabaseCheckForm Open()
 		{
 			DatabaseCheckForm form = null;
-			ArrayList texts = Gui.Answer("OK", delegate { form = new DatabaseCheckForm(); });
-			Assert.Equal(new object[] { "Provjera baze je završena!" }, texts.ToArray());
+			Dialogs shown = Gui.Answer("OK", delegate { form = new DatabaseCheckForm(); });
+			Assert.Equal(new object[] { "Provjera baze je završena!" }, shown.Texts.ToArray());
 			Gui.Show(form);
 			return form;
 		}
@@ -41,7 +40,7 @@ namespace Tests.Library
 		[Fact]
 		public void CheckListsTheMissingSongsAndDeletesThoseNoProgrammeListUses()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				AddSongs(data);
 				DatabaseCheckForm form = Open();
@@ -72,7 +71,7 @@ namespace Tests.Library
 		[Fact]
 		public void StaviUObrisaneMarksEveryListedSongDeleted()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				AddSongs(data);
 				DatabaseCheckForm form = Open();

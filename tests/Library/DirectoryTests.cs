@@ -1,8 +1,10 @@
+extern alias sysdata;
 using System;
-using System.Collections;
+using sysdata::System.Data;
 using System.Windows.Forms;
 using ALTALOR.RecAndScan;
 using Infragistics.Win.UltraWinGrid;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Library
@@ -10,30 +12,30 @@ namespace Tests.Library
 	/// <summary>
 	/// Dodavanje u bazu: the watched folders of InsertIntoDatabaseForm (DIRECTORIES).
 	/// </summary>
-	[Collection("Library")]
 	public class DirectoryTests
 	{
 		[Fact]
 		public void AddedFolderIsStoredAndListedWithItsCategory()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				data.AddCategory(1, "Pop");
 				data.AddCategory(2, "Rock");
 				InsertIntoDatabaseForm form = new InsertIntoDatabaseForm();
 				Gui.Show(form);
 
-				Gui.OnDialog<DirectoryForm>(delegate { Gui.Click(form, "buttAdd"); }, delegate(DirectoryForm dialog)
+				Gui.Run(delegate { Gui.Click(form, "buttAdd"); }, new string[0], delegate(Form dialog)
 				{
+					Assert.IsType<DirectoryForm>(dialog);
 					Gui.Find<ComboBox>(dialog, "comboKategorija").SelectedIndex = 1;
 					Gui.Find<TextBox>(dialog, "txtMapa").Text = data.Music;
 					Gui.Find<CheckBox>(dialog, "checkRecursive").Checked = true;
 					Gui.Click(dialog, "buttOK");
 				});
 
-				ArrayList folders = data.Select("SELECT DirectoryID, KategorijaID, DirectoryName, Recursive FROM DIRECTORIES");
-				Assert.Equal(1, folders.Count);
-				object[] folder = (object[])folders[0];
+				DataTable folders = data.Select("SELECT DirectoryID, KategorijaID, DirectoryName, Recursive FROM DIRECTORIES");
+				Assert.Equal(1, folders.Rows.Count);
+				object[] folder = folders.Rows[0].ItemArray;
 				Assert.Equal(new object[] { 2, data.Music, true }, new object[] { folder[1], folder[2], folder[3] });
 				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridDirectories");
 				Assert.Equal(1, grid.Rows.Count);
@@ -48,7 +50,7 @@ namespace Tests.Library
 		[Fact]
 		public void DeleteRemovesTheChosenFolderWhenAnEarlierOneIsNotListed()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				data.AddCategory(1, "Pop");
 				// The first folder's category is gone, so the grid lists only the second.
@@ -62,9 +64,9 @@ namespace Tests.Library
 
 				Gui.Answer("Yes", delegate { Gui.Click(form, "buttErase"); });
 
-				ArrayList folders = data.Select("SELECT DirectoryName FROM DIRECTORIES");
-				Assert.Equal(1, folders.Count);
-				Assert.Equal("/glazba/stara", ((object[])folders[0])[0]);
+				DataTable folders = data.Select("SELECT DirectoryName FROM DIRECTORIES");
+				Assert.Equal(1, folders.Rows.Count);
+				Assert.Equal("/glazba/stara", folders.Rows[0][0]);
 				form.Close();
 				form.Dispose();
 			}

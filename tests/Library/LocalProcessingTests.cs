@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ALTALOR.RecAndScan;
 using BelveTro.XmlIme;
 using Infragistics.Win.UltraWinGrid;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Library
@@ -12,18 +13,17 @@ namespace Tests.Library
 	/// <summary>
 	/// Lokalna obrada: LocalProccessingForm prepares song files before they are scanned in.
 	/// </summary>
-	[Collection("Library")]
 	public class LocalProcessingTests
 	{
 		[Fact]
 		public void RenameGivesAProcessedSongAGuidNameTogetherWithItsSongInfo()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				string sub = Path.Combine(data.Music, "novo");
 				Directory.CreateDirectory(sub);
-				LibraryData.WriteSong(Path.Combine(sub, "prva.mp3"), "Prva", "Ivo", "Pop");
-				LibraryData.WriteMp3(Path.Combine(data.Music, "druga.mp3"));
+				SongFiles.WriteSong(Path.Combine(sub, "prva.mp3"), "Prva", "Ivo", "Pop");
+				SongFiles.WriteMp3(Path.Combine(data.Music, "druga.mp3"), 40, false, null);
 
 				LocalProccessingForm form = new LocalProccessingForm();
 				Gui.Show(form);

@@ -1,9 +1,11 @@
+extern alias sysdata;
 using System;
-using System.Collections;
+using sysdata::System.Data;
 using System.IO;
 using ALTALOR.RecAndScan;
 using BelveTro.XmlIme;
 using Infragistics.Win.UltraWinGrid;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Library
@@ -12,19 +14,18 @@ namespace Tests.Library
 	/// Glavne kategorije: MainCategoriesForm edits KATEGORIJA; a rename reaches the category's
 	/// value of attribute 9 and the .ime.xml of its songs.
 	/// </summary>
-	[Collection("Library")]
 	public class MainCategoriesTests
 	{
 		[Fact]
 		public void RenameReachesTheAttributeValueAndTheSongsXml()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				int pop = data.AddCategory(1, "Pop");
 				data.AddCategory(2, "Rock");
 				string song = Path.Combine(data.Music, "prva.mp3");
-				LibraryData.WriteSong(song, "Prva", "Ivo", "Pop");
-				data.AddSong(1, "Prva", "Ivo", 1, pop, data.Music, "prva", 1, 0);
+				SongFiles.WriteSong(song, "Prva", "Ivo", "Pop");
+				data.AddSong(1, "Prva", "Ivo", 1, pop, Path.Combine(data.Music, "prva"), 1, 0);
 
 				MainCategoriesForm form = new MainCategoriesForm();
 				Gui.Show(form);
@@ -47,7 +48,7 @@ namespace Tests.Library
 		[Fact]
 		public void ACategoryTypedInTheNewRowIsAdded()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				data.AddCategory(1, "Pop");
 
@@ -65,9 +66,9 @@ namespace Tests.Library
 				typeof(System.Windows.Forms.Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
 				Gui.Click(form, "buttOK");
 
-				ArrayList categories = data.Select("SELECT Naziv FROM KATEGORIJA ORDER BY KategorijaID");
-				Assert.Equal(2, categories.Count);
-				Assert.Equal("Jazz", ((object[])categories[1])[0]);
+				DataTable categories = data.Select("SELECT Naziv FROM KATEGORIJA ORDER BY KategorijaID");
+				Assert.Equal(2, categories.Rows.Count);
+				Assert.Equal("Jazz", categories.Rows[1][0]);
 				form.Dispose();
 			}
 		}
@@ -75,7 +76,7 @@ namespace Tests.Library
 		[Fact]
 		public void RenameToAnotherCategorysValueIsRefused()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				int pop = data.AddCategory(1, "Pop");
 				data.AddCategory(2, "Rock");
@@ -84,10 +85,10 @@ namespace Tests.Library
 				Gui.Show(form);
 				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridCategories");
 				grid.Rows[0].Cells["Naziv"].Value = "Rock";
-				ArrayList texts = Gui.Answer("OK", delegate { Gui.Click(form, "buttOK"); });
+				Dialogs shown = Gui.Answer("OK", delegate { Gui.Click(form, "buttOK"); });
 
-				Assert.Equal(1, texts.Count);
-				Assert.Contains("'Rock' vec postoji", (string)texts[0]);
+				Assert.Equal(1, shown.Texts.Count);
+				Assert.Contains("'Rock' vec postoji", (string)shown.Texts[0]);
 				Assert.Equal("Pop", grid.Rows[0].Cells["Naziv"].Value);
 				Assert.Equal("Pop", data.Value("SELECT Naziv FROM KATEGORIJA WHERE KategorijaID = 1"));
 				Assert.Equal("Pop", data.Value("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", pop));
@@ -99,11 +100,11 @@ namespace Tests.Library
 		[Fact]
 		public void OnlyACategoryNoSongUsesCanBeDeleted()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				int pop = data.AddCategory(1, "Pop");
 				data.AddCategory(2, "Rock");
-				data.AddSong(1, "Prva", "Ivo", 1, pop, data.Music, "prva", 1, 0);
+				data.AddSong(1, "Prva", "Ivo", 1, pop, Path.Combine(data.Music, "prva"), 1, 0);
 
 				MainCategoriesForm form = new MainCategoriesForm();
 				Gui.Show(form);
@@ -115,9 +116,9 @@ namespace Tests.Library
 				Gui.Click(form, "buttErase");
 				Gui.Click(form, "buttOK");
 
-				ArrayList categories = data.Select("SELECT KategorijaID, Naziv FROM KATEGORIJA");
-				Assert.Equal(1, categories.Count);
-				Assert.Equal(new object[] { 1, "Pop" }, (object[])categories[0]);
+				DataTable categories = data.Select("SELECT KategorijaID, Naziv FROM KATEGORIJA");
+				Assert.Equal(1, categories.Rows.Count);
+				Assert.Equal(new object[] { 1, "Pop" }, categories.Rows[0].ItemArray);
 				form.Dispose();
 			}
 		}

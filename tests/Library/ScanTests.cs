@@ -1,8 +1,11 @@
+extern alias sysdata;
 using System;
+using sysdata::System.Data;
 using System.Collections;
 using System.IO;
 using ALTALOR.RecAndScan;
 using Infragistics.Win.UltraWinGrid;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Library
@@ -10,26 +13,25 @@ namespace Tests.Library
 	/// <summary>
 	/// Dodavanje u bazu / Skeniraj: ScanForm reads a watched folder into LIBRARY.
 	/// </summary>
-	[Collection("Library")]
 	public class ScanTests
 	{
 		[Fact]
 		public void ScanInsertsTheSongsWithSongInfoAndListsTheOneWithout()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				data.AddCategory(1, "Pop");
 				int folderID = AddFolder(data, 1, data.Music);
-				LibraryData.WriteSong(Path.Combine(data.Music, "prva.mp3"), "Prva", "Ivo", "Pop");
-				LibraryData.WriteSong(Path.Combine(data.Music, "druga.mp3"), "Druga", "Ana", "Pop");
-				LibraryData.WriteMp3(Path.Combine(data.Music, "treca.mp3"));
+				SongFiles.WriteSong(Path.Combine(data.Music, "prva.mp3"), "Prva", "Ivo", "Pop");
+				SongFiles.WriteSong(Path.Combine(data.Music, "druga.mp3"), "Druga", "Ana", "Pop");
+				SongFiles.WriteMp3(Path.Combine(data.Music, "treca.mp3"), 40, false, null);
 
 				ScanForm form = Scan(data.Music, "Pop", folderID);
 
-				ArrayList songs = data.Select("SELECT Naziv, Autor, KategorijaID, FileName FROM LIBRARY ORDER BY Naziv");
-				Assert.Equal(2, songs.Count);
-				Assert.Equal(new object[] { "Druga", "Ana", 1, "druga" }, (object[])songs[0]);
-				Assert.Equal(new object[] { "Prva", "Ivo", 1, "prva" }, (object[])songs[1]);
+				DataTable songs = data.Select("SELECT Naziv, Autor, KategorijaID, FileName FROM LIBRARY ORDER BY Naziv");
+				Assert.Equal(2, songs.Rows.Count);
+				Assert.Equal(new object[] { "Druga", "Ana", 1, "druga" }, songs.Rows[0].ItemArray);
+				Assert.Equal(new object[] { "Prva", "Ivo", 1, "prva" }, songs.Rows[1].ItemArray);
 
 				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListScan");
 				Assert.Equal(3, grid.Rows.Count);
@@ -43,12 +45,12 @@ namespace Tests.Library
 		[Fact]
 		public void SongOfAnotherCategoryIsNotInserted()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				data.AddCategory(1, "Pop");
 				data.AddCategory(2, "Rock");
 				int folderID = AddFolder(data, 1, data.Music);
-				LibraryData.WriteSong(Path.Combine(data.Music, "rock.mp3"), "Rock", "Ivo", "Rock");
+				SongFiles.WriteSong(Path.Combine(data.Music, "rock.mp3"), "Rock", "Ivo", "Rock");
 
 				ScanForm form = Scan(data.Music, "Pop", folderID);
 
@@ -59,9 +61,9 @@ namespace Tests.Library
 			}
 		}
 
-		internal static int AddFolder(LibraryData data, int categoryID, string folder)
+		internal static int AddFolder(AppDatabase data, int categoryID, string folder)
 		{
-			data.Exec("INSERT INTO DIRECTORIES (KategorijaID, DirectoryName, Recursive) VALUES (?, ?, ?)", categoryID, folder, false);
+			data.Execute("INSERT INTO DIRECTORIES (KategorijaID, DirectoryName, Recursive) VALUES (?, ?, ?)", categoryID, folder, false);
 			return data.Scalar("SELECT MAX(DirectoryID) FROM DIRECTORIES");
 		}
 

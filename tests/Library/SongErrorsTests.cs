@@ -1,11 +1,13 @@
+extern alias sysdata;
 using System;
-using System.Collections;
+using sysdata::System.Data;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using ALTALOR.SongErrorReporting;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Library
@@ -14,7 +16,6 @@ namespace Tests.Library
 	/// Pregled pogrešaka: SongErrorsForm imports the on-air logs' error reports (LogImport in
 	/// its Jet mode) and works through them. Log lines are dated before 1 February 2006.
 	/// </summary>
-	[Collection("Library")]
 	public class SongErrorsTests
 	{
 		// The on-air program's line: time, function, channel (500: an error report), status (the
@@ -27,10 +28,10 @@ namespace Tests.Library
 		[Fact]
 		public void ImportListsTheReportedErrorsWithTheirSongs()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				data.AddCategory(1, "Pop");
-				data.Exec("INSERT INTO LIBRARY (PjesmaID, Naziv, Autor, KategorijaID, ServerPath, Directory, FileName) VALUES (7, 'Prva', 'Ivo', 1, '', 'srv/glazba/pop', 'prva')");
+				data.Execute("INSERT INTO LIBRARY (PjesmaID, Naziv, Autor, KategorijaID, ServerPath, Directory, FileName) VALUES (7, 'Prva', 'Ivo', 1, '', 'srv/glazba/pop', 'prva')");
 				string logs = Path.Combine(data.Folder, "logovi");
 				Directory.CreateDirectory(logs);
 				WriteLog(Path.Combine(logs, "on20060115.log"), MarkersLine, PlayLine, DataLine);
@@ -40,10 +41,10 @@ namespace Tests.Library
 				Gui.Find<UltraTextEditor>(form, "txtLogDir").Text = logs;
 				Gui.Click(form, "btnImport");
 
-				ArrayList errors = data.Select("SELECT ErrorType, ErrorDescription, SongID, ReportUser, ReportTime FROM SONG_ERRORS ORDER BY ReportTime");
-				Assert.Equal(2, errors.Count);
-				Assert.Equal(new object[] { 502, "Nema markera", 7, "Ivo", new DateTime(2006, 1, 15, 10, 0, 0) }, (object[])errors[0]);
-				Assert.Equal(new object[] { 503, "Krivi izvodjac", -1, "Ana", new DateTime(2006, 1, 15, 11, 30, 0) }, (object[])errors[1]);
+				DataTable errors = data.Select("SELECT ErrorType, ErrorDescription, SongID, ReportUser, ReportTime FROM SONG_ERRORS ORDER BY ReportTime");
+				Assert.Equal(2, errors.Rows.Count);
+				Assert.Equal(new object[] { 502, "Nema markera", 7, "Ivo", new DateTime(2006, 1, 15, 10, 0, 0) }, errors.Rows[0].ItemArray);
+				Assert.Equal(new object[] { 503, "Krivi izvodjac", -1, "Ana", new DateTime(2006, 1, 15, 11, 30, 0) }, errors.Rows[1].ItemArray);
 
 				// Neriješeni, newest first, with the error's name and the song.
 				UltraGrid grid = Gui.Find<UltraGrid>(form, "ultraGrid1");
@@ -67,7 +68,7 @@ namespace Tests.Library
 		[Fact]
 		public void ImportSkipsAnUnchangedLogAndReadsOnlyWhatAGrownLogAdded()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
 				string logs = Path.Combine(data.Folder, "logovi");
 				Directory.CreateDirectory(logs);
@@ -84,9 +85,9 @@ namespace Tests.Library
 				File.AppendAllText(log, DataLine + "\r\n", Encoding.Default);
 				Gui.Click(form, "btnImport");
 
-				ArrayList errors = data.Select("SELECT ErrorType FROM SONG_ERRORS ORDER BY SongErrorID");
-				Assert.Equal(2, errors.Count);
-				Assert.Equal(503, ((object[])errors[1])[0]);
+				DataTable errors = data.Select("SELECT ErrorType FROM SONG_ERRORS ORDER BY SongErrorID");
+				Assert.Equal(2, errors.Rows.Count);
+				Assert.Equal(503, errors.Rows[1][0]);
 				Assert.Equal((int)new FileInfo(log).Length, data.Scalar("SELECT LogFileSize FROM IMPORTED_LOGS"));
 				form.Close();
 				form.Dispose();
@@ -96,10 +97,10 @@ namespace Tests.Library
 		[Fact]
 		public void ResolvedErrorMovesToRijeseniWithTheUserWhoResolvedIt()
 		{
-			using (LibraryData data = new LibraryData())
+			using (AppDatabase data = new AppDatabase())
 			{
-				data.Exec("INSERT INTO SONG_ERRORS (ErrorType, ErrorDescription, SongID, ReportUser, ReportTime) VALUES (501, 'Krcanje', -1, 'Ivo', ?)", new DateTime(2006, 1, 10));
-				data.Exec("INSERT INTO SONG_ERRORS (ErrorType, ErrorDescription, SongID, ReportUser, ReportTime) VALUES (502, 'Bez markera', -1, 'Ivo', ?)", new DateTime(2006, 1, 11));
+				data.Execute("INSERT INTO SONG_ERRORS (ErrorType, ErrorDescription, SongID, ReportUser, ReportTime) VALUES (501, 'Krcanje', -1, 'Ivo', ?)", new DateTime(2006, 1, 10));
+				data.Execute("INSERT INTO SONG_ERRORS (ErrorType, ErrorDescription, SongID, ReportUser, ReportTime) VALUES (502, 'Bez markera', -1, 'Ivo', ?)", new DateTime(2006, 1, 11));
 
 				SongErrorsForm form = new SongErrorsForm();
 				Gui.Show(form);
@@ -115,7 +116,7 @@ namespace Tests.Library
 				Application.DoEvents();
 				Assert.Equal(1, grid.Rows.Count);
 				Assert.Equal("Krcanje", grid.Rows[0].Cells["ErrorDescription"].Value);
-				Assert.Equal("Urednik", grid.Rows[0].Cells["ResolveUserName"].Value);
+				Assert.Equal(data.UserName, grid.Rows[0].Cells["ResolveUserName"].Value);
 				filter.CheckedIndex = 2;
 				Application.DoEvents();
 				Assert.Equal(2, grid.Rows.Count);

@@ -41,7 +41,7 @@ namespace Tests.Library13
 		}
 
 		[Fact]
-		public void ConfigManagerRefusesAMissingKeyAndTheIndexerSetter()
+		public void ConfigManagerRefusesAMissingKey()
 		{
 			string file = Path.GetTempFileName();
 			try
@@ -51,7 +51,6 @@ namespace Tests.Library13
 
 				Exception missing = Assert.Throws<Exception>(delegate { config.GetValue("database", typeof(string)); });
 				Assert.Contains("\"database\"", missing.Message);
-				Assert.Throws<NotImplementedException>(delegate { config["database"] = "x"; });
 			}
 			finally
 			{

@@ -1,6 +1,8 @@
 extern alias sysdata;
 using System;
+using System.Collections;
 using sysdata::System.Data;
+using System.Windows.Forms;
 using BelveTro;
 using BelveTro.Common;
 using Xunit;
@@ -13,6 +15,32 @@ namespace Tests.Library13
 	/// </summary>
 	public class ContextTests
 	{
+		/// <summary>
+		/// A user at the login dialog: the login it showed is noted, then a login and password
+		/// are typed and OK pressed.
+		/// </summary>
+		private static Gui.Step LogIn(ArrayList shown, string login, string password)
+		{
+			return delegate(Form dialog)
+			{
+				LoginForm form = Assert.IsType<LoginForm>(dialog);
+				shown.Add(form.txtLogin.Text);
+				form.txtLogin.Text = login;
+				form.txtPassword.Text = password;
+				form.AcceptButton.PerformClick();
+			};
+		}
+
+		private static Gui.Step GiveUp(ArrayList shown)
+		{
+			return delegate(Form dialog)
+			{
+				LoginForm form = Assert.IsType<LoginForm>(dialog);
+				shown.Add(form.txtLogin.Text);
+				form.CancelButton.PerformClick();
+			};
+		}
+
 		[Fact]
 		public void TheConnectionIsTheDatabaseOfTheConfigFileUnderTheApplicationRole()
 		{
@@ -31,14 +59,15 @@ namespace Tests.Library13
 			int userID = SqlServerSession.AddUser("urednik", "Lozinka1");
 
 			bool loggedOn = false;
-			Dialogs dialogs = Dialogs.Run(delegate { loggedOn = Context.LogonUser(); },
-				"urednik", "lozinka1", "urednik", "Lozinka1");
+			ArrayList prefilled = new ArrayList();
+			Dialogs dialogs = Gui.Run(delegate { loggedOn = Context.LogonUser(); }, new string[0],
+				LogIn(prefilled, "urednik", "lozinka1"), LogIn(prefilled, "urednik", "Lozinka1"));
 
 			Assert.True(loggedOn);
 			Assert.Equal(BelveTro.User.User.UserStatus.UserOK, Context.User.Status);
 			Assert.Equal(userID, Context.User.UserID);
-			Assert.Equal(new object[] { "", "urednik" }, dialogs.PrefilledLogins.ToArray());
-			Assert.Contains("Lozinka", (string)Assert.Single(dialogs.Messages));
+			Assert.Equal(new object[] { "", "urednik" }, prefilled.ToArray());
+			Assert.Contains("Lozinka", (string)Assert.Single(dialogs.Texts));
 		}
 
 		[Fact]
@@ -47,13 +76,14 @@ namespace Tests.Library13
 			SqlServerSession.Open();
 
 			bool loggedOn = true;
-			Dialogs dialogs = Dialogs.Run(delegate { loggedOn = Context.LogonUser(); },
-				"nitko", "nista");
+			ArrayList prefilled = new ArrayList();
+			Dialogs dialogs = Gui.Run(delegate { loggedOn = Context.LogonUser(); }, new string[0],
+				LogIn(prefilled, "nitko", "nista"), GiveUp(prefilled));
 
 			Assert.False(loggedOn);
 			Assert.Equal(BelveTro.User.User.UserStatus.NoUser, Context.User.Status);
-			Assert.Equal(new object[] { "", "" }, dialogs.PrefilledLogins.ToArray());
-			Assert.Contains("ne postoji", (string)Assert.Single(dialogs.Messages));
+			Assert.Equal(new object[] { "", "" }, prefilled.ToArray());
+			Assert.Contains("ne postoji", (string)Assert.Single(dialogs.Texts));
 		}
 
 		[Fact]

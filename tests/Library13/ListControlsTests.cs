@@ -73,8 +73,7 @@ namespace Tests.Library13
 				foreach (string[] row in new string[][] { new string[] { "Apple", "Zbor" }, new string[] { "Banana", "Yeti" }, new string[] { "Bistro", "Xaver" }, new string[] { "Cherry", "Abba" } })
 					view.Items.Add(new ListViewItem(row));
 				form.Controls.Add(view);
-				form.Show();
-				Application.DoEvents();
+				Gui.Show(form);
 				ListViewSearch search = new ListViewSearch();
 				search.ControledListView = view;
 
@@ -115,8 +114,7 @@ namespace Tests.Library13
 				list.Items.Add("Jutarnji");
 				list.Items.Add("Večernji");
 				form.Controls.Add(list);
-				form.Show();
-				Application.DoEvents();
+				Gui.Show(form);
 
 				list.Items[1].Selected = true;
 				Application.DoEvents();

@@ -1,5 +1,4 @@
 using System;
-using System.Data.OleDb;
 using System.Windows.Forms;
 using ALTALOR;
 using Tests.Data;
@@ -16,35 +15,26 @@ namespace Tests.Library13
 		[Fact]
 		public void AStoredShowListsItsBlocksWithTheSharesReduced()
 		{
-			using (TestDatabase db = new TestDatabase())
+			using (AppDatabase db = new AppDatabase())
 			{
-				BelveTro.FSystem.Context.FireOPS_Database = db.Connection;
-				try
-				{
-					db.Execute("INSERT INTO SAVED_QUERIES (SavedQueryID, Title, QueryData) VALUES (1, 'Hitovi', '')");
-					db.Execute("INSERT INTO SAVED_QUERIES (SavedQueryID, Title, QueryData) VALUES (2, 'Evergreen', '')");
-					db.Execute("INSERT INTO SAVED_QUERIES (SavedQueryID, Title, QueryData) VALUES (3, 'Domaće', '')");
-					db.Execute("INSERT INTO EMISIJE (EmisijaID, NazivEmisije, OpisEmisije, VlasnikID) VALUES (5, 'Jutro', 'jutarnji program', 1)");
-					db.Execute("INSERT INTO STAVKA_EMISIJE (EmisijaID, BlokID, ZastupljenostBloka) VALUES (5, 1, 60)");
-					db.Execute("INSERT INTO STAVKA_EMISIJE (EmisijaID, BlokID, ZastupljenostBloka) VALUES (5, 2, 20)");
-					db.Execute("INSERT INTO STAVKA_EMISIJE (EmisijaID, BlokID, ZastupljenostBloka) VALUES (5, 3, 20)");
+				db.Execute("INSERT INTO SAVED_QUERIES (SavedQueryID, Title, QueryData) VALUES (1, 'Hitovi', '')");
+				db.Execute("INSERT INTO SAVED_QUERIES (SavedQueryID, Title, QueryData) VALUES (2, 'Evergreen', '')");
+				db.Execute("INSERT INTO SAVED_QUERIES (SavedQueryID, Title, QueryData) VALUES (3, 'Domaće', '')");
+				db.Execute("INSERT INTO EMISIJE (EmisijaID, NazivEmisije, OpisEmisije, VlasnikID) VALUES (5, 'Jutro', 'jutarnji program', 1)");
+				db.Execute("INSERT INTO STAVKA_EMISIJE (EmisijaID, BlokID, ZastupljenostBloka) VALUES (5, 1, 60)");
+				db.Execute("INSERT INTO STAVKA_EMISIJE (EmisijaID, BlokID, ZastupljenostBloka) VALUES (5, 2, 20)");
+				db.Execute("INSERT INTO STAVKA_EMISIJE (EmisijaID, BlokID, ZastupljenostBloka) VALUES (5, 3, 20)");
 
-					using (frmEmisija2 form = new frmEmisija2(5))
-					{
-						form.Show();
-						Application.DoEvents();
-
-						ListView blocks = (ListView)form.Controls.Find("lstBlokoviUEmisiji", true)[0];
-						string shown = "";
-						foreach (ListViewItem item in blocks.Items)
-							shown += item.SubItems[0].Text + "=" + item.SubItems[1].Text + ";";
-						Assert.Equal("Hitovi=3;Evergreen=1;Domaće=1;", shown);
-						Assert.Equal("Jutro", form.Controls.Find("txtNazivEmisije", true)[0].Text);
-					}
-				}
-				finally
+				using (frmEmisija2 form = new frmEmisija2(5))
 				{
-					BelveTro.FSystem.Context.FireOPS_Database = null;
+					Gui.Show(form);
+
+					ListView blocks = Gui.Find<ListView>(form, "lstBlokoviUEmisiji");
+					string shown = "";
+					foreach (ListViewItem item in blocks.Items)
+						shown += item.SubItems[0].Text + "=" + item.SubItems[1].Text + ";";
+					Assert.Equal("Hitovi=3;Evergreen=1;Domaće=1;", shown);
+					Assert.Equal("Jutro", Gui.Find<TextBox>(form, "txtNazivEmisije").Text);
 				}
 			}
 		}

@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Mono.Data.Sqlite;
 
 namespace Tests.Library13
@@ -36,14 +34,7 @@ namespace Tests.Library13
 			Directory.CreateDirectory(folder);
 			string file = Path.Combine(folder, "FireStat.db");
 
-			ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + Path.Combine(DatabaseFolder(), "create-db.sh") + "\" \"" + file + "\" \"" + Path.Combine(DatabaseFolder(), "sqlserver") + "\"");
-			start.UseShellExecute = false;
-			start.RedirectStandardError = true;
-			Process process = Process.Start(start);
-			string errors = process.StandardError.ReadToEnd();
-			process.WaitForExit();
-			if (process.ExitCode != 0)
-				throw new Exception("create-db.sh failed: " + errors);
+			Tests.Data.TestDatabase.Make(file, Path.Combine(Tests.Data.TestDatabase.DatabaseFolder(), "sqlserver"));
 			_folder = folder;
 			_file = file;
 			AppDomain.CurrentDomain.ProcessExit += delegate { try { Directory.Delete(folder, true); } catch (Exception) { } };
@@ -122,14 +113,6 @@ namespace Tests.Library13
 			for (int i = 0; i < values.Length; i++)
 				cmd.Parameters.Add(new SqliteParameter("@p" + i, values[i]));
 			return cmd;
-		}
-
-		/// <summary>
-		/// The repository's Database folder, found from this source file's place (tests/Library13).
-		/// </summary>
-		private static string DatabaseFolder([CallerFilePath] string source = "")
-		{
-			return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(source))), "Database");
 		}
 	}
 }

@@ -56,8 +56,7 @@ namespace Tests.Library13
 			tree.SelectedBack = Tile(3, 20, Color.Red);
 			tree.SelectedRight = Tile(3, 20, Color.Red);
 			form.Controls.Add(tree);
-			form.Show();
-			Application.DoEvents();
+			Gui.Show(form);
 			return tree;
 		}
 

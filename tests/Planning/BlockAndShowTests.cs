@@ -3,6 +3,7 @@ using System;
 using sysdata::System.Data;
 using System.Windows.Forms;
 using ALTALOR;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Planning
@@ -15,14 +16,14 @@ namespace Tests.Planning
 		[Fact]
 		public void ANewBlockIsSavedWithItsNameAndSearch()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int pop = db.AddCategory(1, "Pop");
 				frmBlok f = new frmBlok();
-				Ui.Show(f);
-				Ui.Find<TextBox>(f, "txtNazivBloka").Text = "Pop blok";
-				Ui.Find<BelveTro.UI.AttribSearch>(f, "attribSearch").SearchParameters = "9:" + pop.ToString();
-				Ui.Click(f, "buttOK");
+				Gui.Show(f);
+				Gui.Find<TextBox>(f, "txtNazivBloka").Text = "Pop blok";
+				Gui.Find<BelveTro.UI.AttribSearch>(f, "attribSearch").SearchParameters = "9:" + pop.ToString();
+				Gui.Click(f, "buttOK");
 				Assert.Equal(DialogResult.OK, f.DialogResult);
 				f.UpdateDatabase();
 				f.Dispose();
@@ -37,16 +38,16 @@ namespace Tests.Planning
 		[Fact]
 		public void AnOpenedBlockShowsItsSearchAndKeepsItWhenRenamed()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int pop = db.AddCategory(1, "Pop");
 				int block = db.AddBlock("Pop", pop);
 				frmBlok f = new frmBlok(block);
-				Ui.Show(f);
-				Assert.Equal("Pop", Ui.Find<TextBox>(f, "txtNazivBloka").Text);
-				Assert.Equal("9:" + pop.ToString(), Ui.Find<BelveTro.UI.AttribSearch>(f, "attribSearch").SearchParameters);
-				Ui.Find<TextBox>(f, "txtNazivBloka").Text = "Pop hitovi";
-				Ui.Click(f, "buttOK");
+				Gui.Show(f);
+				Assert.Equal("Pop", Gui.Find<TextBox>(f, "txtNazivBloka").Text);
+				Assert.Equal("9:" + pop.ToString(), Gui.Find<BelveTro.UI.AttribSearch>(f, "attribSearch").SearchParameters);
+				Gui.Find<TextBox>(f, "txtNazivBloka").Text = "Pop hitovi";
+				Gui.Click(f, "buttOK");
 				f.UpdateDatabase();
 				f.Dispose();
 
@@ -59,11 +60,11 @@ namespace Tests.Planning
 		[Fact]
 		public void ABlockWithoutANameIsRefused()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				frmBlok f = new frmBlok();
-				Ui.Show(f);
-				MessageBoxes boxes = MessageBoxes.Answer("OK", delegate { Ui.Click(f, "buttOK"); });
+				Gui.Show(f);
+				Dialogs boxes = Gui.Answer("OK", delegate { Gui.Click(f, "buttOK"); });
 				Assert.Single(boxes.Texts);
 				Assert.NotEqual(DialogResult.OK, f.DialogResult);
 				f.Dispose();
@@ -76,20 +77,20 @@ namespace Tests.Planning
 		[Fact]
 		public void OnlyABlockNoShowUsesIsDeleted()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int pop = db.AddCategory(1, "Pop");
 				int used = db.AddBlock("A korišten", pop);
 				db.AddBlock("B slobodan", pop);
 				db.AddShow("Jutro", new int[] { used }, new int[] { 100 });
 				frmPregledBlokova f = new frmPregledBlokova();
-				Ui.Show(f);
+				Gui.Show(f);
 
-				Ui.Select(f, "listBlokovi", 0);
-				MessageBoxes refused = MessageBoxes.Answer("Yes", delegate { Ui.Click(f, "btnObrisi"); });
+				Gui.Select(f, "listBlokovi", 0);
+				Dialogs refused = Gui.Answer("Yes", delegate { Gui.Click(f, "btnObrisi"); });
 				Assert.Contains("Jutro", refused.AllText);
-				Ui.Select(f, "listBlokovi", 1);
-				MessageBoxes.Answer("Yes", delegate { Ui.Click(f, "btnObrisi"); });
+				Gui.Select(f, "listBlokovi", 1);
+				Gui.Answer("Yes", delegate { Gui.Click(f, "btnObrisi"); });
 				f.Dispose();
 
 				DataTable t = db.Select("SELECT SavedQueryID FROM SAVED_QUERIES");
@@ -104,16 +105,16 @@ namespace Tests.Planning
 		private static frmEmisija NewShow(string name, string[] shares)
 		{
 			frmEmisija f = new frmEmisija();
-			Ui.Show(f);
-			Ui.Find<TextBox>(f, "txtNazivEmisije").Text = name;
-			Ui.Find<TextBox>(f, "txtOpisEmisije").Text = "Opis";
-			ListView all = Ui.Find<ListView>(f, "lstSviBlokovi");
+			Gui.Show(f);
+			Gui.Find<TextBox>(f, "txtNazivEmisije").Text = name;
+			Gui.Find<TextBox>(f, "txtOpisEmisije").Text = "Opis";
+			ListView all = Gui.Find<ListView>(f, "lstSviBlokovi");
 			for (int i = 0; i < shares.Length; i++)
 			{
-				Ui.Select(f, "lstSviBlokovi", i);
-				Ui.Click(f, "buttUbaci");
-				Ui.Select(f, "lstBlokoviUEmisiji", i);
-				Ui.Find<TextBox>(f, "txtZastupljenostBloka").Text = shares[i];
+				Gui.Select(f, "lstSviBlokovi", i);
+				Gui.Click(f, "buttUbaci");
+				Gui.Select(f, "lstBlokoviUEmisiji", i);
+				Gui.Find<TextBox>(f, "txtZastupljenostBloka").Text = shares[i];
 			}
 			return f;
 		}
@@ -121,13 +122,13 @@ namespace Tests.Planning
 		[Fact]
 		public void ANewShowIsSavedWithItsBlockShares()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int pop = db.AddCategory(1, "Pop");
 				int a = db.AddBlock("Pop", pop);
 				int b = db.AddBlock("Rock", pop);
 				frmEmisija f = NewShow("Jutro", new string[] { "60", "40" });
-				Ui.Click(f, "buttOK");
+				Gui.Click(f, "buttOK");
 				Assert.Equal(DialogResult.OK, f.DialogResult);
 				f.UpdateDatabase();
 				f.Dispose();
@@ -153,13 +154,13 @@ namespace Tests.Planning
 		[InlineData("100", "", "Unesite zastupljenost bloka Rock")]
 		public void WrongSharesAreRefused(string first, string second, string message)
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int pop = db.AddCategory(1, "Pop");
 				db.AddBlock("Pop", pop);
 				db.AddBlock("Rock", pop);
 				frmEmisija f = NewShow("Jutro", new string[] { first, second });
-				MessageBoxes boxes = MessageBoxes.Answer("OK", delegate { Ui.Click(f, "buttOK"); });
+				Dialogs boxes = Gui.Answer("OK", delegate { Gui.Click(f, "buttOK"); });
 				Assert.Contains(message, boxes.AllText);
 				Assert.NotEqual(DialogResult.OK, f.DialogResult);
 				f.Dispose();
@@ -173,7 +174,7 @@ namespace Tests.Planning
 		[Fact]
 		public void AShowWithATimePlanIsNotDeleted()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int pop = db.AddCategory(1, "Pop");
 				int block = db.AddBlock("Pop", pop);
@@ -181,13 +182,13 @@ namespace Tests.Planning
 				db.AddShow("B bez plana", new int[] { block }, new int[] { 100 });
 				db.AddPlan(show, new DateTime(2006, 1, 2), new DateTime(2006, 1, 30), DayOfWeek.Monday, 8, 0, 9, 0);
 				frmPregledEmisija f = new frmPregledEmisija();
-				Ui.Show(f);
+				Gui.Show(f);
 
-				Ui.Select(f, "lstDefiniraneEmisije", 0);
-				MessageBoxes refused = MessageBoxes.Answer("Yes", delegate { Ui.Click(f, "buttObrisi"); });
+				Gui.Select(f, "lstDefiniraneEmisije", 0);
+				Dialogs refused = Gui.Answer("Yes", delegate { Gui.Click(f, "buttObrisi"); });
 				Assert.Contains("1 terminskih planova", refused.AllText);
-				Ui.Select(f, "lstDefiniraneEmisije", 1);
-				MessageBoxes.Answer("Yes", delegate { Ui.Click(f, "buttObrisi"); });
+				Gui.Select(f, "lstDefiniraneEmisije", 1);
+				Gui.Answer("Yes", delegate { Gui.Click(f, "buttObrisi"); });
 				f.Dispose();
 
 				DataTable t = db.Select("SELECT EmisijaID FROM EMISIJE");

@@ -3,6 +3,7 @@ using System;
 using sysdata::System.Data;
 using System.Windows.Forms;
 using ALTALOR;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Planning
@@ -12,23 +13,23 @@ namespace Tests.Planning
 	/// </summary>
 	public class ReportTests
 	{
-		private static int Sinopsis(PlanningData db, int plan, DateTime day, int[] songs, int block)
+		private static int Sinopsis(AppDatabase db, int plan, DateTime day, int[] songs, int block)
 		{
-			db.Exec("INSERT INTO SINOPSIS (VlasnikID, TermPlanID, Datum, BrojPjesamauSin, ZauzetoVremena) VALUES (?, ?, ?, ?, '00:10:00')", (int)db.UserID, plan, day, songs.Length);
+			db.Execute("INSERT INTO SINOPSIS (VlasnikID, TermPlanID, Datum, BrojPjesamauSin, ZauzetoVremena) VALUES (?, ?, ?, ?, '00:10:00')", (int)db.UserID, plan, day, songs.Length);
 			int sinopsis = db.Scalar("SELECT MAX(SinopsisID) FROM SINOPSIS");
 			foreach (int song in songs)
-				db.Exec("INSERT INTO STAVKA_SINOPSIS (SinopsisID, BlokID, PlayItemID) VALUES (?, ?, ?)", sinopsis, block, song);
+				db.Execute("INSERT INTO STAVKA_SINOPSIS (SinopsisID, BlokID, PlayItemID) VALUES (?, ?, ?)", sinopsis, block, song);
 			return sinopsis;
 		}
 
 		/// <summary>
 		/// Sinopsisi of one show on 1, 3 and 20 March 2006 (a Wednesday, a Friday, a Monday).
 		/// </summary>
-		private static void MakeSinopsisi(PlanningData db)
+		private static void MakeSinopsisi(AppDatabase db)
 		{
 			int pop = db.AddCategory(1, "Pop");
-			db.AddSong(1, "Prva", "A", 1, pop, 200);
-			db.AddSong(2, "Druga", "B", 1, pop, 200);
+			db.AddSong(1, "Prva", "A", 1, pop, "/srv/Glazba/song1", 200, 0);
+			db.AddSong(2, "Druga", "B", 1, pop, "/srv/Glazba/song2", 200, 0);
 			int block = db.AddBlock("Pop", pop);
 			int show = db.AddShow("Jutro", new int[] { block }, new int[] { 100 });
 			int plan = db.AddPlan(show, new DateTime(2006, 3, 1), new DateTime(2006, 3, 31), DayOfWeek.Monday, 8, 0, 9, 0);
@@ -42,22 +43,22 @@ namespace Tests.Planning
 		/// </summary>
 		private static DataTable Report(IzradeniSinopsisiForm f, string radio, DateTime od, DateTime datumDo)
 		{
-			Ui.Find<RadioButton>(f, radio).Checked = true;
-			Ui.Find<DateTimePicker>(f, "dateOd").Value = od;
-			Ui.Find<DateTimePicker>(f, "dateDo").Value = datumDo;
-			Ui.Click(f, "buttPrikazi");
-			DataGridView grid = Ui.FindType<DataGridView>(f);
+			Gui.Find<RadioButton>(f, radio).Checked = true;
+			Gui.Find<DateTimePicker>(f, "dateOd").Value = od;
+			Gui.Find<DateTimePicker>(f, "dateDo").Value = datumDo;
+			Gui.Click(f, "buttPrikazi");
+			DataGridView grid = Gui.FindType<DataGridView>(f);
 			return (DataTable)grid.DataSource;
 		}
 
 		[Fact]
 		public void SinopsisiMadeInTheRangeAreReportedInTimeOrder()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				MakeSinopsisi(db);
 				IzradeniSinopsisiForm f = new IzradeniSinopsisiForm(BelveTro.FSystem.Context.FireOPS_Database);
-				Ui.Show(f);
+				Gui.Show(f);
 
 				DataTable t = Report(f, "radioPoVremenu", new DateTime(2006, 3, 1), new DateTime(2006, 3, 3));
 				Assert.Equal(2, t.Rows.Count);
@@ -78,11 +79,11 @@ namespace Tests.Planning
 		[Fact]
 		public void SongsAreCountedOverTheSinopsisiOfTheRange()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				MakeSinopsisi(db);
 				IzradeniSinopsisiForm f = new IzradeniSinopsisiForm(BelveTro.FSystem.Context.FireOPS_Database);
-				Ui.Show(f);
+				Gui.Show(f);
 
 				DataTable t = Report(f, "radioPoPjesmama", new DateTime(2006, 3, 1), new DateTime(2006, 3, 10));
 				Assert.Equal(2, t.Rows.Count);
@@ -100,7 +101,7 @@ namespace Tests.Planning
 		[Fact]
 		public void APrintedSinopsisShowsItsSongsTimedFromTheSlotStart()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				MakeSinopsisi(db);
 				dsSinopsis ds = new dsSinopsis();
@@ -117,9 +118,9 @@ namespace Tests.Planning
 				rep.SetDataSource(ds);
 				frmReportViewer viewer = new frmReportViewer();
 				viewer.Report = rep;
-				Ui.Show(viewer);
+				Gui.Show(viewer);
 
-				TabControl tabs = Ui.FindType<TabControl>(viewer);
+				TabControl tabs = Gui.FindType<TabControl>(viewer);
 				Assert.Equal(2, tabs.TabPages.Count);
 				DataTable detail = (DataTable)((DataGridView)tabs.TabPages[1].Controls[0]).DataSource;
 				Assert.Equal(2, detail.Rows.Count);

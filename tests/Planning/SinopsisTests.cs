@@ -4,6 +4,7 @@ using sysdata::System.Data;
 using System.Windows.Forms;
 using ALTALOR;
 using ALTALOR.DbAccess;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Planning
@@ -13,7 +14,7 @@ namespace Tests.Planning
 	/// </summary>
 	public class SinopsisTests
 	{
-		private PlanningData _db;
+		private AppDatabase _db;
 		private int _pop, _rock, _show;
 
 		/// <summary>
@@ -25,8 +26,8 @@ namespace Tests.Planning
 			int rockValue = _db.AddCategory(2, "Rock");
 			for (int i = 1; i <= 4; i++)
 			{
-				_db.AddSong(i, "Pop " + i, "Izvodjac " + i, 1, popValue, 600);
-				_db.AddSong(10 + i, "Rock " + i, "Grupa " + i, 2, rockValue, 300);
+				_db.AddSong(i, "Pop " + i, "Izvodjac " + i, 1, popValue, "/srv/Glazba/song" + i, 600, 0);
+				_db.AddSong(10 + i, "Rock " + i, "Grupa " + i, 2, rockValue, "/srv/Glazba/song" + (10 + i), 300, 0);
 			}
 			_pop = _db.AddBlock("Pop blok", popValue);
 			_rock = _db.AddBlock("Rock blok", rockValue);
@@ -53,10 +54,10 @@ namespace Tests.Planning
 		[Fact]
 		public void ANewSinopsisFillsEachBlocksShareOfTheSlot()
 		{
-			using (_db = new PlanningData())
+			using (_db = new AppDatabase())
 			{
 				MakeShow();
-				DateTime monday = PlanningData.NextWeekday(DayOfWeek.Monday);
+				DateTime monday = AppDatabase.NextWeekday(DayOfWeek.Monday);
 				int plan = _db.AddPlan(_show, monday, monday, DayOfWeek.Monday, 10, 0, 11, 0);
 
 				int sinopsis = NewSinopsis(plan, monday.AddHours(10));
@@ -82,7 +83,7 @@ namespace Tests.Planning
 		[Fact]
 		public void AnUnknownSlotOrSinopsisCannotBeLoaded()
 		{
-			using (_db = new PlanningData())
+			using (_db = new AppDatabase())
 			{
 				MakeShow();
 				Assert.False(new frmSinopsis(999, frmSinopsis.FormType.New).GetSinopsisRelatedData());
@@ -97,10 +98,10 @@ namespace Tests.Planning
 		[Fact]
 		public void AnEditedSinopsisIsSavedWhenTheEditorReportsSpremi()
 		{
-			using (_db = new PlanningData())
+			using (_db = new AppDatabase())
 			{
 				MakeShow();
-				DateTime monday = PlanningData.NextWeekday(DayOfWeek.Monday);
+				DateTime monday = AppDatabase.NextWeekday(DayOfWeek.Monday);
 				int plan = _db.AddPlan(_show, monday, monday, DayOfWeek.Monday, 10, 0, 11, 0);
 				int sinopsis = NewSinopsis(plan, monday.AddHours(10));
 				DataTable before = _db.Select("SELECT PlayItemID FROM STAVKA_SINOPSIS WHERE SinopsisID = ? ORDER BY StavkaSinopsisaID", sinopsis);
@@ -116,10 +117,10 @@ namespace Tests.Planning
 						f.UpdateDatabase();
 					f.Dispose();
 				};
-				Ui.Show(f);
-				Ui.Select(f, "lstSinopsis", 0);
-				Ui.Click(f, "buttIzbaci");
-				Ui.Click(f, "buttOK");
+				Gui.Show(f);
+				Gui.Select(f, "lstSinopsis", 0);
+				Gui.Click(f, "buttIzbaci");
+				Gui.Click(f, "buttOK");
 
 				Assert.Equal(1, reported);
 				Assert.True(saved);
@@ -139,10 +140,10 @@ namespace Tests.Planning
 		[Fact]
 		public void ClosingTheEditorAsksOnlyAboutUnsavedChanges()
 		{
-			using (_db = new PlanningData())
+			using (_db = new AppDatabase())
 			{
 				MakeShow();
-				DateTime monday = PlanningData.NextWeekday(DayOfWeek.Monday);
+				DateTime monday = AppDatabase.NextWeekday(DayOfWeek.Monday);
 				int plan = _db.AddPlan(_show, monday, monday, DayOfWeek.Monday, 10, 0, 11, 0);
 				int sinopsis = NewSinopsis(plan, monday.AddHours(10));
 
@@ -150,22 +151,22 @@ namespace Tests.Planning
 				bool closed = false;
 				unchanged.OnClosed += delegate { closed = true; };
 				unchanged.OnUpdateChanges += delegate { Assert.True(false, "nothing to save"); };
-				Ui.Show(unchanged);
-				MessageBoxes none = MessageBoxes.Answer("OK", delegate { unchanged.Close(); Application.DoEvents(); });
+				Gui.Show(unchanged);
+				Dialogs none = Gui.Answer("OK", delegate { unchanged.Close(); Application.DoEvents(); });
 				Assert.Empty(none.Texts);
 				Assert.True(closed);
 
 				frmSinopsis changed = Open(sinopsis, frmSinopsis.FormType.Update, monday.AddHours(10));
 				int reported = 0;
 				changed.OnUpdateChanges += delegate(bool updatedb) { reported++; Assert.False(updatedb); };
-				Ui.Show(changed);
-				Ui.Select(changed, "lstSinopsis", 0);
-				Ui.Click(changed, "buttIzbaci");
-				MessageBoxes cancel = MessageBoxes.Answer("Cancel", delegate { changed.Close(); Application.DoEvents(); });
+				Gui.Show(changed);
+				Gui.Select(changed, "lstSinopsis", 0);
+				Gui.Click(changed, "buttIzbaci");
+				Dialogs cancel = Gui.Answer("Cancel", delegate { changed.Close(); Application.DoEvents(); });
 				Assert.Single(cancel.Texts);
 				Assert.True(changed.Visible);
 				Assert.Equal(0, reported);
-				MessageBoxes no = MessageBoxes.Answer("No", delegate { changed.Close(); Application.DoEvents(); });
+				Dialogs no = Gui.Answer("No", delegate { changed.Close(); Application.DoEvents(); });
 				Assert.Single(no.Texts);
 				Assert.Equal(1, reported);
 				Assert.Equal(7, _db.Scalar("SELECT COUNT(*) FROM STAVKA_SINOPSIS WHERE SinopsisID = ?", sinopsis));
@@ -179,10 +180,10 @@ namespace Tests.Planning
 		[Fact]
 		public void ASinopsisIsCopiedToAFreeComingSlotOfItsShow()
 		{
-			using (_db = new PlanningData())
+			using (_db = new AppDatabase())
 			{
 				MakeShow();
-				DateTime monday = PlanningData.NextWeekday(DayOfWeek.Monday);
+				DateTime monday = AppDatabase.NextWeekday(DayOfWeek.Monday);
 				int plan = _db.AddPlan(_show, monday.AddDays(-14), monday.AddDays(14), DayOfWeek.Monday, 10, 0, 11, 0);
 				int other = _db.AddShow("Vecernji program", new int[] { _rock }, new int[] { 100 });
 				_db.AddPlan(other, monday, monday.AddDays(14), DayOfWeek.Monday, 20, 0, 21, 0);
@@ -192,12 +193,12 @@ namespace Tests.Planning
 				frmIzborTermina picker = new frmIzborTermina();
 				picker.EmisijaID = emisija;
 				picker.Connection = BelveTro.FSystem.Context.FireOPS_Database;
-				Ui.Show(picker);
-				ListView slots = Ui.Find<ListView>(picker, "lstTermini");
+				Gui.Show(picker);
+				ListView slots = Gui.Find<ListView>(picker, "lstTermini");
 				// Not the past two Mondays, not the one with the source, not the other show.
 				Assert.Equal(2, slots.Items.Count);
-				Ui.Select(picker, "lstTermini", 0);
-				Ui.Click(picker, "buttOK");
+				Gui.Select(picker, "lstTermini", 0);
+				Gui.Click(picker, "buttOK");
 				TerminiData.TerminiRow target = picker.GetSelected();
 				Assert.Equal(monday.AddDays(7).AddHours(10), target.StartTime);
 				Assert.Equal(monday.AddDays(7).AddHours(11), target.StopTime);

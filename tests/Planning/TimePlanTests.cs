@@ -3,6 +3,7 @@ using System;
 using sysdata::System.Data;
 using System.Windows.Forms;
 using ALTALOR;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Planning
@@ -17,31 +18,31 @@ namespace Tests.Planning
 		/// from one time to another, then presses OK; true when the editor accepted it (OK set),
 		/// and then its changes are written as the main window writes them.
 		/// </summary>
-		private static bool AddMondayPlan(string show, DateTime first, DateTime last, int fromHour, int fromMinute, int toHour, int toMinute, MessageBoxes[] shown)
+		private static bool AddMondayPlan(string show, DateTime first, DateTime last, int fromHour, int fromMinute, int toHour, int toMinute, Dialogs[] shown)
 		{
 			frmTerminski f = new frmTerminski();
-			Ui.Show(f);
-			ComboBox shows = Ui.Find<ComboBox>(f, "comboEmisije");
+			Gui.Show(f);
+			ComboBox shows = Gui.Find<ComboBox>(f, "comboEmisije");
 			for (int i = 0; i < shows.Items.Count; i++)
 			{
 				if (shows.Items[i].ToString() == show)
 					shows.SelectedIndex = i;
 			}
-			Ui.Click(f, "buttDodajNovi");
-			Ui.Find<DateTimePicker>(f, "datePrviDan").Value = first;
-			Ui.Find<DateTimePicker>(f, "dateZadnjiDan").Value = last;
-			Ui.Find<DateTimePicker>(f, "timeVrijemePocetka").Value = new DateTime(2002, 1, 1, fromHour, fromMinute, 0);
-			Ui.Find<DateTimePicker>(f, "timeVrijemeZavrsetka").Value = new DateTime(2002, 1, 1, toHour, toMinute, 0);
-			Ui.Find<CheckBox>(f, "checkPon").Checked = true;
-			shown[0] = MessageBoxes.Answer("OK", delegate { Ui.MouseDown(f, "buttOK"); });
-			bool accepted = Ui.Find<Button>(f, "buttOK").DialogResult == DialogResult.OK;
+			Gui.Click(f, "buttDodajNovi");
+			Gui.Find<DateTimePicker>(f, "datePrviDan").Value = first;
+			Gui.Find<DateTimePicker>(f, "dateZadnjiDan").Value = last;
+			Gui.Find<DateTimePicker>(f, "timeVrijemePocetka").Value = new DateTime(2002, 1, 1, fromHour, fromMinute, 0);
+			Gui.Find<DateTimePicker>(f, "timeVrijemeZavrsetka").Value = new DateTime(2002, 1, 1, toHour, toMinute, 0);
+			Gui.Find<CheckBox>(f, "checkPon").Checked = true;
+			shown[0] = Gui.Answer("OK", delegate { Gui.MouseDown(f, "buttOK"); });
+			bool accepted = Gui.Find<Button>(f, "buttOK").DialogResult == DialogResult.OK;
 			if (accepted)
 				f.UpdateDatabase();
 			f.Dispose();
 			return accepted;
 		}
 
-		private static int MakeShows(PlanningData db)
+		private static int MakeShows(AppDatabase db)
 		{
 			int pop = db.AddCategory(1, "Pop");
 			int block = db.AddBlock("Pop", pop);
@@ -53,10 +54,10 @@ namespace Tests.Planning
 		[Fact]
 		public void ANewPlanIsSavedWithItsDaysAndTimes()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				MakeShows(db);
-				MessageBoxes[] shown = new MessageBoxes[1];
+				Dialogs[] shown = new Dialogs[1];
 				DateTime first = DateTime.Today.AddDays(1);
 				Assert.True(AddMondayPlan("Kviz", first, first.AddDays(30), 21, 30, 22, 45, shown));
 				Assert.Empty(shown[0].Texts);
@@ -81,18 +82,18 @@ namespace Tests.Planning
 		[Fact]
 		public void APickedPlanShowsItsDatesInTheDateBoxes()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int morning = MakeShows(db);
-				DateTime monday = PlanningData.NextWeekday(DayOfWeek.Monday);
+				DateTime monday = AppDatabase.NextWeekday(DayOfWeek.Monday);
 				db.AddPlan(morning, monday, monday.AddDays(14), DayOfWeek.Monday, 10, 0, 11, 0);
 
 				frmTerminski f = new frmTerminski();
-				Ui.Show(f);
-				Ui.Find<ComboBox>(f, "comboEmisije").SelectedIndex = 0;
-				Ui.Select(f, "listPlanovi", 0);
-				Assert.Equal(monday.ToShortDateString(), Ui.Find<DateTimePicker>(f, "datePrviDan").Text);
-				Assert.Equal(monday.AddDays(14).ToShortDateString(), Ui.Find<DateTimePicker>(f, "dateZadnjiDan").Text);
+				Gui.Show(f);
+				Gui.Find<ComboBox>(f, "comboEmisije").SelectedIndex = 0;
+				Gui.Select(f, "listPlanovi", 0);
+				Assert.Equal(monday.ToShortDateString(), Gui.Find<DateTimePicker>(f, "datePrviDan").Text);
+				Assert.Equal(monday.AddDays(14).ToShortDateString(), Gui.Find<DateTimePicker>(f, "dateZadnjiDan").Text);
 				f.Dispose();
 			}
 		}
@@ -104,22 +105,22 @@ namespace Tests.Planning
 		[Fact]
 		public void ADeletedPlanTakesItsSinopsisiWithIt()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int morning = MakeShows(db);
-				DateTime monday = PlanningData.NextWeekday(DayOfWeek.Monday);
+				DateTime monday = AppDatabase.NextWeekday(DayOfWeek.Monday);
 				int plan = db.AddPlan(morning, monday, monday.AddDays(7), DayOfWeek.Monday, 10, 0, 11, 0);
-				db.Exec("INSERT INTO SINOPSIS (VlasnikID, TermPlanID, Datum, BrojPjesamauSin, ZauzetoVremena) VALUES (?, ?, ?, 0, '00:00:00')", (int)db.UserID, plan, monday);
-				db.Exec("INSERT INTO STAVKA_SINOPSIS (SinopsisID, BlokID, PlayItemID) SELECT MAX(SinopsisID), 1, 1 FROM SINOPSIS");
+				db.Execute("INSERT INTO SINOPSIS (VlasnikID, TermPlanID, Datum, BrojPjesamauSin, ZauzetoVremena) VALUES (?, ?, ?, 0, '00:00:00')", (int)db.UserID, plan, monday);
+				db.Execute("INSERT INTO STAVKA_SINOPSIS (SinopsisID, BlokID, PlayItemID) SELECT MAX(SinopsisID), 1, 1 FROM SINOPSIS");
 
 				frmTerminski f = new frmTerminski();
-				Ui.Show(f);
-				Ui.Find<ComboBox>(f, "comboEmisije").SelectedIndex = 0;
-				Ui.Select(f, "listPlanovi", 0);
-				MessageBoxes asked = MessageBoxes.Answer("Yes", delegate { Ui.Click(f, "buttObrisi"); });
+				Gui.Show(f);
+				Gui.Find<ComboBox>(f, "comboEmisije").SelectedIndex = 0;
+				Gui.Select(f, "listPlanovi", 0);
+				Dialogs asked = Gui.Answer("Yes", delegate { Gui.Click(f, "buttObrisi"); });
 				Assert.Single(asked.Texts);
-				Ui.MouseDown(f, "buttOK");
-				Assert.Equal(DialogResult.OK, Ui.Find<Button>(f, "buttOK").DialogResult);
+				Gui.MouseDown(f, "buttOK");
+				Assert.Equal(DialogResult.OK, Gui.Find<Button>(f, "buttOK").DialogResult);
 				f.UpdateDatabase();
 				f.Dispose();
 
@@ -136,12 +137,12 @@ namespace Tests.Planning
 		[Fact]
 		public void APlanOverlappingAnotherPlanIsRefused()
 		{
-			using (PlanningData db = new PlanningData())
+			using (AppDatabase db = new AppDatabase())
 			{
 				int morning = MakeShows(db);
 				DateTime first = DateTime.Today.AddDays(1);
 				db.AddPlan(morning, first, first.AddDays(300), DayOfWeek.Monday, 10, 0, 11, 0);
-				MessageBoxes[] shown = new MessageBoxes[1];
+				Dialogs[] shown = new Dialogs[1];
 
 				Assert.False(AddMondayPlan("Kviz", first.AddDays(60), first.AddDays(400), 10, 30, 11, 30, shown));
 				Assert.Contains("Konfliktna situacija", (string[])shown[0].Captions.ToArray(typeof(string)));

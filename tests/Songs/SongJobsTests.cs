@@ -8,7 +8,7 @@ using BelveTro.SongInfoForm;
 using BelveTro.UI;
 using BelveTro.XmlIme;
 using Janus.Windows.GridEX;
-using Tests.Library;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Songs
@@ -19,22 +19,6 @@ namespace Tests.Songs
 	/// </summary>
 	public class SongJobsTests
 	{
-		/// <summary>
-		/// Runs the action once the modal dialog that the code about to run shows is up.
-		/// </summary>
-		internal static void WhenShown(ThreadStart action)
-		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 300;
-			timer.Tick += delegate
-			{
-				timer.Stop();
-				timer.Dispose();
-				action();
-			};
-			timer.Start();
-		}
-
 		internal static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -44,7 +28,7 @@ namespace Tests.Songs
 		/// What frmMain does after a details form saved: the song to the database and to its
 		/// .ime.xml file.
 		/// </summary>
-		internal static void SaveAsFrmMain(SongsData d, SongInfo song)
+		internal static void SaveAsFrmMain(AppDatabase d, SongInfo song)
 		{
 			SongInfoDbSaver dbSaver = new SongInfoDbSaver(false, d.UserID, d.UserName);
 			dbSaver.DbConnection = d.Connection;
@@ -52,7 +36,7 @@ namespace Tests.Songs
 			new SongInfoXmlWriter().WriteToFile(song, FileNameManipulation.ChangeExtensionToImeXML(song.Filename));
 		}
 
-		internal static SongInfo Load(SongsData d, int id)
+		internal static SongInfo Load(AppDatabase d, int id)
 		{
 			SongInfoDbLoader loader = new SongInfoDbLoader();
 			loader.DbConnection = d.Connection;
@@ -84,14 +68,14 @@ namespace Tests.Songs
 		[Fact]
 		public void SearchPanelShowsTheBlockSongsAndGivesTheMarkedOnesInMarkingOrder()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
 				int rock = d.AddCategory(2, "Rock");
-				d.AddSong(1, "Prva", "A", 1, pop);
-				d.AddSong(2, "Druga", "B", 2, rock);
-				d.AddSong(3, "Treca", "C", 1, pop);
-				d.AddSong(4, "Cetvrta", "D", 1, pop);
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.AddSongWithFile(2, "Druga", "B", 2, rock);
+				d.AddSongWithFile(3, "Treca", "C", 1, pop);
+				d.AddSongWithFile(4, "Cetvrta", "D", 1, pop);
 				d.AddBlock("Pop blok", "9:" + pop);
 
 				// As frmMain.ShowLibrarySearch sets up the panel.
@@ -122,16 +106,16 @@ namespace Tests.Songs
 		[Fact]
 		public void SongDetailsAreSavedToTheDatabaseAndTheXmlFile()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
 				int da = d.AddValue(4, "Da");
 				d.AddValue(4, "Ne");
-				string file = d.AddSong(1, "Prva", "A", 1, pop);
+				string file = d.AddSongWithFile(1, "Prva", "A", 1, pop);
 
 				frmDetaljiPjesma_Run(d, 1);
 
-				Assert.Equal("Nova", d.Text("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
+				Assert.Equal("Nova", d.Value("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
 				Assert.Equal(128, d.Scalar("SELECT IntVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 1"));
 				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 4"));
 				// Logged as a change of details (0).
@@ -141,19 +125,18 @@ namespace Tests.Songs
 			}
 		}
 
-		private static void frmDetaljiPjesma_Run(SongsData d, int id)
+		private static void frmDetaljiPjesma_Run(AppDatabase d, int id)
 		{
 			// As frmMain.otvoriDetalje.
 			SongInfo song = Load(d, id);
 			ALTALOR.frmDetaljiPjesma f = new ALTALOR.frmDetaljiPjesma(id, song, true);
-			WhenShown(delegate
+			Gui.ShowDialog(f, new string[0], delegate
 			{
 				Gui.Find<TextBox>(f, "nazivPjesme").Text = "Nova";
 				Gui.Find<AtributControl.SimpleNumericAttributeControl>(f, "tempo").Value = 128;
 				Gui.Find<ComboBox>(Gui.Find<AtributControl.FixedTextAttributeControl>(f, "govor"), "comboBox").SelectedItem = "Da";
 				Gui.Click(f, "spremi");
 			});
-			f.ShowDialog();
 			Assert.True(f.GetIsSaved());
 			SaveAsFrmMain(d, f.GetSongInfo());
 		}
@@ -161,12 +144,12 @@ namespace Tests.Songs
 		[Fact]
 		public void RenamedAttributeValueIsSavedAndTheSongsUsingItGetNewXmlFiles()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
 				int da = d.AddValue(4, "Da");
-				string file = d.AddSong(1, "Prva", "A", 1, pop);
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", da);
+				string file = d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", da);
 
 				ALTALOR.frmBaseValues f = new ALTALOR.frmBaseValues();
 				Gui.Show(f);
@@ -182,7 +165,7 @@ namespace Tests.Songs
 				Application.DoEvents();
 				Gui.Click(f, "buttSpremi");
 
-				Assert.Equal("Govori", d.Text("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", da));
+				Assert.Equal("Govori", d.Value("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", da));
 				Assert.Equal(0, d.Scalar("SELECT COUNT(*) FROM CHANGED_SONGS_LIST"));
 				SongInfo xml = new SongInfoXmlReader().ReadFromFile(FileNameManipulation.ChangeExtensionToImeXML(file));
 				SimpleTextAttribute govor = null;
@@ -197,26 +180,25 @@ namespace Tests.Songs
 		[Fact]
 		public void BasicDataAreSavedAsAChangeOfMarkers()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
-				d.AddSong(1, "Prva", "A", 1, pop);
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
 
 				// As frmMain.OsnovniPodaci.
 				SongDetailsForm f = new SongDetailsForm(Load(d, 1), d.Connection, d.UserID, d.UserName, true);
-				ArrayList asked = null;
-				WhenShown(delegate
+				Dialogs shown = Gui.ShowDialog(f, new string[] { "Yes" }, delegate
 				{
 					Gui.Find<TextBox>(f, "txtNaziv").Text = "Nova";
 					Gui.Find<TextBox>(f, "txtTrackNo").Text = "5";
-					asked = Gui.Answer("Yes", delegate { Gui.Click(f, "buttSave"); });
+					Gui.Click(f, "buttSave");
 				});
-				Assert.Equal(DialogResult.OK, f.ShowDialog());
+				Assert.Equal(DialogResult.OK, shown.Result);
 				// Saving asks nothing.
-				Assert.Empty(asked);
+				Assert.Empty(shown.Texts);
 				SaveAsFrmMain(d, f.GetSongInfo());
 
-				Assert.Equal("Nova", d.Text("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
+				Assert.Equal("Nova", d.Value("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
 				Assert.Equal(5, d.Scalar("SELECT TrackNo FROM LIBRARY_EX WHERE PjesmaID = 1"));
 				// Logged as a change of markers (2).
 				Assert.Equal(2, d.Scalar("SELECT ActionType FROM CHANGES_LOG WHERE SongID = 1"));
@@ -237,10 +219,10 @@ namespace Tests.Songs
 		[Fact]
 		public void NaPlayerHandsTheSongToFireSimple()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
-				string file = d.AddSong(1, "Prva", "Izvodjac", 1, pop);
+				string file = d.AddSongWithFile(1, "Prva", "Izvodjac", 1, pop);
 				string bin = AppDomain.CurrentDomain.BaseDirectory;
 				string program = Path.Combine(bin, "NaPlayer.exe");
 				string log = Path.Combine(bin, "FireSimple.log");
@@ -274,12 +256,12 @@ namespace Tests.Songs
 		[Fact]
 		public void AReplacedFileIsTheSongsFileFromThenOn()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
-				string old = d.AddSong(1, "Prva", "A", 1, pop);
+				string old = d.AddSongWithFile(1, "Prva", "A", 1, pop);
 				string chosen = Path.Combine(d.Folder, "novo.mp2");
-				Mp3.Write(chosen, 200, false, null);
+				SongFiles.WriteMp3(chosen, 200, false, null);
 
 				// The file steps of frmMain.cmnuZamjeni_Click.
 				string fileTo = FileNameManipulation.GetFileNameFromSongID(1, d.Connection);
@@ -289,8 +271,7 @@ namespace Tests.Songs
 				File.Copy(chosen, newFilePath, true);
 				SongInfo song = Load(d, 1);
 				SongDetailsForm f = new SongDetailsForm(song, d.Connection, d.UserID, d.UserName, true);
-				WhenShown(delegate { Gui.Click(f, "buttSave"); });
-				Assert.Equal(DialogResult.OK, f.ShowDialog());
+				Assert.Equal(DialogResult.OK, Gui.ShowDialog(f, new string[0], delegate { Gui.Click(f, "buttSave"); }).Result);
 				SaveAsFrmMain(d, f.GetSongInfo());
 
 				Assert.Equal(old, fileTo);
@@ -304,17 +285,17 @@ namespace Tests.Songs
 		[Fact]
 		public void MultiCategorySetsTheChosenValueOnEverySelectedSong()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
 				int da = d.AddValue(4, "Da");
-				d.AddSong(1, "Prva", "A", 1, pop);
-				d.AddSong(2, "Druga", "B", 1, pop);
-				string file3 = d.AddSong(3, "Treca", "C", 1, pop);
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.AddSongWithFile(2, "Druga", "B", 1, pop);
+				string file3 = d.AddSongWithFile(3, "Treca", "C", 1, pop);
 
 				// As frmMain.MultiCategory_Click, with the songs the search panel gives.
 				MultiCategoryWizard.MultiCategoryWizardForm f = new MultiCategoryWizard.MultiCategoryWizardForm(d.Connection, new ArrayList(new int[] { 1, 3 }));
-				WhenShown(delegate
+				Gui.ShowDialog(f, new string[0], delegate
 				{
 					ComboBox combo = Field<ComboBox>(f, "comboBox");
 					foreach (object item in combo.Items)
@@ -330,7 +311,6 @@ namespace Tests.Songs
 					Application.DoEvents();
 					Field<Button>(f, "buttonCancel").PerformClick();
 				});
-				f.ShowDialog();
 
 				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 4"));
 				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 3 AND AttributeID = 4"));

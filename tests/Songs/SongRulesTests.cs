@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using BelveTro.SongInfoForm;
 using BelveTro.UI;
 using BelveTro.XmlIme;
-using Tests.Library;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Songs
@@ -30,14 +30,14 @@ namespace Tests.Songs
 				new object[] { plain.TrackNo, plain.Album, plain.Artist, plain.Title, plain.ID, plain.Year });
 		}
 
-		private static AttribSearch SearchPanel(SongsData d)
+		private static AttribSearch SearchPanel(AppDatabase d)
 		{
 			AttribSearch search = new AttribSearch();
 			search.Database = d.Connection;
 			return search;
 		}
 
-		private static ArrayList Ids(SongsData d, string sql)
+		private static ArrayList Ids(AppDatabase d, string sql)
 		{
 			ArrayList ids = new ArrayList();
 			OleDbDataReader r = new OleDbCommand(sql + " ORDER BY LIBRARY.PjesmaID", d.Connection).ExecuteReader();
@@ -50,24 +50,24 @@ namespace Tests.Songs
 		[Fact]
 		public void AttributeSearchJoinsEachChosenAttributeAndFindsItsSongs()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
 				int rock = d.AddCategory(2, "Rock");
 				int da = d.AddValue(4, "Da");
 				int ne = d.AddValue(4, "Ne");
-				d.AddSong(1, "Prva", "A", 1, pop);
-				d.AddSong(2, "Druga", "B", 1, pop);
-				d.AddSong(3, "Treca", "C", 1, pop);
-				d.AddSong(4, "Cetvrta", "D", 2, rock);
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (2, 9, ?)", rock);
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (3, 9, ?)", rock);
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", ne);
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (2, 4, ?)", da);
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (3, 4, ?)", ne);
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (1, 1, 100)");
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (3, 1, 130)");
-				d.Exec("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (4, 1, 140)");
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.AddSongWithFile(2, "Druga", "B", 1, pop);
+				d.AddSongWithFile(3, "Treca", "C", 1, pop);
+				d.AddSongWithFile(4, "Cetvrta", "D", 2, rock);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (2, 9, ?)", rock);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (3, 9, ?)", rock);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", ne);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (2, 4, ?)", da);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (3, 4, ?)", ne);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (1, 1, 100)");
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (3, 1, 130)");
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (4, 1, 140)");
 				AttribSearch search = SearchPanel(d);
 
 				// Pop and Rock both (@), Govor none of Da (!), tempo from 90 to 130.
@@ -95,7 +95,7 @@ namespace Tests.Songs
 		[Fact]
 		public void AttributeSearchRefusesAValueThatIsNoNumber()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				d.AddValue(4, "Da");
 				AttribSearch search = SearchPanel(d);
@@ -117,8 +117,8 @@ namespace Tests.Songs
 				string cbr = Path.Combine(dir, "cbr.mp3");
 				string vbr = Path.Combine(dir, "vbr.mp3");
 				// 383 frames of 1152 samples at 44100 Hz: 10.005 s.
-				Mp3.Write(cbr, 383, false, new string[] { "Naslov", "Izvodjac", "Album", "1999", "7" });
-				Mp3.Write(vbr, 383, true, null);
+				SongFiles.WriteMp3(cbr, 383, false, new string[] { "Naslov", "Izvodjac", "Album", "1999", "7" });
+				SongFiles.WriteMp3(vbr, 383, true, null);
 
 				FireMP3Tools.FireID3TagReader c = new FireMP3Tools.FireID3TagReader(cbr);
 				FireMP3Tools.FireID3TagReader v = new FireMP3Tools.FireID3TagReader(vbr);
@@ -146,10 +146,10 @@ namespace Tests.Songs
 		[Fact]
 		public void ASongWhoseDetailsCannotAllBeSavedKeepsItsOldDetails()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
-				d.AddSong(1, "Prva", "A", 1, pop);
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
 				SongInfo song = SongJobsTests.Load(d, 1);
 				song.Title = "Nova";
 				SimpleNumericAttribute unknown = new SimpleNumericAttribute();
@@ -161,7 +161,7 @@ namespace Tests.Songs
 
 				Assert.Throws<NoAttributeException>(delegate { saver.Update(song); });
 
-				Assert.Equal("Prva", d.Text("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
+				Assert.Equal("Prva", d.Value("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
 				Assert.Equal(1, d.Scalar("SELECT COUNT(*) FROM [VALUES] WHERE PjesmaID = 1"));
 			}
 		}
@@ -169,18 +169,17 @@ namespace Tests.Songs
 		[Fact]
 		public void ClosingTheBasicDataUnchangedAsksNothing()
 		{
-			using (SongsData d = new SongsData())
+			using (AppDatabase d = new AppDatabase())
 			{
 				int pop = d.AddCategory(1, "Pop");
-				d.AddSong(1, "Prva", "A", 1, pop);
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
 				// A song without a track number (-1), as the form itself saves it.
-				d.Exec("INSERT INTO LIBRARY_EX (PjesmaID, AutorTekstaID, AutorGlazbeID, AranzerID, AlbumID, Godina, TrackNo) VALUES (1, 0, 0, 0, 0, 0, -1)");
+				d.Execute("INSERT INTO LIBRARY_EX (PjesmaID, AutorTekstaID, AutorGlazbeID, AranzerID, AlbumID, Godina, TrackNo) VALUES (1, 0, 0, 0, 0, 0, -1)");
 				SongDetailsForm f = new SongDetailsForm(SongJobsTests.Load(d, 1), d.Connection, d.UserID, d.UserName, true);
-				ArrayList asked = null;
 
-				SongJobsTests.WhenShown(delegate
+				Dialogs shown = Gui.ShowDialog(f, new string[] { "No" }, delegate
 				{
-					asked = Gui.Answer("No", delegate { Gui.Click(f, "buttCancel"); });
+					Gui.Click(f, "buttCancel");
 					// Answered No, the form stays: it is closed as if saved.
 					if (f.Visible)
 					{
@@ -188,9 +187,8 @@ namespace Tests.Songs
 						f.Close();
 					}
 				});
-				f.ShowDialog();
 
-				Assert.Empty(asked);
+				Assert.Empty(shown.Texts);
 			}
 		}
 
@@ -199,8 +197,7 @@ namespace Tests.Songs
 		{
 			// Space pressed three times, 100 ms apart, with the focus on the tap button: 600 BPM.
 			ALTALOR.BpmForm f = new ALTALOR.BpmForm();
-			f.Show();
-			Application.DoEvents();
+			Gui.Show(f);
 			Button tap = Gui.Find<Button>(f, "buttTap");
 			tap.Focus();
 			for (int i = 0; i < 3; i++)

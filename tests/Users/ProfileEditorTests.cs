@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using ALTALOR;
-using Tests.Planning;
 using Xunit;
 
 namespace Tests.Users
@@ -15,7 +14,7 @@ namespace Tests.Users
 	{
 		private static void Type(Form f, string name, string text)
 		{
-			TextBox box = Ui.Find<TextBox>(f, name);
+			TextBox box = Gui.Find<TextBox>(f, name);
 			box.Text = text;
 			box.DataBindings[0].WriteValue();
 		}
@@ -33,12 +32,12 @@ namespace Tests.Users
 			{
 				frmDbConfig f = new frmDbConfig();
 				typeof(frmDbConfig).GetField("_StartUpPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, folder);
-				Ui.Show(f);
-				Ui.Click(f, "cmdAdd");
+				Gui.Show(f);
+				Gui.Click(f, "cmdAdd");
 				Type(f, "txtRadio", "Radio QA");
 				Type(f, "txtBaza", "/srv/BelveTro.mdb");
 				Type(f, "txtPlaylists", "/srv/Lists");
-				Ui.Click(f, "cmdSave");
+				Gui.Click(f, "cmdSave");
 
 				Assert.False(f.Visible);
 				string[] lines = File.ReadAllLines(Path.Combine(folder, "firebase.cfg"));
