@@ -94,10 +94,11 @@ namespace System.Data.OleDb
 		}
 	}
 
+	/// <summary>
+	/// A parameter. Its type, precision and scale are not kept: the value is bound as it is.
+	/// </summary>
 	public sealed class OleDbParameter: StandInParameter
 	{
-		OleDbType _oleDbType = OleDbType.VarWChar;
-
 		public OleDbParameter()
 		{
 		}
@@ -111,7 +112,6 @@ namespace System.Data.OleDb
 		public OleDbParameter(string name, OleDbType dataType)
 		{
 			ParameterName = name;
-			OleDbType = dataType;
 		}
 
 		public OleDbParameter(string name, OleDbType dataType, int size)
@@ -132,16 +132,8 @@ namespace System.Data.OleDb
 		{
 			Direction = direction;
 			IsNullable = isNullable;
-			Precision = precision;
-			Scale = scale;
 			SourceVersion = srcVersion;
 			Value = value;
-		}
-
-		public OleDbType OleDbType
-		{
-			get { return _oleDbType; }
-			set { _oleDbType = value; }
 		}
 	}
 
@@ -156,16 +148,9 @@ namespace System.Data.OleDb
 			get { return typeof(OleDbParameter); }
 		}
 
-		public new OleDbParameter this[int index]
-		{
-			get { return (OleDbParameter)GetParameter(index); }
-			set { SetParameter(index, value); }
-		}
-
 		public new OleDbParameter this[string parameterName]
 		{
 			get { return (OleDbParameter)GetParameter(parameterName); }
-			set { SetParameter(parameterName, value); }
 		}
 
 		public OleDbParameter Add(OleDbParameter value)

@@ -68,10 +68,11 @@ namespace System.Data.SqlClient
 		}
 	}
 
+	/// <summary>
+	/// A parameter. Its type, precision and scale are not kept: the value is bound as it is.
+	/// </summary>
 	public sealed class SqlParameter: StandInParameter
 	{
-		SqlDbType _sqlDbType = SqlDbType.NVarChar;
-
 		public SqlParameter()
 		{
 		}
@@ -82,15 +83,9 @@ namespace System.Data.SqlClient
 			Value = value;
 		}
 
-		public SqlParameter(string parameterName, SqlDbType dbType)
+		public SqlParameter(string parameterName, SqlDbType dbType, int size)
 		{
 			ParameterName = parameterName;
-			SqlDbType = dbType;
-		}
-
-		public SqlParameter(string parameterName, SqlDbType dbType, int size)
-			: this(parameterName, dbType)
-		{
 			Size = size;
 		}
 
@@ -106,16 +101,8 @@ namespace System.Data.SqlClient
 		{
 			Direction = direction;
 			IsNullable = isNullable;
-			Precision = precision;
-			Scale = scale;
 			SourceVersion = sourceVersion;
 			Value = value;
-		}
-
-		public SqlDbType SqlDbType
-		{
-			get { return _sqlDbType; }
-			set { _sqlDbType = value; }
 		}
 	}
 
@@ -130,16 +117,9 @@ namespace System.Data.SqlClient
 			get { return typeof(SqlParameter); }
 		}
 
-		public new SqlParameter this[int index]
-		{
-			get { return (SqlParameter)GetParameter(index); }
-			set { SetParameter(index, value); }
-		}
-
 		public new SqlParameter this[string parameterName]
 		{
 			get { return (SqlParameter)GetParameter(parameterName); }
-			set { SetParameter(parameterName, value); }
 		}
 
 		public SqlParameter Add(SqlParameter value)
@@ -184,11 +164,6 @@ namespace System.Data.SqlClient
 			get { return _parameters; }
 		}
 
-		internal override StandInDataReader CreateReader(SqliteDataReader inner, SqlDialect dialect)
-		{
-			return new SqlDataReader(inner, dialect);
-		}
-
 		protected override DbParameter CreateDbParameter()
 		{
 			return new SqlParameter();
@@ -209,14 +184,6 @@ namespace System.Data.SqlClient
 		{
 			get { return (SqlTransaction)base.Transaction; }
 			set { base.Transaction = value; }
-		}
-	}
-
-	public sealed class SqlDataReader: StandInDataReader
-	{
-		internal SqlDataReader(SqliteDataReader inner, SqlDialect dialect)
-			: base(inner, dialect)
-		{
 		}
 	}
 

@@ -300,14 +300,14 @@ namespace StandIn.Data
 		}
 
 		/// <summary>
-		/// SELECT [DISTINCT] TOP n ... becomes SELECT [DISTINCT] ... LIMIT n.
+		/// SELECT TOP n ... becomes SELECT ... LIMIT n.
 		/// </summary>
 		static void RewriteTop(ArrayList tokens, int i)
 		{
 			Token top = (Token)tokens[i];
 			int previous = Next(tokens, i, -1);
 			Token before = At(tokens, previous);
-			if(!(Is(before, "SELECT") || Is(before, "DISTINCT") || Is(before, "ALL") || Is(before, "DISTINCTROW")))
+			if(!Is(before, "SELECT"))
 				return;
 			int number = Next(tokens, i, 1);
 			if(number < 0 || ((Token)tokens[number]).Kind != Kind.Number)

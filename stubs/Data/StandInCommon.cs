@@ -235,8 +235,6 @@ namespace StandIn.Data
 		DbType _dbType = DbType.String;
 		bool _isNullable = false;
 		int _size = 0;
-		byte _precision = 0;
-		byte _scale = 0;
 		string _sourceColumn = "";
 		DataRowVersion _sourceVersion = DataRowVersion.Current;
 		bool _sourceColumnNullMapping = false;
@@ -271,18 +269,6 @@ namespace StandIn.Data
 			set { _size = value; }
 		}
 
-		public override byte Precision
-		{
-			get { return _precision; }
-			set { _precision = value; }
-		}
-
-		public override byte Scale
-		{
-			get { return _scale; }
-			set { _scale = value; }
-		}
-
 		public override string SourceColumn
 		{
 			get { return _sourceColumn; }
@@ -310,11 +296,6 @@ namespace StandIn.Data
 		public override void ResetDbType()
 		{
 			_dbType = DbType.String;
-		}
-
-		public override string ToString()
-		{
-			return _name;
 		}
 	}
 
@@ -472,7 +453,10 @@ namespace StandIn.Data
 
 		protected abstract StandInParameterCollection StandInParameters { get; }
 
-		internal abstract StandInDataReader CreateReader(SqliteDataReader inner, SqlDialect dialect);
+		internal virtual StandInDataReader CreateReader(SqliteDataReader inner, SqlDialect dialect)
+		{
+			return new StandInDataReader(inner, dialect);
+		}
 
 		public override string CommandText
 		{
@@ -730,7 +714,7 @@ namespace StandIn.Data
 	/// no 64-bit integers: a SQLite integer comes back as Int32). In Jet's way, two result
 	/// columns of the same name are named "TABLE.Column".
 	/// </summary>
-	public abstract class StandInDataReader: DbDataReader
+	public class StandInDataReader: DbDataReader
 	{
 		SqliteDataReader _inner;
 		SqlDialect _dialect;

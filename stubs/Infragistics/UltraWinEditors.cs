@@ -46,12 +46,6 @@ namespace Infragistics.Win.UltraWinEditors
 
 	public class EditorButtonEventArgs : EventArgs
 	{
-		private EditorButton button;
-
-		internal EditorButtonEventArgs(EditorButton button)
-		{
-			this.button = button;
-		}
 	}
 
 	/// <summary>
@@ -179,7 +173,6 @@ namespace Infragistics.Win.UltraWinEditors
 			b.TabStop = false;
 			b.Cursor = Cursors.Default;
 			b.FlatStyle = button.ButtonStyle == UIElementButtonStyle.Borderless || button.ButtonStyle == UIElementButtonStyle.FlatBorderless ? FlatStyle.Flat : FlatStyle.Standard;
-			b.Tag = button;
 			b.Click += new EventHandler(this.ButtonClicked);
 			button.control = b;
 			this.Controls.Add(b);
@@ -187,9 +180,8 @@ namespace Infragistics.Win.UltraWinEditors
 
 		private void ButtonClicked(object sender, EventArgs e)
 		{
-			EditorButton button = (EditorButton)((Button)sender).Tag;
 			if (this.EditorButtonClick != null)
-				this.EditorButtonClick(this, new EditorButtonEventArgs(button));
+				this.EditorButtonClick(this, new EditorButtonEventArgs());
 		}
 
 		/// <summary>

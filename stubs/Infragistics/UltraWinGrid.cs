@@ -777,7 +777,6 @@ namespace Infragistics.Win.UltraWinGrid
 	/// </summary>
 	public class UltraGridBand
 	{
-		private string key;
 		private ColumnsCollection columns;
 		private UltraGridOverride overrideSettings;
 		private CardSettings cardSettings = new CardSettings();
@@ -793,7 +792,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridBand(string key, int parentIndex)
 		{
-			this.key = key;
 			this.columns = new ColumnsCollection(this);
 			this.overrideSettings = new UltraGridOverride();
 		}
@@ -802,11 +800,6 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (this.layout != null)
 				this.layout.OnChanged();
-		}
-
-		internal string Key
-		{
-			get { return this.key; }
 		}
 
 		public ColumnsCollection Columns
@@ -1418,7 +1411,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>
 		/// Makes sure band 0 exists and has a column for every property of the list.
 		/// </summary>
-		internal void EnsureBand(string defaultKey)
+		internal void EnsureBand()
 		{
 			PropertyDescriptorCollection props = this.Properties;
 			if (props == null)
@@ -1426,7 +1419,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridBand band = this.layout.FirstBand;
 			if (band == null)
 			{
-				band = new UltraGridBand(defaultKey, -1);
+				band = new UltraGridBand("", -1);
 				this.layout.Bands.AddMade(band);
 			}
 			foreach (PropertyDescriptor pd in props)
@@ -1839,7 +1832,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.syncing = true;
 			try
 			{
-				this.source.EnsureBand(this.DataMember);
+				this.source.EnsureBand();
 				UltraGridBand band = this.displayLayout.FirstBand;
 				PropertyDescriptorCollection props = this.source.Properties;
 				ArrayList wanted = new ArrayList();
@@ -2404,7 +2397,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private void Rebind()
 		{
 			this.source.SetList(RowSource.Resolve(this.dataSource, this.dataMember, null));
-			this.source.EnsureBand(this.dataMember);
+			this.source.EnsureBand();
 			if (this.InitializeLayout != null)
 				this.InitializeLayout(this, new InitializeLayoutEventArgs());
 			this.Fill();
@@ -2413,7 +2406,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private void SourceListChanged(object sender, EventArgs e)
 		{
 			if (this.displayLayout.FirstBand == null)
-				this.source.EnsureBand(this.dataMember);
+				this.source.EnsureBand();
 			this.Fill();
 		}
 

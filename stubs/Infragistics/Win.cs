@@ -85,6 +85,9 @@ namespace Infragistics.Win
 		private float sizeInPoints;
 		private string name;
 		internal Appearance owner;
+		// The last font given to Apply and the font made from it.
+		private Font appliedTo;
+		private Font applied;
 
 		public DefaultableBoolean Bold
 		{
@@ -119,23 +122,30 @@ namespace Infragistics.Win
 
 		private void Changed()
 		{
+			this.appliedTo = null;
+			this.applied = null;
 			if (this.owner != null)
 				this.owner.OnChanged();
 		}
 
 		/// <summary>
-		/// The control's font with these settings applied.
+		/// The control's font with these settings applied (made once for the same font and
+		/// settings, as every paint asks for it).
 		/// </summary>
 		internal Font Apply(Font font)
 		{
 			if (font == null || (!this.bold.HasValue && this.sizeInPoints <= 0 && (this.name == null || this.name.Length == 0)))
 				return font;
+			if (font == this.appliedTo)
+				return this.applied;
 			FontStyle style = font.Style;
 			if (this.bold.HasValue)
 				style = this.bold.Value == DefaultableBoolean.True ? (style | FontStyle.Bold) : (style & ~FontStyle.Bold);
 			float size = this.sizeInPoints > 0 ? this.sizeInPoints : font.SizeInPoints;
 			string family = (this.name != null && this.name.Length > 0) ? this.name : font.FontFamily.Name;
-			return new Font(family, size, style, GraphicsUnit.Point, font.GdiCharSet);
+			this.applied = new Font(family, size, style, GraphicsUnit.Point, font.GdiCharSet);
+			this.appliedTo = font;
+			return this.applied;
 		}
 	}
 
@@ -316,7 +326,6 @@ namespace Infragistics.Win
 		internal bool HasGradient { get { return this.backGradientStyle.HasValue; } }
 		internal bool HasTextTrimming { get { return this.textTrimming.HasValue; } }
 		internal bool BackTransparent { get { return this.backColorAlpha.HasValue; } }
-		internal bool BorderTransparent { get { return this.borderAlpha.HasValue; } }
 		internal bool HasFontData { get { return this.fontData != null; } }
 	}
 
@@ -614,15 +623,6 @@ namespace Infragistics.Win
 					ControlPaint.DrawBorder3D(g, r, Border3DStyle.RaisedInner);
 					break;
 			}
-		}
-
-		internal static ContentAlignment Alignment(HAlign h, VAlign v)
-		{
-			if (v == VAlign.Top)
-				return h == HAlign.Left ? ContentAlignment.TopLeft : ContentAlignment.TopCenter;
-			if (v == VAlign.Bottom)
-				return h == HAlign.Left ? ContentAlignment.BottomLeft : ContentAlignment.BottomCenter;
-			return h == HAlign.Left ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleCenter;
 		}
 
 		/// <summary>

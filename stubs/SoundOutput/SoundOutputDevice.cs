@@ -8,7 +8,6 @@ namespace SoundOutput
 {
 	public class SoundOutputDevice
 	{
-		private string _fileName = "";
 		private int _startPosition = 0;
 		private Stopwatch _clock = new Stopwatch();
 
@@ -17,7 +16,6 @@ namespace SoundOutput
 		/// </summary>
 		public void Start(string fileName, int position)
 		{
-			_fileName = fileName;
 			_startPosition = position;
 			_clock.Reset();
 			_clock.Start();
