@@ -585,12 +585,7 @@ namespace BelveTro.XmlIme
                 }
             }
 
-            if (name.Length > 2 && name.Substring(1, 2) == @":\")
-            {
-                name = name.Substring(System.IO.Path.GetPathRoot(fileName).Length);
-            }
-
-            if (name.StartsWith("/"))
+            if ((name.Length > 2 && name.Substring(1, 2) == @":\") || name.StartsWith("/"))
             {
                 name = name.Substring(System.IO.Path.GetPathRoot(fileName).Length);
             }

@@ -31,11 +31,6 @@ namespace ALTALOR
 		private System.Windows.Forms.Button buttZatvori;
 		private System.ComponentModel.Container components = null;
 
-		/// <summary>
-		/// The sinopsis whose slot is exported, or -1 when the range was chosen by hand.
-		/// </summary>
-		private int _SinopsisID = -1;
-
 		public frmPlaylist()
 		{
 			//
@@ -233,7 +228,6 @@ namespace ALTALOR
 		/// </summary>
 		public void SetExportDateAndTime(DateTime from, DateTime to, int sinopsisID)
 		{
-			this._SinopsisID = sinopsisID;
 			this.dateOd.Value = from;
 			this.dateDo.Value = to;
 			this.txtDatoteka.Text = NazivDatoteke(from);

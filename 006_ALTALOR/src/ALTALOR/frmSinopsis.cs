@@ -722,13 +722,7 @@ namespace ALTALOR
 					MessageBox.Show("Pjesma " + nova.Autor + " - " + nova.Naziv + " je već u sinopsisu", "Pogreška pri dodavanju pjesme", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					continue;
 				}
-				Stavka kopija = new Stavka();
-				kopija.PjesmaID = nova.PjesmaID;
-				kopija.BlokID = nova.BlokID;
-				kopija.Naziv = nova.Naziv;
-				kopija.Autor = nova.Autor;
-				kopija.Trajanje = nova.Trajanje;
-				_Stavke.Insert(pozicija, kopija);
+				_Stavke.Insert(pozicija, nova);
 				pozicija++;
 				_Promijenjeno = true;
 			}

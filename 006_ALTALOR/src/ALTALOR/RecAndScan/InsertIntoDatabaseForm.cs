@@ -488,7 +488,6 @@ namespace ALTALOR.RecAndScan
             // -1 is passed here, while Edit passes the selected row index.
             DirectoryForm form = new DirectoryForm(dataSetDirectories, -1);
             form.ShowDialog();
-            form.Dispose();
 
             // Adding can create the first row, so the Scan all state is recomputed as well as the
             // selection state.
@@ -504,7 +503,6 @@ namespace ALTALOR.RecAndScan
             int selectedIndex = gridDirectories.Selected.Rows[0].Index;
             DirectoryForm form = new DirectoryForm(dataSetDirectories, selectedIndex);
             form.ShowDialog();
-            form.Dispose();
         }
 
         private void DeleteFromGrid()

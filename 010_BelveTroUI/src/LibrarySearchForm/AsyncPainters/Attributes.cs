@@ -9,12 +9,10 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 	/// (the ID-only search); ScanItem writes a row's values: the text of a listed value, the
 	/// number of a numeric one, several values joined with ", ", "" for none.
 	/// </summary>
-	public class Attributes : IAsyncPainter
+	public class Attributes : GridRowPainter
 	{
-		private Janus.Windows.GridEX.GridEX _grid;
 		private ArrayList _columnInfo;
 		private string _query;
-		private OleDbConnection _database;
 		/// <summary>
 		/// "PjesmaID:AttributeID" -> the text for the cell.
 		/// </summary>
@@ -23,18 +21,9 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 		/// The PjesmaIDs whose rows are filled.
 		/// </summary>
 		private Hashtable _painted = new Hashtable();
-		private int _itemToScan = -1;
-		private int _cursor = 0;
-		private int _firstRow = -1;
 
 		public Attributes()
 		{
-		}
-
-		public Janus.Windows.GridEX.GridEX Grid
-		{
-			get { return _grid; }
-			set { _grid = value; }
 		}
 
 		public ArrayList ColumnInfo
@@ -47,12 +36,6 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 		{
 			get { return _query; }
 			set { _query = value; }
-		}
-
-		public OleDbConnection Database
-		{
-			get { return _database; }
-			set { _database = value; }
 		}
 
 		/// <summary>
@@ -72,12 +55,11 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 			return ids;
 		}
 
-		public void Initialize()
+		public override void Initialize()
 		{
+			base.Initialize();
 			_values.Clear();
 			_painted.Clear();
-			_cursor = 0;
-			_firstRow = -1;
 			string ids = CheckedAttributeIDs();
 			if (ids == "")
 				return;
@@ -107,35 +89,19 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 			cmd.Dispose();
 		}
 
-		public bool FindNextToScan()
+		public override bool FindNextToScan()
 		{
 			if (CheckedAttributeIDs() == "")
 				return false;
-			int count = _grid.RowCount;
-			if (_grid.FirstRow != _firstRow)
-			{
-				_firstRow = _grid.FirstRow;
-				_cursor = System.Math.Max(_firstRow, 0);
-			}
-			for (int n = 0; n < count; n++)
-			{
-				int i = (_cursor + n) % count;
-				if (!_painted.Contains(_grid.GetRow(i).Cells["PjesmaID"].Value))
-				{
-					_cursor = i;
-					_itemToScan = i;
-					return true;
-				}
-			}
-			return false;
+			return base.FindNextToScan();
 		}
 
-		public int ItemtoScan
+		protected override bool IsFilled(int row)
 		{
-			get { return _itemToScan; }
+			return _painted.Contains(_grid.GetRow(row).Cells["PjesmaID"].Value);
 		}
 
-		public void ScanItem(int row)
+		public override void ScanItem(int row)
 		{
 			int pjesmaID = (int)_grid.GetRow(row).Cells["PjesmaID"].Value;
 			foreach (LibrarySearchFrm.AttributeColumnData d in _columnInfo)
