@@ -14,8 +14,6 @@ namespace BelveTro.ControlPanel.Audio
 		private System.Windows.Forms.GroupBox grpPreslusavanje;
 		private System.Windows.Forms.Label lblCueDevice;
 		private System.Windows.Forms.ComboBox cmbCueDevice;
-		private System.Windows.Forms.GroupBox grpUredaji;
-		private System.Windows.Forms.ListView lstAudioDevices;
 		private System.Windows.Forms.Label lblOpis1;
 		private System.ComponentModel.IContainer components = null;
 
@@ -49,15 +47,12 @@ namespace BelveTro.ControlPanel.Audio
 			this.grpPreslusavanje = new System.Windows.Forms.GroupBox();
 			this.lblCueDevice = new System.Windows.Forms.Label();
 			this.cmbCueDevice = new System.Windows.Forms.ComboBox();
-			this.grpUredaji = new System.Windows.Forms.GroupBox();
-			this.lstAudioDevices = new System.Windows.Forms.ListView();
 			this.lblOpis1 = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox1)).BeginInit();
 			this.ultraGroupBox1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.dsValues)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.dsSettings)).BeginInit();
 			this.grpPreslusavanje.SuspendLayout();
-			this.grpUredaji.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// ultraGroupBox1
@@ -98,27 +93,6 @@ namespace BelveTro.ControlPanel.Audio
 			this.cmbCueDevice.TabIndex = 1;
 			this.cmbCueDevice.ValueMember = "Value";
 			// 
-			// grpUredaji
-			// 
-			this.grpUredaji.Controls.Add(this.lstAudioDevices);
-			this.grpUredaji.Font = new System.Drawing.Font("Myriad Web", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
-			this.grpUredaji.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(35)), ((System.Byte)(56)), ((System.Byte)(95)));
-			this.grpUredaji.Location = new System.Drawing.Point(4, 120);
-			this.grpUredaji.Name = "grpUredaji";
-			this.grpUredaji.Size = new System.Drawing.Size(616, 176);
-			this.grpUredaji.TabIndex = 2;
-			this.grpUredaji.TabStop = false;
-			this.grpUredaji.Text = "Audio uređaji na ovom računalu";
-			// 
-			// lstAudioDevices
-			// 
-			this.lstAudioDevices.MultiSelect = false;
-			this.lstAudioDevices.Location = new System.Drawing.Point(16, 26);
-			this.lstAudioDevices.Name = "lstAudioDevices";
-			this.lstAudioDevices.Size = new System.Drawing.Size(584, 136);
-			this.lstAudioDevices.TabIndex = 0;
-			this.lstAudioDevices.View = System.Windows.Forms.View.List;
-			// 
 			// lblOpis1
 			// 
 			this.lblOpis1.BackColor = System.Drawing.Color.Transparent;
@@ -134,19 +108,16 @@ namespace BelveTro.ControlPanel.Audio
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(624, 544);
-			this.Controls.Add(this.grpUredaji);
 			this.Controls.Add(this.grpPreslusavanje);
 			this.Name = "PrecuingForm";
 			this.Text = "Audio - Precuing";
 			this.Controls.SetChildIndex(this.ultraGroupBox1, 0);
 			this.Controls.SetChildIndex(this.grpPreslusavanje, 0);
-			this.Controls.SetChildIndex(this.grpUredaji, 0);
 			((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox1)).EndInit();
 			this.ultraGroupBox1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.dsValues)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dsSettings)).EndInit();
 			this.grpPreslusavanje.ResumeLayout(false);
-			this.grpUredaji.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -155,8 +126,11 @@ namespace BelveTro.ControlPanel.Audio
 		#region Bind/Update Data
 		public override void BindControls()
 		{
-			// Lists the sound devices and fills dsValues.CueDevice with them.
-			Tools.EnumAudioDevices(this.dsValues, this.lstAudioDevices);
+			// Fills dsValues.CueDevice with the sound devices; the page shows them in its combo only.
+			using(ListView devices = new ListView())
+			{
+				Tools.EnumAudioDevices(this.dsValues, devices);
+			}
 
 			this.cmbCueDevice.DataBindings.Add(new Binding("SelectedValue", this.dsSettings, "Audio.CuerDevice"));
 		}
