@@ -136,31 +136,6 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Waits for a message box that another thread shows, closes it with OK on that thread
-		/// and returns its text.
-		/// </summary>
-		public static string AnswerFromThread()
-		{
-			DateTime end = DateTime.Now + Timeout;
-			while (DateTime.Now < end)
-			{
-				Application.DoEvents();
-				foreach (Form box in Dialogs.OpenForms())
-				{
-					if (Dialogs.IsMessageBox(box) && box.Visible)
-					{
-						string text = Dialogs.TextOf(box);
-						box.Invoke((MethodInvoker)delegate { box.DialogResult = DialogResult.OK; });
-						Thread.Sleep(200);
-						return text;
-					}
-				}
-				Thread.Sleep(50);
-			}
-			throw new XunitException("no message box within " + Timeout.TotalSeconds + " s");
-		}
-
-		/// <summary>
 		/// Runs a user's action that should ask nothing: a message box is closed and fails the
 		/// test, as a dialog does that the code does not close itself (e.g. a progress window)
 		/// within Timeout. Inside Answer or Run the action runs as it is.

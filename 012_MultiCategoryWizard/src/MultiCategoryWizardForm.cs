@@ -197,6 +197,7 @@ namespace MultiCategoryWizard
 			// buttonNext
 			// 
 			this.buttonNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonNext.Enabled = false;
 			this.buttonNext.Location = new System.Drawing.Point(352, 8);
 			this.buttonNext.Name = "buttonNext";
 			this.buttonNext.TabIndex = 4;

@@ -89,8 +89,8 @@ namespace BelveTro.UpdateSongXMLForm
 
 		private void StartUpdate()
 		{
-			Thread myThread= new Thread(new ThreadStart(Scan));
-			myThread.Start();
+			// Scan changes the window's controls, so it runs on the window's own thread.
+			BeginInvoke(new MethodInvoker(Scan));
 		}
 
 
@@ -150,6 +150,7 @@ namespace BelveTro.UpdateSongXMLForm
 				ts += "% )";
 
 				ultraProgressBarUpdateStatus.Text = ts;
+				Application.DoEvents();
 			}
 			this.Close();
 		}

@@ -2134,6 +2134,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			// The grid takes the focus when it is clicked; Mono's DataGridView does not.
+			this.Focus();
 			ArrayList before = this.BeginUserAction();
 			try
 			{

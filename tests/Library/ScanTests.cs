@@ -3,6 +3,8 @@ using System;
 using sysdata::System.Data;
 using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using ALTALOR.RecAndScan;
 using Infragistics.Win.UltraWinGrid;
 using Tests.Data;
@@ -43,7 +45,7 @@ namespace Tests.Library
 		}
 
 		[Fact]
-		public void SongOfAnotherCategoryIsNotInserted()
+		public void SongOfAnotherCategoryIsInsertedOnceFixedAndRescanned()
 		{
 			using (AppDatabase data = new AppDatabase())
 			{
@@ -57,7 +59,21 @@ namespace Tests.Library
 				Assert.Equal(0, data.Scalar("SELECT COUNT(*) FROM LIBRARY"));
 				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListScan");
 				Assert.Equal("Kriva kategorija", RowOf(grid, "rock.mp3").Cells["Pogreska"].Value);
-				form.Dispose();
+				Assert.False(Gui.Find<Button>(form, "buttRescan").Enabled);
+
+				// Uredi: the song gets the folder's category, which makes the row fixed.
+				Gui.Pick(grid, RowOf(grid, "rock.mp3").Index);
+				Gui.Run(delegate { Gui.Click(form, "buttEdit"); }, new string[0], delegate(Form dialog)
+				{
+					Gui.Find<ComboBox>(dialog, "comboKategorija").Text = "Pop";
+					Gui.Click(dialog, "buttSave");
+				});
+				Dialogs rescan = Gui.Answer("OK", delegate { Gui.Click(form, "buttRescan"); });
+
+				Assert.Equal(new object[] { "Dodavanje u bazu je završeno!" }, rescan.Texts.ToArray());
+				Assert.Equal("Rock", data.Value("SELECT Naziv FROM LIBRARY WHERE KategorijaID = 1"));
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.Escape) });
+				Assert.True(form.IsDisposed);
 			}
 		}
 
@@ -69,13 +85,14 @@ namespace Tests.Library
 
 		/// <summary>
 		/// A scan of one never scanned folder, as InsertIntoDatabaseForm starts it; the scan runs
-		/// on its own thread and ends with a message box, which is answered here.
+		/// once the window is shown and ends with a message box, which is answered here.
 		/// </summary>
 		private static ScanForm Scan(string folder, string category, int folderID)
 		{
 			ScanForm form = new ScanForm(new ArrayList(new object[] { folder }), new ArrayList(new object[] { false }),
 				new ArrayList(new object[] { category }), new ArrayList(new object[] { DateTime.MinValue }), new ArrayList(new object[] { folderID }));
-			Assert.Equal("Dodavanje u bazu je završeno!", Gui.AnswerFromThread());
+			Dialogs shown = Gui.Answer("OK", delegate { form.Show(); Application.DoEvents(); });
+			Assert.Equal(new object[] { "Dodavanje u bazu je završeno!" }, shown.Texts.ToArray());
 			return form;
 		}
 

@@ -298,10 +298,12 @@ namespace Tests.Songs
 				Gui.ShowDialog(f, new string[0], delegate
 				{
 					ComboBox combo = Field<ComboBox>(f, "comboBox");
+					Button next = Field<Button>(f, "buttonNext");
+					// Next waits for an attribute.
+					Assert.False(next.Enabled);
 					foreach (object item in combo.Items)
 						if (item.ToString() == "Govor")
 							combo.SelectedItem = item;
-					Button next = Field<Button>(f, "buttonNext");
 					next.PerformClick();
 					foreach (object item in combo.Items)
 						if (item.ToString() == "Da")

@@ -441,14 +441,15 @@ namespace ALTALOR.RecAndScan
 		#region File scan
 
 		/// <summary>
-		/// Scan runs on a new thread each time, including once from the constructor, before the
-		/// form has been shown.
+		/// Scan changes the window's controls, so it runs on the window's own thread, its loop
+		/// letting the window work; from the constructor it starts once the window is there.
 		/// </summary>
 		private	void StartScan()
 		{
-			Thread scanThread;
-			scanThread= new Thread(new ThreadStart(Scan));
-			scanThread.Start();
+			if(IsHandleCreated)
+				BeginInvoke(new MethodInvoker(Scan));
+			else
+				Load += delegate { StartScan(); };
 		}
 
 		/// <summary>
