@@ -130,7 +130,8 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			private bool pressed;
 
-			// A click leaves the focus in the editor, so its text is still what the form writes back.
+			// The button takes no focus: a click puts it in the editor (ButtonClicked), whose bound
+			// text is then written back when the focus leaves it.
 			public ButtonControl()
 			{
 				this.SetStyle(ControlStyles.Selectable, false);
@@ -180,6 +181,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 		private void ButtonClicked(object sender, EventArgs e)
 		{
+			this.Focus();
 			if (this.EditorButtonClick != null)
 				this.EditorButtonClick(this, new EditorButtonEventArgs());
 		}

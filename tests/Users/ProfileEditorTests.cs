@@ -15,8 +15,26 @@ namespace Tests.Users
 		private static void Type(Form f, string name, string text)
 		{
 			TextBox box = Gui.Find<TextBox>(f, name);
+			box.Focus();
 			box.Text = text;
-			box.DataBindings[0].WriteValue();
+		}
+
+		/// <summary>
+		/// A click on the "..." button of a path box, and OK on the file or folder dialog that
+		/// it opens, set up to hold the path (the dialog field's FileName or SelectedPath).
+		/// </summary>
+		private static void Pick(Form f, string name, string dialogField, string property, string path)
+		{
+			object dialog = typeof(frmDbConfig).GetField(dialogField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+			dialog.GetType().GetProperty(property).SetValue(dialog, path, null);
+			Button button = Gui.FindType<Button>(Gui.Find<TextBox>(f, name));
+			Gui.Run(delegate { typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty }); },
+				new string[0], delegate(Form shown)
+				{
+					foreach (Control c in shown.Controls)
+						if (c is Button && (c.Text == "Open" || c.Text == "OK"))
+							((Button)c).PerformClick();
+				});
 		}
 
 		/// <summary>
@@ -35,13 +53,17 @@ namespace Tests.Users
 				Gui.Show(f);
 				Gui.Click(f, "cmdAdd");
 				Type(f, "txtRadio", "Radio QA");
-				Type(f, "txtBaza", "/srv/BelveTro.mdb");
-				Type(f, "txtPlaylists", "/srv/Lists");
+				string database = Path.Combine(folder, "BelveTro.mdb");
+				File.WriteAllText(database, "");
+				Pick(f, "txtBaza", "openFile", "FileName", database);
+				Pick(f, "txtPlaylists", "openFolder", "SelectedPath", folder);
+				// A click on Spremi takes the focus from the last box first.
+				Gui.Find<Button>(f, "cmdSave").Focus();
 				Gui.Click(f, "cmdSave");
 
 				Assert.False(f.Visible);
 				string[] lines = File.ReadAllLines(Path.Combine(folder, "firebase.cfg"));
-				Assert.Contains("Radio QA;/srv/BelveTro.mdb;/srv/Lists", lines);
+				Assert.Contains("Radio QA;" + database + ";" + folder, lines);
 			}
 			finally
 			{
