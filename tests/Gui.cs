@@ -167,6 +167,7 @@ namespace Tests
 		private readonly Queue _steps = new Queue();
 		private readonly bool _boxesExpected;
 		private readonly Hashtable _answered = new Hashtable();
+		private readonly Hashtable _resultWhenShown = new Hashtable();
 		private readonly ArrayList _faults = new ArrayList();
 		private bool _inStep;
 		private bool _closing;
@@ -249,10 +250,20 @@ namespace Tests
 					return;
 				}
 			}
+			// Mono keeps a dialog's result when the dialog is shown again (frmMain.Main shows one
+			// login dialog until the logon succeeds): a shown dialog waits while its result is
+			// still the one it was shown with.
 			Form dialog = null;
 			foreach (Form f in forms)
 			{
-				if (!IsMessageBox(f) && f.Visible && f.Modal && !f.InvokeRequired && f.DialogResult == DialogResult.None)
+				if (IsMessageBox(f) || !f.Visible || !f.Modal || f.InvokeRequired)
+					continue;
+				if (!_resultWhenShown.Contains(f))
+				{
+					_resultWhenShown[f] = f.DialogResult;
+					f.VisibleChanged += new EventHandler(ShownAgain);
+				}
+				if (f.DialogResult == (DialogResult)_resultWhenShown[f])
 					dialog = f;
 			}
 			if (dialog == null)
@@ -281,6 +292,13 @@ namespace Tests
 				Fault(dialog.GetType().Name + " \"" + dialog.Text + "\" was still open after " + Gui.Timeout.TotalSeconds + " s");
 				dialog.DialogResult = DialogResult.Cancel;
 			}
+		}
+
+		private void ShownAgain(object sender, EventArgs e)
+		{
+			Form f = (Form)sender;
+			if (f.Visible)
+				_resultWhenShown[f] = f.DialogResult;
 		}
 
 		private void DoStep()

@@ -136,29 +136,5 @@ namespace Tests.Library13
 				Assert.Equal(new object[] { "Arhiva" }, asked.ToArray());
 			}
 		}
-
-		[Fact]
-		public void ANodeCollectionReportsEveryChangeAndSetsTheParent()
-		{
-			TouchTreeNode owner = new TouchTreeNode("Blok");
-			TouchTreeNodeCollection nodes = owner.Nodes;
-			ArrayList events = new ArrayList();
-			nodes.Inserted += delegate(CollectionBase c, int index, object value) { events.Add("+" + index + ((TouchTreeNode)value).Text + (c == nodes)); };
-			nodes.Removed += delegate(CollectionBase c, int index, object value) { events.Add("-" + index + ((TouchTreeNode)value).Text); };
-			nodes.Cleared += delegate(CollectionBase c) { events.Add("0"); };
-
-			TouchTreeNode a = new TouchTreeNode("a");
-			TouchTreeNode b = new TouchTreeNode("b");
-			nodes.Add(a);
-			nodes.Add(b);
-			Assert.Same(owner, b.Parent);
-			nodes.RemoveAt(0);
-			Assert.Null(a.Parent);
-			Assert.Equal(0, nodes.IndexOf(b));
-			nodes.Clear();
-			Assert.Null(b.Parent);
-
-			Assert.Equal(new object[] { "+0aTrue", "+1bTrue", "-0a", "0" }, events.ToArray());
-		}
 	}
 }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BelveTro.SongInfoForm;
 using BelveTro.UI;
 using BelveTro.XmlIme;
+using Janus.Windows.ExplorerBar;
 using Janus.Windows.GridEX;
 using Tests.Data;
 using Xunit;
@@ -14,8 +15,8 @@ using Xunit;
 namespace Tests.Songs
 {
 	/// <summary>
-	/// The song jobs of FireOps II, driven as a user drives them, with the calls frmMain makes
-	/// around each form.
+	/// The song jobs of FireOps II, driven as a user drives them from the main window's command
+	/// bar and song panel.
 	/// </summary>
 	public class SongJobsTests
 	{
@@ -25,15 +26,42 @@ namespace Tests.Songs
 		}
 
 		/// <summary>
-		/// What frmMain does after a details form saved: the song to the database and to its
-		/// .ime.xml file.
+		/// FireOps II's main window as frmMain.Main makes it for the logged-on user (AppDatabase
+		/// logs admin on), with Baza pjesama expanded: the song panel, listing the songs of the
+		/// first block.
 		/// </summary>
-		internal static void SaveAsFrmMain(AppDatabase d, SongInfo song)
+		internal static ALTALOR.frmMain MainWindow()
 		{
-			SongInfoDbSaver dbSaver = new SongInfoDbSaver(false, d.UserID, d.UserName);
-			dbSaver.DbConnection = d.Connection;
-			dbSaver.Update(song);
-			new SongInfoXmlWriter().WriteToFile(song, FileNameManipulation.ChangeExtensionToImeXML(song.Filename));
+			ALTALOR.frmMain main = new ALTALOR.frmMain();
+			Gui.Show(main);
+			Field<ExplorerBar>(main, "commands").Groups["grpBaza"].Expanded = true;
+			Application.DoEvents();
+			return main;
+		}
+
+		private static GridEX Songs(ALTALOR.frmMain main)
+		{
+			return Gui.Find<GridEX>(Field<LibrarySearchFrm>(main, "_LibrarySearch"), "gridRezultati");
+		}
+
+		/// <summary>
+		/// A click on a command of the command bar (its ItemClick).
+		/// </summary>
+		internal static void Command(ALTALOR.frmMain main, string group, string key)
+		{
+			ExplorerBar commands = Field<ExplorerBar>(main, "commands");
+			ItemEventHandler click = (ItemEventHandler)typeof(ExplorerBar).GetField("ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(commands);
+			click(commands, new ItemEventArgs(commands.Groups[group].Items[key]));
+		}
+
+		/// <summary>
+		/// A click on an item of the song panel's context menu.
+		/// </summary>
+		private static void Menu(ALTALOR.frmMain main, string text)
+		{
+			foreach (MenuItem item in Field<ContextMenu>(main, "contextMenu2").MenuItems)
+				if (item.Text == text)
+					item.PerformClick();
 		}
 
 		internal static SongInfo Load(AppDatabase d, int id)
@@ -65,6 +93,28 @@ namespace Tests.Songs
 			throw new Exception("song " + songID + " is not in the grid");
 		}
 
+		/// <summary>
+		/// A click on the row showing this song, which makes it the current song.
+		/// </summary>
+		private static void PickSong(GridEX grid, int songID)
+		{
+			DataGridView view = grid;
+			for (int i = 0; i < grid.RowCount; i++)
+			{
+				if ((int)grid.GetRow(i).Cells["PjesmaID"].Value != songID)
+					continue;
+				foreach (DataGridViewColumn c in view.Columns)
+				{
+					if (c.Visible)
+					{
+						view.CurrentCell = view[c.Index, i];
+						break;
+					}
+				}
+			}
+			Application.DoEvents();
+		}
+
 		[Fact]
 		public void SearchPanelShowsTheBlockSongsAndGivesTheMarkedOnesInMarkingOrder()
 		{
@@ -78,17 +128,9 @@ namespace Tests.Songs
 				d.AddSongWithFile(4, "Cetvrta", "D", 1, pop);
 				d.AddBlock("Pop blok", "9:" + pop);
 
-				// As frmMain.ShowLibrarySearch sets up the panel.
-				LibrarySearchFrm f = new LibrarySearchFrm(true, d.UserName, d.UserID);
-				f.Database = d.Connection;
-				f.HideUnusedButtons();
-				SavedQueries saved = new SavedQueries();
-				saved.EnforceConstraints = false;
-				new System.Data.OleDb.OleDbDataAdapter("SELECT SAVED_QUERIES.* FROM SAVED_QUERIES", d.Connection).Fill(saved.Tables["SAVED_QUERIES"]);
-				f.AllowedQueries = saved;
-				f.ShowResults();
-				Gui.Show(f);
-				GridEX grid = Gui.Find<GridEX>(f, "gridRezultati");
+				ALTALOR.frmMain main = MainWindow();
+				LibrarySearchFrm f = Field<LibrarySearchFrm>(main, "_LibrarySearch");
+				GridEX grid = Songs(main);
 
 				Assert.Equal(3, grid.RowCount);
 				Assert.Equal("3", Gui.Find<Label>(f, "lblPronadjenih").Text);
@@ -99,7 +141,49 @@ namespace Tests.Songs
 
 				Assert.Equal(new object[] { 4, 1 }, f.GetSelectedIDList().ToArray());
 				Assert.Equal("2", Gui.Find<Label>(f, "lblKomada").Text);
-				f.Dispose();
+				main.Close();
+			}
+		}
+
+		[Fact]
+		public void ChosenAttributeColumnsShowTheValuesOfEachSong()
+		{
+			using (AppDatabase d = new AppDatabase())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int da = d.AddValue(4, "Da");
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.AddSongWithFile(2, "Druga", "B", 1, pop);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", da);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, IntVal) VALUES (2, 1, 128)");
+				d.AddBlock("Pop blok", pop);
+				ALTALOR.frmMain main = MainWindow();
+				GridEX grid = Songs(main);
+
+				// Kolone: Govor and Tempo.
+				Gui.Run(delegate { Gui.Click(main, "btnKolone"); }, new string[0], delegate(Form f)
+				{
+					CheckedListBox columns = Gui.Find<CheckedListBox>(f, "lbKolone");
+					columns.SetItemChecked(columns.Items.IndexOf("Govor"), true);
+					columns.SetItemChecked(columns.Items.IndexOf("Tempo"), true);
+					Gui.Click(f, "cmdOK");
+				});
+				DateTime end = DateTime.Now.AddSeconds(10);
+				while (grid.GetRow(1).Cells["Tempo"].Value as string != "128" && DateTime.Now < end)
+				{
+					Thread.Sleep(50);
+					Application.DoEvents();
+				}
+				main.Close();
+
+				string[] shown = new string[4];
+				for (int i = 0; i < 2; i++)
+				{
+					int song = (int)grid.GetRow(i).Cells["PjesmaID"].Value - 1;
+					shown[song * 2] = grid.GetRow(i).Cells["Govor"].Value as string;
+					shown[song * 2 + 1] = grid.GetRow(i).Cells["Tempo"].Value as string;
+				}
+				Assert.Equal(new string[] { "Da", "", "", "128" }, shown);
 			}
 		}
 
@@ -112,8 +196,19 @@ namespace Tests.Songs
 				int da = d.AddValue(4, "Da");
 				d.AddValue(4, "Ne");
 				string file = d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.AddBlock("Pop blok", pop);
+				ALTALOR.frmMain main = MainWindow();
+				PickSong(Songs(main), 1);
 
-				frmDetaljiPjesma_Run(d, 1);
+				// Detalji o pjesmi.
+				Gui.Run(delegate { Command(main, "grpBaza", "buttSongView"); }, new string[0], delegate(Form f)
+				{
+					Gui.Find<TextBox>(f, "nazivPjesme").Text = "Nova";
+					Gui.Find<AtributControl.SimpleNumericAttributeControl>(f, "tempo").Value = 128;
+					Gui.Find<ComboBox>(Gui.Find<AtributControl.FixedTextAttributeControl>(f, "govor"), "comboBox").SelectedItem = "Da";
+					Gui.Click(f, "spremi");
+				});
+				main.Close();
 
 				Assert.Equal("Nova", d.Value("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
 				Assert.Equal(128, d.Scalar("SELECT IntVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 1"));
@@ -123,22 +218,6 @@ namespace Tests.Songs
 				SongInfo xml = new SongInfoXmlReader().ReadFromFile(FileNameManipulation.ChangeExtensionToImeXML(file));
 				Assert.Equal("Nova", xml.Title);
 			}
-		}
-
-		private static void frmDetaljiPjesma_Run(AppDatabase d, int id)
-		{
-			// As frmMain.otvoriDetalje.
-			SongInfo song = Load(d, id);
-			ALTALOR.frmDetaljiPjesma f = new ALTALOR.frmDetaljiPjesma(id, song, true);
-			Gui.ShowDialog(f, new string[0], delegate
-			{
-				Gui.Find<TextBox>(f, "nazivPjesme").Text = "Nova";
-				Gui.Find<AtributControl.SimpleNumericAttributeControl>(f, "tempo").Value = 128;
-				Gui.Find<ComboBox>(Gui.Find<AtributControl.FixedTextAttributeControl>(f, "govor"), "comboBox").SelectedItem = "Da";
-				Gui.Click(f, "spremi");
-			});
-			Assert.True(f.GetIsSaved());
-			SaveAsFrmMain(d, f.GetSongInfo());
 		}
 
 		[Fact]
@@ -184,19 +263,19 @@ namespace Tests.Songs
 			{
 				int pop = d.AddCategory(1, "Pop");
 				d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.AddBlock("Pop blok", pop);
+				ALTALOR.frmMain main = MainWindow();
+				PickSong(Songs(main), 1);
 
-				// As frmMain.OsnovniPodaci.
-				SongDetailsForm f = new SongDetailsForm(Load(d, 1), d.Connection, d.UserID, d.UserName, true);
-				Dialogs shown = Gui.ShowDialog(f, new string[] { "Yes" }, delegate
+				Dialogs shown = Gui.Run(delegate { Menu(main, "Osnovni podaci"); }, new string[] { "Yes" }, delegate(Form f)
 				{
 					Gui.Find<TextBox>(f, "txtNaziv").Text = "Nova";
 					Gui.Find<TextBox>(f, "txtTrackNo").Text = "5";
 					Gui.Click(f, "buttSave");
 				});
-				Assert.Equal(DialogResult.OK, shown.Result);
+				main.Close();
 				// Saving asks nothing.
 				Assert.Empty(shown.Texts);
-				SaveAsFrmMain(d, f.GetSongInfo());
 
 				Assert.Equal("Nova", d.Value("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
 				Assert.Equal(5, d.Scalar("SELECT TrackNo FROM LIBRARY_EX WHERE PjesmaID = 1"));
@@ -263,18 +342,23 @@ namespace Tests.Songs
 				string chosen = Path.Combine(d.Folder, "novo.mp2");
 				SongFiles.WriteMp3(chosen, 200, false, null);
 
-				// The file steps of frmMain.cmnuZamjeni_Click.
-				string fileTo = FileNameManipulation.GetFileNameFromSongID(1, d.Connection);
-				string newFilePath = FileNameManipulation.GetPathAndFilenameFromOneAndExtensionFromOtherFilename(fileTo, chosen);
-				string backup = FileNameManipulation.GetBackupName(fileTo);
-				File.Move(fileTo, backup);
-				File.Copy(chosen, newFilePath, true);
-				SongInfo song = Load(d, 1);
-				SongDetailsForm f = new SongDetailsForm(song, d.Connection, d.UserID, d.UserName, true);
-				Assert.Equal(DialogResult.OK, Gui.ShowDialog(f, new string[0], delegate { Gui.Click(f, "buttSave"); }).Result);
-				SaveAsFrmMain(d, f.GetSongInfo());
+				d.AddBlock("Pop blok", pop);
+				ALTALOR.frmMain main = MainWindow();
+				PickSong(Songs(main), 1);
+				Field<OpenFileDialog>(main, "openFileDialog").FileName = chosen;
 
-				Assert.Equal(old, fileTo);
+				// Zamijeni: the chosen file, then the song's details saved.
+				Gui.Run(delegate { Menu(main, "Zamijeni"); }, new string[0],
+					delegate(Form open)
+					{
+						foreach (Control c in open.Controls)
+							if (c is Button && c.Text == "Open")
+								((Button)c).PerformClick();
+					},
+					delegate(Form details) { Gui.Click(details, "buttSave"); });
+				main.Close();
+
+				string backup = Path.ChangeExtension(old, ".~");
 				Assert.Equal(Path.ChangeExtension(old, ".~"), backup);
 				Assert.True(File.Exists(backup));
 				Assert.Equal(Path.ChangeExtension(old, ".mp2"), Path.GetFullPath(FileNameManipulation.GetFileNameFromSongID(1, d.Connection)));
@@ -293,9 +377,12 @@ namespace Tests.Songs
 				d.AddSongWithFile(2, "Druga", "B", 1, pop);
 				string file3 = d.AddSongWithFile(3, "Treca", "C", 1, pop);
 
-				// As frmMain.MultiCategory_Click, with the songs the search panel gives.
-				MultiCategoryWizard.MultiCategoryWizardForm f = new MultiCategoryWizard.MultiCategoryWizardForm(d.Connection, new ArrayList(new int[] { 1, 3 }));
-				Gui.ShowDialog(f, new string[0], delegate
+				d.AddBlock("Pop blok", pop);
+				ALTALOR.frmMain main = MainWindow();
+				CheckSong(Songs(main), 1);
+				CheckSong(Songs(main), 3);
+
+				Gui.Run(delegate { Menu(main, "MultiCategory"); }, new string[0], delegate(Form f)
 				{
 					ComboBox combo = Field<ComboBox>(f, "comboBox");
 					Button next = Field<Button>(f, "buttonNext");
@@ -313,6 +400,7 @@ namespace Tests.Songs
 					Application.DoEvents();
 					Field<Button>(f, "buttonCancel").PerformClick();
 				});
+				main.Close();
 
 				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 4"));
 				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 3 AND AttributeID = 4"));

@@ -1,6 +1,9 @@
 using System;
 using System.Windows.Forms;
 using ALTALOR;
+using BelveTro.User;
+using Tests.Data;
+using Tests.Songs;
 using Xunit;
 
 namespace Tests.Users
@@ -17,28 +20,57 @@ namespace Tests.Users
 		}
 
 		[Fact]
-		public void PasswordMismatchIsRefusedAndTheDialogStaysForTheCorrection()
+		public void PasswordMismatchIsRefusedAndTheCorrectedPasswordLogsOn()
 		{
-			frmPromjenaLozinke f = new frmPromjenaLozinke(frmPromjenaLozinke.FormType.User);
-			Dialogs shown = Gui.ShowDialog(f, new string[] { "OK" },
-				delegate
-				{
-					Type(f, "txtOld", "admin");
-					Type(f, "txtNew", "nova");
-					Type(f, "txtConfirm", "novo");
-					Gui.Click(f, "btnOK");
-				},
-				delegate
-				{
-					Type(f, "txtConfirm", "nova");
-					Gui.Click(f, "btnOK");
-				});
+			using (AppDatabase d = new AppDatabase())
+			{
+				frmMain main = SongJobsTests.MainWindow();
+				// Promjena lozinke.
+				Dialogs shown = Gui.Run(delegate { SongJobsTests.Command(main, "grpKorisnici", "buttPassword"); }, new string[] { "OK" },
+					delegate(Form f)
+					{
+						Type(f, "txtOld", "admin");
+						Type(f, "txtNew", "nova");
+						Type(f, "txtConfirm", "novo");
+						Gui.Click(f, "btnOK");
+					},
+					delegate(Form f)
+					{
+						Type(f, "txtConfirm", "nova");
+						Gui.Click(f, "btnOK");
+					});
+				main.Close();
 
-			Assert.Equal("Nova lozinka i potvrda se ne podudaraju.", shown.AllText);
-			Assert.Equal(DialogResult.OK, shown.Result);
-			Assert.Equal("admin", f.OldPassword);
-			Assert.Equal("nova", f.Password);
-			f.Dispose();
+				Assert.Equal("Nova lozinka i potvrda se ne podudaraju.", shown.AllText);
+				clsUser user = new clsUser(d.DatabasePath);
+				user.Logon("admin", "nova");
+				Assert.Equal(clsUser.UserStatus.UserOK, user.Status);
+			}
+		}
+
+		[Fact]
+		public void GroupsViewListsTheGroupsAndTheKeysEachGives()
+		{
+			using (AppDatabase d = new AppDatabase())
+			{
+				frmMain main = SongJobsTests.MainWindow();
+				string[] groups = null;
+				bool viewRoles = false;
+				// Grupe korisnika.
+				Gui.Run(delegate { SongJobsTests.Command(main, "grpKorisnici", "buttRoles"); }, new string[0], delegate(Form f)
+				{
+					ListBox list = Gui.Find<ListBox>(f, "lstGroups");
+					groups = new string[list.Items.Count];
+					list.Items.CopyTo(groups, 0);
+					foreach (ListViewItem key in Gui.Find<ListView>(f, "lstKeys").Items)
+						viewRoles |= key.Text == "view_roles";
+					Gui.Click(f, "btnClose");
+				});
+				main.Close();
+
+				Assert.Equal(new string[] { "Administratori" }, groups);
+				Assert.True(viewRoles);
+			}
 		}
 
 		[Fact]

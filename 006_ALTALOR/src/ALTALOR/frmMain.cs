@@ -2279,7 +2279,7 @@ namespace ALTALOR
 				CommandObject = new OleDbCommand (@"INSERT INTO [VALUES] ( PjesmaID, EnumVal, AttributeID )
 				SELECT LIBRARY.PjesmaID, BASE_VALUES.BaseValueID, 9 AS Expr1
 				FROM (LIBRARY INNER JOIN KATEGORIJA ON LIBRARY.KategorijaID = KATEGORIJA.KategorijaID) 
-				INNER JOIN BASE_VALUES ON KATEGORIJA.Naziv = BASE_VALUES.TextVal AND BASE_VALUES.AttributeID = 9");
+				INNER JOIN BASE_VALUES ON KATEGORIJA.Naziv = BASE_VALUES.TextVal");
 				CommandObject.Connection = FSystem.Context.FireOPS_Database; 
 				m_commAdapter.InsertCommand = CommandObject; 
 				m_commAdapter.InsertCommand.ExecuteNonQuery ();

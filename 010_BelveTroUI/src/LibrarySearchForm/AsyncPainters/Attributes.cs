@@ -39,18 +39,15 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 		}
 
 		/// <summary>
-		/// The IDs of the checked attributes, e.g. "3, 9"; "" when none is checked.
+		/// The IDs of the checked attributes; none when no attribute is checked.
 		/// </summary>
-		private string CheckedAttributeIDs()
+		private ArrayList CheckedAttributeIDs()
 		{
-			string ids = "";
+			ArrayList ids = new ArrayList();
 			foreach (LibrarySearchFrm.AttributeColumnData d in _columnInfo)
 			{
 				if (d.Checked)
-				{
-					if (ids != "") ids += ", ";
-					ids += d.AttributeID.ToString();
-				}
+					ids.Add(d.AttributeID);
 			}
 			return ids;
 		}
@@ -60,15 +57,25 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 			base.Initialize();
 			_values.Clear();
 			_painted.Clear();
-			string ids = CheckedAttributeIDs();
-			if (ids == "")
+			ArrayList ids = CheckedAttributeIDs();
+			if (ids.Count == 0)
 				return;
 
-			OleDbCommand cmd = new OleDbCommand(
+			// One parameter for each checked attribute, e.g. "?, ?" for two.
+			OleDbCommand cmd = new OleDbCommand();
+			string marks = "";
+			foreach (int id in ids)
+			{
+				if (marks != "") marks += ", ";
+				marks += "?";
+				cmd.Parameters.AddWithValue("@AttributeID", id);
+			}
+			cmd.CommandText =
 				"SELECT [VALUES].PjesmaID, [VALUES].AttributeID, [VALUES].IntVal, BASE_VALUES.TextVal " +
 				"FROM [VALUES] LEFT JOIN BASE_VALUES ON [VALUES].EnumVal = BASE_VALUES.BaseValueID " +
-				"WHERE [VALUES].AttributeID IN (" + ids + ") AND [VALUES].PjesmaID IN (" + _query + ") " +
-				"ORDER BY BASE_VALUES.TextVal", _database);
+				"WHERE [VALUES].AttributeID IN (" + marks + ") AND [VALUES].PjesmaID IN (" + _query + ") " +
+				"ORDER BY BASE_VALUES.TextVal";
+			cmd.Connection = _database;
 			OleDbDataReader reader = cmd.ExecuteReader();
 			while (reader.Read())
 			{
@@ -91,7 +98,7 @@ namespace BelveTro.UI.LibrarySearchForm.AsyncPainters
 
 		public override bool FindNextToScan()
 		{
-			if (CheckedAttributeIDs() == "")
+			if (CheckedAttributeIDs().Count == 0)
 				return false;
 			return base.FindNextToScan();
 		}
