@@ -332,7 +332,7 @@ namespace Tests
 		/// <summary>
 		/// Presses the button with the text, or the first button when there is none.
 		/// </summary>
-		private static void Press(Form box, string answer)
+		internal static void Press(Form box, string answer)
 		{
 			Button press = null;
 			foreach (Control c in box.Controls)

@@ -349,18 +349,12 @@ namespace Tests.Songs
 
 				// Zamijeni: the chosen file, then the song's details saved.
 				Gui.Run(delegate { Menu(main, "Zamijeni"); }, new string[0],
-					delegate(Form open)
-					{
-						foreach (Control c in open.Controls)
-							if (c is Button && c.Text == "Open")
-								((Button)c).PerformClick();
-					},
+					delegate(Form open) { Dialogs.Press(open, "Open"); },
 					delegate(Form details) { Gui.Click(details, "buttSave"); });
 				main.Close();
 
-				string backup = Path.ChangeExtension(old, ".~");
-				Assert.Equal(Path.ChangeExtension(old, ".~"), backup);
-				Assert.True(File.Exists(backup));
+				// The song's old file is kept under its backup name.
+				Assert.True(File.Exists(Path.ChangeExtension(old, ".~")));
 				Assert.Equal(Path.ChangeExtension(old, ".mp2"), Path.GetFullPath(FileNameManipulation.GetFileNameFromSongID(1, d.Connection)));
 				Assert.True(File.Exists(Path.ChangeExtension(old, ".ime.xml")));
 			}

@@ -29,12 +29,7 @@ namespace Tests.Users
 			dialog.GetType().GetProperty(property).SetValue(dialog, path, null);
 			Button button = Gui.FindType<Button>(Gui.Find<TextBox>(f, name));
 			Gui.Run(delegate { typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty }); },
-				new string[0], delegate(Form shown)
-				{
-					foreach (Control c in shown.Controls)
-						if (c is Button && (c.Text == "Open" || c.Text == "OK"))
-							((Button)c).PerformClick();
-				});
+				new string[0], delegate(Form shown) { Dialogs.Press(shown, dialog is FileDialog ? "Open" : "OK"); });
 		}
 
 		/// <summary>

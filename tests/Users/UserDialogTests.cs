@@ -42,9 +42,7 @@ namespace Tests.Users
 				main.Close();
 
 				Assert.Equal("Nova lozinka i potvrda se ne podudaraju.", shown.AllText);
-				clsUser user = new clsUser(d.DatabasePath);
-				user.Logon("admin", "nova");
-				Assert.Equal(clsUser.UserStatus.UserOK, user.Status);
+				Assert.Equal(clsUser.UserStatus.UserOK, UserStoreTests.LogOn(d, "admin", "nova").Status);
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace Tests.Users
 {
 	public class UserStoreTests
 	{
-		static clsUser LogOn(TestDatabase db, string login, string password)
+		internal static clsUser LogOn(TestDatabase db, string login, string password)
 		{
 			clsUser user = new clsUser(db.PathOf("BelveTro.mdb"));
 			user.Logon(login, password);
