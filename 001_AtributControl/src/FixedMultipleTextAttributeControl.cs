@@ -254,6 +254,8 @@ namespace AtributControl
 		/// </summary>
 		public void SaveData(ref SongInfo songInfo, AttributeInfo attrInfo)
 		{
+			if (_dtable == null)
+				return;
 			ArrayList lista = new ArrayList();
 			bool postoji = false;
 
