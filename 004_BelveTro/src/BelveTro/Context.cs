@@ -17,6 +17,7 @@ namespace BelveTro
 		/// All state is static. Instances exist only for designer support and share these fields.
 		/// </summary>
 		static private volatile SqlConnection _database = null;
+		static private volatile bool _databaseOpened = false;
 		static private volatile BelveTro.User.User _user = null;
 		private System.ComponentModel.Container components = null;
 
@@ -98,7 +99,7 @@ namespace BelveTro
 		{
 			get
 			{
-				if(_database == null)
+				if(!_databaseOpened)
 				{
 					lock(typeof(System.Data.SqlClient.SqlConnection))
 					{
@@ -106,6 +107,7 @@ namespace BelveTro
 						{
 							_database = new System.Data.SqlClient.SqlConnection();
 							OpenDatabase();
+							_databaseOpened = true;
 						}					
 					}
 				}
