@@ -213,10 +213,10 @@ namespace BelveTro.UI
 			}
 
 			// Paint the corners
-			e.Graphics.DrawImage(OriginalSizeBitmap(_TopLeft), 0, 0);
-			e.Graphics.DrawImage(OriginalSizeBitmap(_TopRight), this.ClientSize.Width - _TopRight.Width, 0);
-			e.Graphics.DrawImage(OriginalSizeBitmap(_BottomLeft), 0, this.ClientSize.Height - _BottomLeft.Height);
-			e.Graphics.DrawImage(OriginalSizeBitmap(_BottomRight), this.ClientSize.Width - _BottomRight.Width, this.ClientSize.Height - _BottomRight.Height);
+			e.Graphics.DrawImage(_TopLeft, 0, 0);
+			e.Graphics.DrawImage(_TopRight, this.ClientSize.Width - _TopRight.Width, 0);
+			e.Graphics.DrawImage(_BottomLeft, 0, this.ClientSize.Height - _BottomLeft.Height);
+			e.Graphics.DrawImage(_BottomRight, this.ClientSize.Width - _BottomRight.Width, this.ClientSize.Height - _BottomRight.Height);
 			
 			// Draw the borders
 			//// Top
