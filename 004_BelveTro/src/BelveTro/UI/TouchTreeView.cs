@@ -183,7 +183,7 @@ namespace BelveTro.UI
 						_rootNodes=_nodes;
 						_verticalIndexSelected=-1;
 						
-						_rootIndexSelected=0;
+						_rootIndexSelected=_nodes.IndexOf(value);
 						_rootParentNode=null;
 					}
 					else//for nondescended selection
@@ -460,11 +460,22 @@ namespace BelveTro.UI
 
 		private void ClearRootNodes()
 		{
+			_rootIndexSelected=0;
+			_verticalIndexSelected=-1;
 			MoveAndInvalidate(false);
 		}
 
 		private void RemoveRootNode(int index, TouchTreeNode value)
 		{
+			if(_rootIndexSelected>=_rootNodes.Count)
+			{
+				_rootIndexSelected=Math.Max(_rootNodes.Count-1,0);
+				_verticalIndexSelected=-1;
+			}
+			if(_rootNodes.Count>0 && _verticalIndexSelected>=_rootNodes[_rootIndexSelected].Nodes.Count)
+			{
+				_verticalIndexSelected=_rootNodes[_rootIndexSelected].Nodes.Count-1;
+			}
 			MoveAndInvalidate(false);
 		}
 
