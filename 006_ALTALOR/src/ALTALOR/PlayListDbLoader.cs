@@ -83,6 +83,8 @@ namespace ALTALOR
 
 			OleDbCommand OldDbCommand = new OleDbCommand(CommandText, _Connection);
 			OleDbDataReader reader = OldDbCommand.ExecuteReader();
+			try
+			{
 
 			while (reader.Read()) 
 			{
@@ -132,9 +134,13 @@ namespace ALTALOR
 				CurrentlyBuildingPlayList.PlayListItems.Add(tmpPlayListItem);
 			}
 
-			reader.Close();
+			}
+			finally
+			{
+				reader.Close();
 
-			OldDbCommand.Dispose();
+				OldDbCommand.Dispose();
+			}
 
 			//
 			// set playlist time acording to duration of

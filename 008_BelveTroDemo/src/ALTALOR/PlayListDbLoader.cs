@@ -80,6 +80,8 @@ namespace ALTALOR
 			}
 			OleDbCommand cmd = new OleDbCommand(CommandText, _Connection);
 			OleDbDataReader dr = cmd.ExecuteReader();
+			try
+			{
 			
 			PlayListItem item;
 			while(dr.Read())
@@ -125,8 +127,12 @@ namespace ALTALOR
 				TempPl.PlayListItems.Add(item);
 			}
 
-			dr.Close();
-			cmd.Dispose();
+			}
+			finally
+			{
+				dr.Close();
+				cmd.Dispose();
+			}
 						
 			// Initialize variables
 			DateTime tbeg = new DateTime(1);
