@@ -541,7 +541,7 @@ namespace ALTALOR.SongErrorReporting
 		/// </summary>
 		private void ultraGrid1_AfterSelectChange(object sender, Infragistics.Win.UltraWinGrid.AfterSelectChangeEventArgs e)
 		{	// Potrebno je promijeniti istaknuti button (I shemu kad se klikne na datoteku)
-			if (e.Type == typeof(UltraGridRow))
+			if (e.Type == typeof(UltraGridRow) && ultraGrid1.Selected.Rows.Count > 0)
 				switch (int.Parse(ultraGrid1.Selected.Rows[0].Cells["ErrorType"].Value.ToString()))
 				{
 					case (int)SongErrorType.Ostalo: // Prazna datoteka
