@@ -500,7 +500,7 @@ namespace ALTALOR
 						
 						foreach(string addRole in cuDef.AdditionalRoles)
 						{
-							if(!cu.AdditionalRoles.Contains(addRole))
+							if(!cu.AdditionalRoles.Contains(addRole) && addRole != cu.MainRole)
 								Context.User.RemoveUserGroup(cu.Login, addRole);
 						}
 
