@@ -73,7 +73,7 @@ namespace ALTALOR
 		}
 		public clsCachedGroup GetGroup(string group)
 		{
-			// Returns null for an unknown group name, which makes the callers below throw on
+			// Returns null for an unknown group name, which the callers below check before reading
 			// GroupKeys.
 			return (clsCachedGroup)_allGroups[group];
 		}
@@ -85,9 +85,11 @@ namespace ALTALOR
 			if(us.MainRole!=null)
 			{
 				allKeys = new StringDictionary();
-				foreach(string key in GetGroup(us.MainRole).GroupKeys.Keys)
+				clsCachedGroup mainGroup = GetGroup(us.MainRole);
+				if(mainGroup != null && mainGroup.GroupKeys != null)
+				foreach(string key in mainGroup.GroupKeys.Keys)
 				{
-					allKeys[key] = GetGroup(us.MainRole).GroupKeys[key];
+					allKeys[key] = mainGroup.GroupKeys[key];
 				}
 			}
 			// With no main role and no additional roles the result stays null, and the loop below
@@ -97,7 +99,9 @@ namespace ALTALOR
 			StringDictionary sd;
 			foreach(string group in us.AdditionalRoles)
 			{
-				sd = GetGroup(group).GroupKeys;
+				clsCachedGroup addGroup = GetGroup(group);
+				if(addGroup == null || addGroup.GroupKeys == null) continue;
+				sd = addGroup.GroupKeys;
 				foreach(string key in sd.Keys)
 					if(!allKeys.ContainsKey(key))
 						allKeys[key] = sd[key];
