@@ -427,14 +427,21 @@ namespace ALTALOR
 							@"SELECT KategorijaID FROM KATEGORIJA WHERE Naziv = ?;", BelveTro.FSystem.Context.FireOPS_Database);
 						cmdKat.Parameters.AddWithValue("@Naziv", row["TextVal", System.Data.DataRowVersion.Original].ToString());
 						System.Data.OleDb.OleDbDataReader readerKat = cmdKat.ExecuteReader();
-						if (readerKat.Read()) 
+						bool jeKategorija = readerKat.Read();
+						if (jeKategorija) 
 						{
 							row["TextVal"] = row["TextVal", System.Data.DataRowVersion.Original].ToString(); // poništavanje promjene
 						}
 						readerKat.Close();
 						cmdKat.Dispose();
 
-						MessageBox.Show("Vrijednost '" + row["TextVal"] + "' je vezana sa glavnim kategorijama i ne smije se mjenjati...");
+						if (jeKategorija)
+							MessageBox.Show("Vrijednost '" + row["TextVal"] + "' je vezana sa glavnim kategorijama i ne smije se mjenjati...");
+						else
+						{
+							if (sADABase != "") sADABase += ", ";
+							sADABase += row["BaseValueID"].ToString();
+						}
 					}
 					else
 					{
