@@ -506,7 +506,7 @@ namespace ALTALOR
 			_songInfo.Title = nazivPjesme.Text;
             _songInfo.Author = izvodac.Text;
 			_songInfo.DateRecorded = datunos.Value;
-			_songInfo.Category = kategorija.Text;
+			if (kategorija.Enabled) _songInfo.Category = kategorija.Text;
 			govor.SaveData(ref _songInfo,_attrInfoLoader.AttrInfo);
 			brzina.SaveData(ref _songInfo,_attrInfoLoader.AttrInfo);
 			tipSnimke.SaveData(ref _songInfo,_attrInfoLoader.AttrInfo);
