@@ -723,7 +723,11 @@ namespace ALTALOR
 			int	_Bl = 0;
 			// zbroji sve zastupljenosti, ovo je za normiranje
 			foreach(ListViewItem aliveItem in lstBlokoviUEmisiji.Items)
+			{
+				if (aliveItem.SubItems[1].Text == "")
+					aliveItem.SubItems[1].Text = "0";
 				(_Bl) += int.Parse(aliveItem.SubItems[1].Text.ToString());
+			}
 
 			// An empty block list is allowed. A non-empty list needs at least one count above
 			// zero, or the share division would divide by zero.
@@ -789,7 +793,7 @@ namespace ALTALOR
 						// shares are 60, 20 and 20. Counts 1, 1 and 1 give 33 each, which sums to
 						// 99. _Bl is never zero here when the list has items, because the check
 						// above returns first.
-						_stavkaEmisije["ZastupljenostBloka"] = byte.Parse(aliveItem.SubItems[1].Text)*100/(_Bl);
+						_stavkaEmisije["ZastupljenostBloka"] = int.Parse(aliveItem.SubItems[1].Text)*100/(_Bl);
 					}
 						// ako ne postoji => ubaci
 					else
@@ -797,7 +801,7 @@ namespace ALTALOR
 						_stavkaEmisije = _dsEmisija.Tables["Stavka_emisije"].NewRow();
 						_stavkaEmisije["BlokID"] = _BlokID;
 						_stavkaEmisije["EmisijaID"] = _EmisijaID;
-						_stavkaEmisije["ZastupljenostBloka"] = byte.Parse(aliveItem.SubItems[1].Text) *100/(_Bl);
+						_stavkaEmisije["ZastupljenostBloka"] = int.Parse(aliveItem.SubItems[1].Text) *100/(_Bl);
 
 						_dsEmisija.Tables["Stavka_emisije"].Rows.Add(_stavkaEmisije);
 					}
