@@ -20,6 +20,8 @@ namespace BelveTro.Managers
 		} //ProcessReturn
 
 		private Process process;
+		private EventHandler exitedHandler;
+		private bool readsBegun = false;
 
 		public CommandPromptManager()
 		{
@@ -40,9 +42,20 @@ namespace BelveTro.Managers
 			// Redirecting output and error requires UseShellExecute false.
 			process.StartInfo.UseShellExecute =  false;
 
-			// A handler is added on every call, so reusing one manager calls the owner once per
-			// earlier Execute as well.
-			process.Exited += new EventHandler(owner.OnProcessFinished);
+			// The handler from an earlier call is replaced, so the owner is called once per exit.
+			if(exitedHandler != null)
+				process.Exited -= exitedHandler;
+			exitedHandler = new EventHandler(owner.OnProcessFinished);
+			process.Exited += exitedHandler;
+
+			// The reads an earlier call began must be cancelled before Start, else beginning
+			// them again throws.
+			if(readsBegun)
+			{
+				process.CancelOutputRead();
+				process.CancelErrorRead();
+				readsBegun = false;
+			}
 
 			//seperating path of the file from executable 
 			int k = Path.LastIndexOf("\\");
@@ -74,6 +87,10 @@ namespace BelveTro.Managers
 					return ret;
 				}
 			}
+
+			process.BeginOutputReadLine();
+			process.BeginErrorReadLine();
+			readsBegun = true;
 
 			// True means the process started, not that it succeeded.
 			ret = true;
