@@ -94,7 +94,7 @@ namespace BelveTro.ControlPanel
 
         private void btnRemove_Click(object sender, System.EventArgs e)
         {
-            if (MessageBox.Show("Želite li obrisati stavku u zamjeni direktorija?", "Obrisati", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (MessageBox.Show("Želite li obrisati stavku u zamjeni direktorija?", "Obrisati", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && cmReplaceDirPairs.Position >= 0)
                 cmReplaceDirPairs.RemoveAt(cmReplaceDirPairs.Position);
         }
 
