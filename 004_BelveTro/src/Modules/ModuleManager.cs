@@ -131,11 +131,22 @@ namespace Modules
 			// Assembly.Load then resolves that name through normal probing, not through the path.
 			string FileName = AssemblyFile.Substring(AssemblyFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 			FileName = FileName.Substring(0, FileName.Length - 4) ;
-			Assembly a = Assembly.Load(FileName);
-			foreach(Type t in a.GetTypes()) {
+			Assembly a;
+			try {
+				a = Assembly.Load(FileName);
+			} catch (BadImageFormatException) {
+				return null;
+			}
+			Type[] types;
+			try {
+				types = a.GetTypes();
+			} catch (ReflectionTypeLoadException e) {
+				types = e.Types;
+			}
+			foreach(Type t in types) {
 				// Returns the first qualifying type, so an assembly contributes at most one
 				// module.
-				if ( t.GetConstructor(new Type[0]) != null && t.GetInterface(TypeToGet.FullName) != null ) {
+				if ( t != null && t.GetConstructor(new Type[0]) != null && t.GetInterface(TypeToGet.FullName) != null ) {
 					return t;
 				}
 			}

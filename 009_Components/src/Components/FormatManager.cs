@@ -98,11 +98,28 @@ namespace Components
             Type[] ParameterArray;
 
             TempArray = new ArrayList();
-            LoadedDll = Assembly.LoadFile(AssemblyFile);
-
-            foreach (Type T in LoadedDll.GetTypes())
+            try
             {
-                if (T.GetConstructor(new Type[0]) != null)
+                LoadedDll = Assembly.LoadFile(AssemblyFile);
+            }
+            catch (BadImageFormatException)
+            {
+                return new Type[0];
+            }
+
+            Type[] AllTypes;
+            try
+            {
+                AllTypes = LoadedDll.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                AllTypes = e.Types;
+            }
+
+            foreach (Type T in AllTypes)
+            {
+                if (T != null && T.GetConstructor(new Type[0]) != null)
                 {
                     if (T.GetInterface(TypeToGet.FullName) != null)
                     {
