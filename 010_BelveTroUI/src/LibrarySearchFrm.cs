@@ -537,9 +537,9 @@ namespace BelveTro.UI
 						for (int i = 0; i <= this.SongOrder.Count - 1; i++)
 						{
 							soi = (SongOrderItem)this.SongOrder[i];
-							// With only one entry, that entry is removed no matter which number it
-							// held.
-							if (this.SongOrder.Count == 1) 
+							// With only one entry, that entry is removed when it holds the
+							// unchecked number.
+							if (this.SongOrder.Count == 1 && soi.OrderNo == staroMjesto) 
 							{
 								dr = searchResultForGrid.SEARCH_RESULT_FOR_GRID.FindByPjesmaID(soi.SongID);
 								dr.OrderNo = 0;
@@ -553,12 +553,12 @@ namespace BelveTro.UI
 								break;
 							}
 						}
-						// Renumbers from 1 by list position and writes only the rows whose number
-						// changed.
+						// Renumbers from 1 by list position and writes the rows whose number
+						// changed, and the last entry, whose number was cleared above.
 						for (int i = 0; i <= this.SongOrder.Count - 1; i++)
 						{
 							soi = (SongOrderItem)this.SongOrder[i];
-							if (soi.OrderNo != i + 1)
+							if (soi.OrderNo != i + 1 || i == this.SongOrder.Count - 1)
 							{
 								soi.OrderNo = i + 1;
 								dr = searchResultForGrid.SEARCH_RESULT_FOR_GRID.FindByPjesmaID(soi.SongID);
@@ -663,12 +663,15 @@ namespace BelveTro.UI
                     red = f.SEARCH_RESULT.NewSEARCH_RESULTRow();
                     dr = searchResultForGrid.SEARCH_RESULT_FOR_GRID.FindByPjesmaID(soi.SongID);
                     red.PjesmaID = dr.PjesmaID;
-                    red.Title = dr.Naziv;
-                    red.Performer = dr.Autor;
-                    red.Length = dr.Duzina + (float)(dr.DuzinaMsec / 1000f);
+                    if (dr.IsNazivNull()) red.Title = "";
+                    else red.Title = dr.Naziv;
+                    if (dr.IsAutorNull()) red.Performer = "";
+                    else red.Performer = dr.Autor;
+                    if (dr.IsDuzinaMsecNull()) red.Length = dr.Duzina;
+                    else red.Length = dr.Duzina + (float)(dr.DuzinaMsec / 1000f);
                     red.BlokID = this._searchedQueryID;
                     // The block name is looked up by the block ID captured when the search ran.
-                    red.BlokName = _AllowedQueries.SAVED_QUERIES.FindBySavedQueryID(this._searchedQueryID).Title;
+                    red.BlokName = GetSearchedBlokName();
                     f.SEARCH_RESULT.AddSEARCH_RESULTRow(red);
                 }
 
@@ -693,11 +696,17 @@ namespace BelveTro.UI
                 if (dr.IsDuzinaMsecNull()) red.Length = dr.Duzina;
                 else red.Length = dr.Duzina + (float)(dr.DuzinaMsec / 1000f);
                 red.BlokID = this._searchedQueryID;
-                red.BlokName = _AllowedQueries.SAVED_QUERIES.FindBySavedQueryID(this._searchedQueryID).Title;
+                red.BlokName = GetSearchedBlokName();
                 f.SEARCH_RESULT.AddSEARCH_RESULTRow(red);
             }
 
             return f;
+        }
+
+        private string GetSearchedBlokName()
+        {
+            SavedQueries.SAVED_QUERIESRow blok = _AllowedQueries.SAVED_QUERIES.FindBySavedQueryID(this._searchedQueryID);
+            return blok != null ? blok.Title : "";
         }
 
         /// <summary>
