@@ -157,6 +157,7 @@ namespace LogImporter
 				}
 			}
 
+			bool importFailed = false;
 			foreach (LogFile logfile in logFiles)
 			{
 				// One transaction per file, so a failure or cancel loses only the file in
@@ -322,6 +323,7 @@ namespace LogImporter
 					_prevFilesSize += (int)fileInfo.Length;
 					_importDataAccess.DeletePlayLog(_companyID);
 					_importDataAccess.RollbackImportTransaction();
+					importFailed = true;
 				}
 			}
 			// The final event reports full progress; a cancel noticed here comes after every file
@@ -342,7 +344,7 @@ namespace LogImporter
 					return false;
 				}
 			}
-			return true;
+			return !importFailed;
 		}	
 
 		public void AbortImport()
