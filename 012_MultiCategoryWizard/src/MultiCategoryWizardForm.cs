@@ -483,10 +483,10 @@ namespace MultiCategoryWizard
 			if( e.KeyCode == Keys.Delete )
 			{
 				if( ultraGrid.Selected.Rows.Count < 1 )			return;
-				// The selected grid row index is used as the table row index. If the removed text
+				// The table row bound to the selected grid row is removed. If the removed text
 				// is in GridValuesOriginal, the summary reports it as removed, and it is then
 				// deleted from every selected song.
-				dsGridValues.Tables["GridValuesCurrent"].Rows.RemoveAt( ultraGrid.Selected.Rows[0].Index );
+				dsGridValues.Tables["GridValuesCurrent"].Rows.Remove( ((DataRowView)ultraGrid.Selected.Rows[0].ListObject).Row );
 				ultraGrid.Refresh();
 			}
         }

@@ -1112,6 +1112,18 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.source.IndexOf(this); }
 		}
 
+		/// <summary>
+		/// The data source's item that the row shows (a DataRowView for a table's view).
+		/// </summary>
+		public object ListObject
+		{
+			get
+			{
+				int index = this.Index;
+				return index < 0 ? null : this.source.List[index];
+			}
+		}
+
 		public CellsCollection Cells
 		{
 			get { return this.cells; }
