@@ -1247,14 +1247,15 @@ namespace BelveTro.SongInfoForm
 		}
 
 		/// <summary>
-		/// Both players stop before the form goes away. The mix song list is saved to the database
-		/// whether the dialog was saved or cancelled.
+		/// Both players stop before the form goes away. When the song file was found, the mix song
+		/// list is saved to the database whether the dialog was saved or cancelled.
 		/// </summary>
 		private void SongDetailsForm_Closed(object sender, System.EventArgs e)
 		{
 			this.simpleAudioPlayerForMix.Stop();
 			this.simpleAudioPlayer.Stop();
-			this.SaveMixSongsToDB();
+			if(_strFileName != "")
+				this.SaveMixSongsToDB();
 			isSaved = false;
 		}
 		
