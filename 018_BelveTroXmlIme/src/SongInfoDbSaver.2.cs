@@ -129,7 +129,10 @@ namespace BelveTro.XmlIme
                 SaveAtributesToDb(songInfo, comm);
                 SaveToLibraryEx(songInfo, comm);
 
-                SaveLogChangesEntry(songInfo, comm);
+                if (songInfo.ChangeEntry != null)
+                {
+                    SaveLogChangesEntry(songInfo, comm);
+                }
                 if (!_outerTransaction)
                 {
                     _trans.Commit();
