@@ -10,15 +10,15 @@ namespace BelveTro.XmlIme
         }
 
         /// <summary>
-        /// Writes the XML file and swallows every failure, so the caller cannot tell whether the
-        /// file was written.
+        /// Writes the XML file and passes every failure on to the caller.
         /// </summary>
         public void WriteToFile(SongInfo si, string strFileName)
         {
+            string origFilename = si.Filename;
             try
             {
-                // This is the same object, not a copy, so the caller's Filename and Length are
-                // changed too.
+                // This is the same object, not a copy: Filename is put back after writing, while
+                // Length stays cut to LogicalEnd, as SongInfoDbSaver also leaves it.
                 SongInfo theSong = si;
                 
                 // da se odreze dio s pathom ukoliko je i Filename zadan s pathom
@@ -35,8 +35,9 @@ namespace BelveTro.XmlIme
                 serializer.Serialize(FS, theSong);
                 FS.Close();
             }
-            catch
+            finally
             {
+                si.Filename = origFilename;
             }
         }
     }
