@@ -183,11 +183,13 @@ namespace Tests.Planning
 			using (_db = new AppDatabase())
 			{
 				MakeShow();
-				DateTime monday = AppDatabase.NextWeekday(DayOfWeek.Monday);
-				int plan = _db.AddPlan(_show, monday.AddDays(-14), monday.AddDays(14), DayOfWeek.Monday, 10, 0, 11, 0);
+				// A weekday other than today's, so that the slots one and two weeks before are past.
+				DayOfWeek weekday = DateTime.Today.AddDays(3).DayOfWeek;
+				DateTime day = AppDatabase.NextWeekday(weekday);
+				int plan = _db.AddPlan(_show, day.AddDays(-14), day.AddDays(14), weekday, 10, 0, 11, 0);
 				int other = _db.AddShow("Vecernji program", new int[] { _rock }, new int[] { 100 });
-				_db.AddPlan(other, monday, monday.AddDays(14), DayOfWeek.Monday, 20, 0, 21, 0);
-				int source = NewSinopsis(plan, monday.AddHours(10));
+				_db.AddPlan(other, day, day.AddDays(14), weekday, 20, 0, 21, 0);
+				int source = NewSinopsis(plan, day.AddHours(10));
 
 				long emisija = new Sinopsisi(BelveTro.FSystem.Context.FireOPS_Database).EmisijaIDFromSinopsisID(source);
 				frmIzborTermina picker = new frmIzborTermina();
@@ -200,15 +202,15 @@ namespace Tests.Planning
 				Gui.Select(picker, "lstTermini", 0);
 				Gui.Click(picker, "buttOK");
 				TerminiData.TerminiRow target = picker.GetSelected();
-				Assert.Equal(monday.AddDays(7).AddHours(10), target.StartTime);
-				Assert.Equal(monday.AddDays(7).AddHours(11), target.StopTime);
+				Assert.Equal(day.AddDays(7).AddHours(10), target.StartTime);
+				Assert.Equal(day.AddDays(7).AddHours(11), target.StopTime);
 				picker.Dispose();
 
 				long copy = new Sinopsisi(BelveTro.FSystem.Context.FireOPS_Database).KopirajSinopsis(source, target.TermPlanStavkaID, target.StartTime.Date, _db.UserID);
 
 				DataTable s = _db.Select("SELECT * FROM SINOPSIS WHERE SinopsisID = ?", (int)copy);
 				Assert.Equal(plan, Convert.ToInt32(s.Rows[0]["TermPlanID"]));
-				Assert.Equal(monday.AddDays(7), (DateTime)s.Rows[0]["Datum"]);
+				Assert.Equal(day.AddDays(7), (DateTime)s.Rows[0]["Datum"]);
 				Assert.Equal(source, Convert.ToInt32(s.Rows[0]["IskopiranIz"]));
 				Assert.Equal(7, Convert.ToInt32(s.Rows[0]["BrojPjesamauSin"]));
 				DataTable from = _db.Select("SELECT BlokID, PlayItemID FROM STAVKA_SINOPSIS WHERE SinopsisID = ? ORDER BY StavkaSinopsisaID", source);
