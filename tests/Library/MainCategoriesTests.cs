@@ -46,6 +46,27 @@ namespace Tests.Library
 		}
 
 		[Fact]
+		public void ASongWhoseXmlCannotBeWrittenStaysListedForUpdate()
+		{
+			using (AppDatabase data = new AppDatabase())
+			{
+				int pop = data.AddCategory(1, "Pop");
+				string song = data.AddSongWithFile(1, "Prva", "Ivo", 1, pop);
+				// A folder where the song's XML file would go.
+				Directory.CreateDirectory(FileNameManipulation.ChangeExtensionToImeXML(song));
+
+				MainCategoriesForm form = new MainCategoriesForm();
+				Gui.Show(form);
+				Gui.Find<UltraGrid>(form, "gridCategories").Rows[0].Cells["Naziv"].Value = "Pop rock";
+				Gui.Click(form, "buttOK");
+
+				Assert.Equal("Pop rock", data.Value("SELECT Naziv FROM KATEGORIJA WHERE KategorijaID = 1"));
+				Assert.Equal(1, data.Scalar("SELECT COUNT(*) FROM CHANGED_SONGS_LIST WHERE PjesmaID = 1"));
+				form.Dispose();
+			}
+		}
+
+		[Fact]
 		public void ACategoryTypedInTheNewRowIsAdded()
 		{
 			using (AppDatabase data = new AppDatabase())

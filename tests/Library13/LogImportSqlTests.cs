@@ -133,7 +133,7 @@ namespace Tests.Library13
 			SqlServerSession.Execute("UPDATE PROCEDURES SET Name = 'log_NormalizeLog_off' WHERE Name = 'log_NormalizeLog'");
 			try
 			{
-				import.StartImport(LogImport.ImportMode.ImportPlayEvents);
+				Assert.False(import.StartImport(LogImport.ImportMode.ImportPlayEvents));
 			}
 			finally
 			{

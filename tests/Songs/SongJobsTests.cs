@@ -231,18 +231,7 @@ namespace Tests.Songs
 				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 4, ?)", da);
 
 				ALTALOR.frmBaseValues f = new ALTALOR.frmBaseValues();
-				Gui.Show(f);
-				Gui.Find<ComboBox>(f, "comboBox").SelectedItem = "Govor";
-				Application.DoEvents();
-				GridEX grid = Gui.Find<GridEX>(f, "gridLista");
-				Assert.Equal(1, grid.RowCount);
-				// The user types the new name over the value.
-				grid.CurrentCell = grid[grid.Columns["TextVal"].Index, 0];
-				grid.BeginEdit(true);
-				grid.EditingControl.Text = "Govori";
-				grid.EndEdit();
-				Application.DoEvents();
-				Gui.Click(f, "buttSpremi");
+				Assert.Empty(Rename(f, "Govor", "Da", "Govori").Texts);
 
 				Assert.Equal("Govori", d.Value("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", da));
 				Assert.Equal(0, d.Scalar("SELECT COUNT(*) FROM CHANGED_SONGS_LIST"));
@@ -252,6 +241,53 @@ namespace Tests.Songs
 					if (a.ID == 4)
 						govor = (SimpleTextAttribute)a;
 				Assert.Equal("Govori", govor.Value);
+				f.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// In the base values window: the attribute picked, the new name typed over the value,
+		/// then Spremi.
+		/// </summary>
+		private static Dialogs Rename(ALTALOR.frmBaseValues f, string attribute, string value, string name)
+		{
+			Gui.Show(f);
+			Gui.Find<ComboBox>(f, "comboBox").SelectedItem = attribute;
+			Application.DoEvents();
+			GridEX grid = Gui.Find<GridEX>(f, "gridLista");
+			for (int i = 0; i < grid.RowCount; i++)
+			{
+				if ((string)grid.GetRow(i).Cells["TextVal"].Value != value)
+					continue;
+				grid.CurrentCell = grid[grid.Columns["TextVal"].Index, i];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = name;
+				grid.EndEdit();
+			}
+			Application.DoEvents();
+			return Gui.Answer("OK", delegate { Gui.Click(f, "buttSpremi"); });
+		}
+
+		[Fact]
+		public void ARenamedCategoryValueThatNamesNoCategoryReachesItsSongs()
+		{
+			using (AppDatabase d = new AppDatabase())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int ljeto = d.AddValue(9, "Ljeto");
+				string file = d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 9, ?)", ljeto);
+
+				ALTALOR.frmBaseValues f = new ALTALOR.frmBaseValues();
+				Assert.Empty(Rename(f, "Kategorije", "Ljeto", "Zima").Texts);
+
+				Assert.Equal("Zima", d.Value("SELECT TextVal FROM BASE_VALUES WHERE BaseValueID = ?", ljeto));
+				SongInfo xml = new SongInfoXmlReader().ReadFromFile(FileNameManipulation.ChangeExtensionToImeXML(file));
+				ComplexTextAttribute kategorije = null;
+				foreach (AttributeBase a in xml.AttributeValues)
+					if (a.ID == 9)
+						kategorije = (ComplexTextAttribute)a;
+				Assert.Contains("Zima", kategorije.Values.ToArray());
 				f.Dispose();
 			}
 		}
@@ -400,6 +436,49 @@ namespace Tests.Songs
 				Assert.Equal(da, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 3 AND AttributeID = 4"));
 				Assert.Equal(0, d.Scalar("SELECT COUNT(*) FROM [VALUES] WHERE PjesmaID = 2 AND AttributeID = 4"));
 				Assert.True(File.Exists(FileNameManipulation.ChangeExtensionToImeXML(file3)));
+			}
+		}
+
+		[Fact]
+		public void MultiCategoryRemovesTheTextPickedInTheSortedGrid()
+		{
+			using (AppDatabase d = new AppDatabase())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				int beta = d.AddValue(3, "Beta");
+				int alfa = d.AddValue(3, "Alfa");
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 3, ?)", beta);
+				d.Execute("INSERT INTO [VALUES] (PjesmaID, AttributeID, EnumVal) VALUES (1, 3, ?)", alfa);
+
+				d.AddBlock("Pop blok", pop);
+				ALTALOR.frmMain main = MainWindow();
+				CheckSong(Songs(main), 1);
+
+				Gui.Run(delegate { Menu(main, "MultiCategory"); }, new string[0], delegate(Form f)
+				{
+					ComboBox combo = Field<ComboBox>(f, "comboBox");
+					Button next = Field<Button>(f, "buttonNext");
+					foreach (object item in combo.Items)
+						if (item.ToString() == "Asocijacije")
+							combo.SelectedItem = item;
+					next.PerformClick();
+					Infragistics.Win.UltraWinGrid.UltraGrid grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(f, "ultraGrid");
+					Assert.Equal("Beta", grid.Rows[0].Cells["Text"].Value);
+					// A click on the Tekst header sorts the grid: Alfa comes first.
+					DataGridView view = grid;
+					view.Sort(view.Columns["Text"], System.ComponentModel.ListSortDirection.Ascending);
+					Gui.Pick(grid, 0);
+					Assert.Equal("Alfa", grid.Selected.Rows[0].Cells["Text"].Value);
+					typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+					next.PerformClick();
+					next.PerformClick();
+					Application.DoEvents();
+					Field<Button>(f, "buttonCancel").PerformClick();
+				});
+				main.Close();
+
+				Assert.Equal(beta, d.Scalar("SELECT EnumVal FROM [VALUES] WHERE PjesmaID = 1 AND AttributeID = 3"));
 			}
 		}
 	}

@@ -167,6 +167,42 @@ namespace Tests.Songs
 		}
 
 		[Fact]
+		public void ASongWithoutAChangeEntryIsUpdated()
+		{
+			using (AppDatabase d = new AppDatabase())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				d.AddSongWithFile(1, "Prva", "A", 1, pop);
+				SongInfo song = SongJobsTests.Load(d, 1);
+				Assert.Null(song.ChangeEntry);
+				song.Title = "Nova";
+				SongInfoDbSaver saver = new SongInfoDbSaver(false, d.UserID, d.UserName);
+				saver.DbConnection = d.Connection;
+
+				saver.Update(song);
+
+				Assert.Equal("Nova", d.Value("SELECT Naziv FROM LIBRARY WHERE PjesmaID = 1"));
+			}
+		}
+
+		[Fact]
+		public void ASongWhoseFileIsMissingLeavesTheMixSongsAsTheyAre()
+		{
+			using (AppDatabase d = new AppDatabase())
+			{
+				int pop = d.AddCategory(1, "Pop");
+				string mix = d.AddSongWithFile(2, "Druga", "B", 1, pop);
+				d.AddSong(1, "Prva", "A", 1, pop, Path.Combine(d.Music, "nema"), 9, 500);
+				d.Execute("INSERT INTO SYSTEM_PARAMETERS (ParamKey, ParamValue) VALUES ('MixSong1', ?)", mix);
+
+				Dialogs shown = Gui.ShowDialog(new SongDetailsForm(SongJobsTests.Load(d, 1), d.Connection, d.UserID, d.UserName, true), new string[] { "OK" });
+
+				Assert.Contains("Datoteka ne postoji", shown.AllText);
+				Assert.Equal(mix, d.Value("SELECT ParamValue FROM SYSTEM_PARAMETERS WHERE ParamKey = 'MixSong1'"));
+			}
+		}
+
+		[Fact]
 		public void ClosingTheBasicDataUnchangedAsksNothing()
 		{
 			using (AppDatabase d = new AppDatabase())

@@ -84,6 +84,32 @@ namespace Tests.Users
 		}
 
 		[Fact]
+		public void AnAdditionalRoleMadeTheMainRoleStaysTheUsersGroup()
+		{
+			using(TestDatabase db = new TestDatabase())
+			{
+				db.Execute("INSERT INTO GRUPE (Naziv) VALUES ('Glazba')");
+				Context.User = LogOn(db, "admin", "admin");
+				clsCachedUsers users = new clsCachedUsers(new clsCachedGroups());
+				clsCachedUser ana = new clsCachedUser();
+				ana.Login = "ana";
+				ana.Name = "Ana";
+				ana.Password = "tajna";
+				ana.MainRole = "Administratori";
+				users.AddUser(ana);
+				ana.AddAdditionalRole("Glazba");
+				users.Update();
+
+				users = new clsCachedUsers(new clsCachedGroups());
+				users.GetUser("ana").MainRole = "Glazba";
+				users.Update();
+
+				Assert.Equal("Glazba", Context.User.GetMainRole("ana"));
+				Assert.True(Context.User.GetUserGroups("ana").Contains("Glazba"));
+			}
+		}
+
+		[Fact]
 		public void UpdateWithoutChangesWritesNothing()
 		{
 			using(TestDatabase db = new TestDatabase())
