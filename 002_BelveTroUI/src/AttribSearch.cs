@@ -105,8 +105,7 @@ namespace BelveTro.UI
 						// Rows go in descending ID order because with Dock Top the last added
 						// control sits at the top. The list therefore reads in ascending ID order,
 						// with each checkbox directly above its picker.
-						foreach (System.Data.DataRow z in _AttributeInfo.ATTRIBUTES.Select("", "AttributeID DESC")) {
-							AttributeInfo.ATTRIBUTESRow row = (AttributeInfo.ATTRIBUTESRow)z;
+						foreach (AttributeInfo.ATTRIBUTESRow row in _AttributeInfo.ATTRIBUTES.Select("", "AttributeID DESC")) {
 							Control ctrl = null;
 							switch (GetAttributeType(row)) {
 								case AttribSearch.AttributeType.SimpleNumber:

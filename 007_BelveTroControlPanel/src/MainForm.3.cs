@@ -74,7 +74,7 @@ namespace BelveTro.ControlPanel
         {
             if (e.KeyCode == Keys.F1)
             {
-                HtmlHelp(this.Handle, HelpFile, 1, 0);
+                HtmlHelp(this.Handle, HelpFile, HH_DISPLAY_TOC, 0);
                 // Marked as handled so F1 is not passed on after help opens.
                 e.Handled = true;
             }
@@ -121,7 +121,7 @@ namespace BelveTro.ControlPanel
 
         private void btnHelp_Click(object sender, System.EventArgs e)
         {
-            HtmlHelp(this.Handle, HelpFile, 1, 0);
+            HtmlHelp(this.Handle, HelpFile, HH_DISPLAY_TOC, 0);
         }
 
         private void lstAudioDevices_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
@@ -635,7 +635,7 @@ namespace BelveTro.ControlPanel
                 HtmlHelp(this.Handle, HelpFile, HH_HELP_CONTEXT, levelId);
             }
             else
-                HtmlHelp(this.Handle, HelpFile, 1, 0);
+                HtmlHelp(this.Handle, HelpFile, HH_DISPLAY_TOC, 0);
 
             // Marked as handled so the default Windows Forms help does not run as well.
             hlpevent.Handled = true;

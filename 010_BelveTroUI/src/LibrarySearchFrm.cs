@@ -668,7 +668,7 @@ namespace BelveTro.UI
                     if (dr.IsAutorNull()) red.Performer = "";
                     else red.Performer = dr.Autor;
                     if (dr.IsDuzinaMsecNull()) red.Length = dr.Duzina;
-                    else red.Length = dr.Duzina + (float)(dr.DuzinaMsec / 1000f);
+                    else red.Length = dr.Duzina + dr.DuzinaMsec / 1000f;
                     red.BlokID = this._searchedQueryID;
                     // The block name is looked up by the block ID captured when the search ran.
                     red.BlokName = GetSearchedBlokName();
@@ -694,7 +694,7 @@ namespace BelveTro.UI
                 if (dr.IsAutorNull()) red.Performer = "";
                 else red.Performer = dr.Autor;
                 if (dr.IsDuzinaMsecNull()) red.Length = dr.Duzina;
-                else red.Length = dr.Duzina + (float)(dr.DuzinaMsec / 1000f);
+                else red.Length = dr.Duzina + dr.DuzinaMsec / 1000f;
                 red.BlokID = this._searchedQueryID;
                 red.BlokName = GetSearchedBlokName();
                 f.SEARCH_RESULT.AddSEARCH_RESULTRow(red);

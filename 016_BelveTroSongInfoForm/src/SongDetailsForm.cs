@@ -1645,39 +1645,39 @@ namespace BelveTro.SongInfoForm
 			DbConfigJet cfg = new BelveTro.Common.DbConfigJet(this._connection);
 			// Configured files that no longer exist are skipped, so later entries move up and are
 			// saved back in their new slots on close.
-			string foo = (string)cfg.GetValue("MixSong1",typeof(string));
-			if(foo != "" && foo != null)
-				if(System.IO.File.Exists(foo))
+			string mixSong = (string)cfg.GetValue("MixSong1",typeof(string));
+			if(mixSong != "" && mixSong != null)
+				if(System.IO.File.Exists(mixSong))
 				{
-					cbmsItem = new ComboBoxMixSongItem(foo);
+					cbmsItem = new ComboBoxMixSongItem(mixSong);
 					comboMixSongs.Items.Add(cbmsItem);
 				}
-			foo = (string)cfg.GetValue("MixSong2",typeof(string));
-			if(foo != "" && foo != null)
-				if(System.IO.File.Exists(foo))
+			mixSong = (string)cfg.GetValue("MixSong2",typeof(string));
+			if(mixSong != "" && mixSong != null)
+				if(System.IO.File.Exists(mixSong))
 				{
-					cbmsItem = new ComboBoxMixSongItem(foo);
+					cbmsItem = new ComboBoxMixSongItem(mixSong);
 					comboMixSongs.Items.Add(cbmsItem);
 				}
-			foo = (string)cfg.GetValue("MixSong3",typeof(string));
-			if(foo != "" && foo != null)
-				if(System.IO.File.Exists(foo))
+			mixSong = (string)cfg.GetValue("MixSong3",typeof(string));
+			if(mixSong != "" && mixSong != null)
+				if(System.IO.File.Exists(mixSong))
 				{
-					cbmsItem = new ComboBoxMixSongItem(foo);
+					cbmsItem = new ComboBoxMixSongItem(mixSong);
 					comboMixSongs.Items.Add(cbmsItem);
 				}
-			foo = (string)cfg.GetValue("MixSong4",typeof(string));
-			if(foo != "" && foo != null)
-				if(System.IO.File.Exists(foo))
+			mixSong = (string)cfg.GetValue("MixSong4",typeof(string));
+			if(mixSong != "" && mixSong != null)
+				if(System.IO.File.Exists(mixSong))
 				{
-					cbmsItem = new ComboBoxMixSongItem(foo);
+					cbmsItem = new ComboBoxMixSongItem(mixSong);
 					comboMixSongs.Items.Add(cbmsItem);
 				}
-			foo = (string)cfg.GetValue("MixSong5",typeof(string));
-			if(foo != "" && foo != null)
-				if(System.IO.File.Exists(foo))
+			mixSong = (string)cfg.GetValue("MixSong5",typeof(string));
+			if(mixSong != "" && mixSong != null)
+				if(System.IO.File.Exists(mixSong))
 				{
-					cbmsItem = new ComboBoxMixSongItem(foo);
+					cbmsItem = new ComboBoxMixSongItem(mixSong);
 					comboMixSongs.Items.Add(cbmsItem);
 				}
 			
@@ -2126,11 +2126,11 @@ namespace BelveTro.SongInfoForm
 			// so removed songs are cleared from the configuration.
 			for(int i=1;i<6;i++)
 			{
-				string foo;
-				foo = "";
+				string mixSong;
+				mixSong = "";
 				if(comboMixSongs.Items.Count > (i))
-					foo = ((ComboBoxMixSongItem)(comboMixSongs.Items[(i)])).GetSongFileName();
-				cfg[name + i.ToString()] = foo;		
+					mixSong = ((ComboBoxMixSongItem)(comboMixSongs.Items[(i)])).GetSongFileName();
+				cfg[name + i.ToString()] = mixSong;		
 			}
 		}
 

@@ -48,8 +48,7 @@ namespace Modules
 				Assembly a = this.GetType().Assembly;
 				a.GetManifestResourceNames();
 
-				object Images = GetAttribute(typeof(ModuleImagesAttribute));
-				ModuleImagesAttribute modImages = Images as ModuleImagesAttribute;
+				ModuleImagesAttribute modImages = GetAttribute(typeof(ModuleImagesAttribute)) as ModuleImagesAttribute;
 				if (modImages != null)
 				{
 					if (modImages.LargeImage != null)
@@ -80,8 +79,7 @@ namespace Modules
 				Assembly a = this.GetType().Assembly;
 				a.GetManifestResourceNames();
 
-				object Images = GetAttribute(typeof(ModuleImagesAttribute));
-				ModuleImagesAttribute modImages = Images as ModuleImagesAttribute;
+				ModuleImagesAttribute modImages = GetAttribute(typeof(ModuleImagesAttribute)) as ModuleImagesAttribute;
 				if (modImages != null)
 				{
 					if (modImages.SmallImage != null)
@@ -104,8 +102,7 @@ namespace Modules
 			{
 				// ModuleManager keys loaded modules by this name, so every loadable module needs
 				// the attribute and a name no other module uses.
-				object mn = GetAttribute(typeof(ModuleNameAttribute));
-				ModuleNameAttribute moduleName = mn as ModuleNameAttribute;
+				ModuleNameAttribute moduleName = GetAttribute(typeof(ModuleNameAttribute)) as ModuleNameAttribute;
 
 				if (moduleName != null)
 				{

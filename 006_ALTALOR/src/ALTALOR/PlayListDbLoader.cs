@@ -81,8 +81,8 @@ namespace ALTALOR
 			}
 			
 
-			OleDbCommand OldDbCommand = new OleDbCommand(CommandText, _Connection);
-			OleDbDataReader reader = OldDbCommand.ExecuteReader();
+			OleDbCommand cmd = new OleDbCommand(CommandText, _Connection);
+			OleDbDataReader reader = cmd.ExecuteReader();
 			try
 			{
 
@@ -139,7 +139,7 @@ namespace ALTALOR
 			{
 				reader.Close();
 
-				OldDbCommand.Dispose();
+				cmd.Dispose();
 			}
 
 			//

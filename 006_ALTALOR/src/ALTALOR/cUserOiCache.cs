@@ -44,8 +44,7 @@ namespace ALTALOR
 		{
 			// The StringBuilder copies give new string instances. The group cache is shared, not
 			// copied.
-			clsCachedUser retVal = null;
-			retVal = new clsCachedUser();
+			clsCachedUser retVal = new clsCachedUser();
 
 			//Kloniranje svojstava
 			string s = new StringBuilder(_login).ToString();
@@ -409,14 +408,13 @@ namespace ALTALOR
 			foreach(string login in users.Keys)
 			{
 				clsCachedUser cachedUser = new clsCachedUser();
-				clsCachedUser cachedUserClone = new clsCachedUser();
 				cachedUser.Load(login, users[login]);
 				//Default user
 				_allUsers[login] = cachedUser;
 				
 				//Klonirati ga u lokalni cache defaulta
 				//
-				cachedUserClone = (clsCachedUser)cachedUser.Clone();
+				clsCachedUser cachedUserClone = (clsCachedUser)cachedUser.Clone();
 				string s = new StringBuilder(login).ToString();
 				_allDefaultUsers[s] = cachedUserClone;
 			}

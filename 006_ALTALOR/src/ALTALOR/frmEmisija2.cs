@@ -720,18 +720,18 @@ namespace ALTALOR
 				return;
 			}
 				
-			int	_Bl = 0;
+			int	sumaPjesama = 0;
 			// zbroji sve zastupljenosti, ovo je za normiranje
 			foreach(ListViewItem aliveItem in lstBlokoviUEmisiji.Items)
 			{
 				if (aliveItem.SubItems[1].Text == "")
 					aliveItem.SubItems[1].Text = "0";
-				(_Bl) += int.Parse(aliveItem.SubItems[1].Text.ToString());
+				sumaPjesama += int.Parse(aliveItem.SubItems[1].Text);
 			}
 
 			// An empty block list is allowed. A non-empty list needs at least one count above
 			// zero, or the share division would divide by zero.
-			if (_Bl == 0 && lstBlokoviUEmisiji.Items.Count > 0)
+			if (sumaPjesama == 0 && lstBlokoviUEmisiji.Items.Count > 0)
 			{
 				MessageBox.Show("Unesite broj pjesama za blokove u emisiji!", "Neispravna definicija emisije", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
@@ -791,9 +791,9 @@ namespace ALTALOR
 						// Each count becomes its share of the total, using integer division that
 						// rounds down. For example, counts 3, 1 and 1 give a total of 5, so the
 						// shares are 60, 20 and 20. Counts 1, 1 and 1 give 33 each, which sums to
-						// 99. _Bl is never zero here when the list has items, because the check
+						// 99. sumaPjesama is never zero here when the list has items, because the check
 						// above returns first.
-						_stavkaEmisije["ZastupljenostBloka"] = int.Parse(aliveItem.SubItems[1].Text)*100/(_Bl);
+						_stavkaEmisije["ZastupljenostBloka"] = int.Parse(aliveItem.SubItems[1].Text)*100/sumaPjesama;
 					}
 						// ako ne postoji => ubaci
 					else
@@ -801,7 +801,7 @@ namespace ALTALOR
 						_stavkaEmisije = _dsEmisija.Tables["Stavka_emisije"].NewRow();
 						_stavkaEmisije["BlokID"] = _BlokID;
 						_stavkaEmisije["EmisijaID"] = _EmisijaID;
-						_stavkaEmisije["ZastupljenostBloka"] = int.Parse(aliveItem.SubItems[1].Text) *100/(_Bl);
+						_stavkaEmisije["ZastupljenostBloka"] = int.Parse(aliveItem.SubItems[1].Text) *100/sumaPjesama;
 
 						_dsEmisija.Tables["Stavka_emisije"].Rows.Add(_stavkaEmisije);
 					}
