@@ -6,7 +6,7 @@ using ALTALOR;
 using BelveTro.UI;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// The list controls of the library: the play-list box (014), the type-to-search of a ListView

@@ -7,7 +7,7 @@ using BelveTro;
 using BelveTro.Common;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// The configuration kept in a key=value file (ConfigManager) and in SQL Server (DbConfig,

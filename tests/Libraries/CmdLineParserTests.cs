@@ -3,7 +3,7 @@ using System.Collections;
 using BelveTro.Common;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// Command-line switches /key=value read into a table of defaults, each by its default's type.

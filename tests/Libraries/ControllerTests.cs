@@ -6,7 +6,7 @@ using BelveTro.Common;
 using BelveTro.Common.UI;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// The controller framework: a controller's commands are its methods marked with

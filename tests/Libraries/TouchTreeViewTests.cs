@@ -7,7 +7,7 @@ using BelveTro.Common;
 using BelveTro.UI;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// The touch-screen tree: a row of nodes with the selected node's children in a column below,

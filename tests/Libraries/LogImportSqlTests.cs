@@ -9,7 +9,7 @@ using LogImporter;
 using sysdata::System.Data.Common;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// The on-air log import in its SQL Server mode: the plays of each channel (Start to the next

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Mono.Data.Sqlite;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// The SQL Server session of the library code (BelveTro.Context), opened once for the test run

@@ -3,7 +3,7 @@ using System.IO;
 using BelveTro.Common;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// The debug log: lines are appended, each with its time, to the file named in LogPath; with

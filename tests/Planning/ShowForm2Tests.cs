@@ -4,7 +4,7 @@ using ALTALOR;
 using Tests.Data;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Planning
 {
 	/// <summary>
 	/// The older show form (frmEmisija2): a stored show opens with its blocks, their shares reduced

@@ -7,7 +7,7 @@ using BelveTro;
 using BelveTro.Common;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// BelveTro.Context, the SQL Server session: the connection named by the configuration file,

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using BelveTro.UI;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// FancyLabel: a label on a background of nine bitmaps, corners, tiled edges and a tiled

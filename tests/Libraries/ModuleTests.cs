@@ -7,7 +7,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Modules;
 using Xunit;
 
-namespace Tests.Library13
+namespace Tests.Libraries
 {
 	/// <summary>
 	/// A plug-in module as a module assembly carries it: its name, the keys a user needs for it,
