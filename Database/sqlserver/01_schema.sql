@@ -1,4 +1,4 @@
--- The SQL Server database of the library code (004 settings, 011 log import), as SQLite: the
+-- The SQL Server database of the library code (BelveTro.Common settings, LogImporter), as SQLite: the
 -- tables its stored procedures work on, and the procedures themselves. The SqlClient stand-in
 -- runs a procedure by executing its Body from PROCEDURES, with the caller's @parameters bound by
 -- name (a parameter the caller does not send is NULL). Make the file with

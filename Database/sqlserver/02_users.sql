@@ -1,4 +1,4 @@
--- The users of the SQL Server side (004 BelveTro.User.User, UserConfig): users, groups (roles),
+-- The users of the SQL Server side (BelveTro.User.User, UserConfig): users, groups (roles),
 -- keys (rights), the keys each group and user holds, and each user's own settings. The same
 -- tables as the user store of the application database (Database/02_users.sql), less what the
 -- SQL Server side does not use. Names and logins compare without case; passwords with case.

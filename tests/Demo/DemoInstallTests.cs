@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Demo
 {
 	/// <summary>
-	/// The demo installer (008): DemoInstall started as an installer host starts it, and its
+	/// The demo installer: DemoInstall started as an installer host starts it, and its
 	/// wizard SetupForm.
 	/// </summary>
 	public class DemoInstallTests

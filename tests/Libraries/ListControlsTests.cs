@@ -9,9 +9,9 @@ using Xunit;
 namespace Tests.Libraries
 {
 	/// <summary>
-	/// The list controls of the library: the play-list box (014), the type-to-search of a ListView
-	/// (006 ListViewSearch), the titled list that tells its owner of a new selection (006 ctlList)
-	/// and the data grid that leaves F3 and Insert to the form (006 MyDataGrid).
+	/// The list controls of the library: the play-list box (PlayListCtrl), the type-to-search of a ListView
+	/// (ListViewSearch), the titled list that tells its owner of a new selection (ctlList)
+	/// and the data grid that leaves F3 and Insert to the form (MyDataGrid).
 	/// </summary>
 	public class ListControlsTests
 	{
