@@ -17,6 +17,20 @@ namespace Tests.Users
 			return user;
 		}
 
+		/// <summary>
+		/// A new user ana (password tajna) in the Administratori group, added to the cache.
+		/// </summary>
+		private static clsCachedUser AddAna(clsCachedUsers users)
+		{
+			clsCachedUser ana = new clsCachedUser();
+			ana.Login = "ana";
+			ana.Name = "Ana";
+			ana.Password = "tajna";
+			ana.MainRole = "Administratori";
+			users.AddUser(ana);
+			return ana;
+		}
+
 		[Fact]
 		public void LogonGivesTheStatusMainChecks()
 		{
@@ -63,12 +77,7 @@ namespace Tests.Users
 			{
 				Context.User = LogOn(db, "admin", "admin");
 				clsCachedUsers users = new clsCachedUsers(new clsCachedGroups());
-				clsCachedUser ana = new clsCachedUser();
-				ana.Login = "ana";
-				ana.Name = "Ana";
-				ana.Password = "tajna";
-				ana.MainRole = "Administratori";
-				users.AddUser(ana);
+				AddAna(users);
 				users.Update();
 
 				clsAuthorization rights = new clsAuthorization(LogOn(db, "ana", "tajna"));
@@ -91,13 +100,7 @@ namespace Tests.Users
 				db.Execute("INSERT INTO GRUPE (Naziv) VALUES ('Glazba')");
 				Context.User = LogOn(db, "admin", "admin");
 				clsCachedUsers users = new clsCachedUsers(new clsCachedGroups());
-				clsCachedUser ana = new clsCachedUser();
-				ana.Login = "ana";
-				ana.Name = "Ana";
-				ana.Password = "tajna";
-				ana.MainRole = "Administratori";
-				users.AddUser(ana);
-				ana.AddAdditionalRole("Glazba");
+				AddAna(users).AddAdditionalRole("Glazba");
 				users.Update();
 
 				users = new clsCachedUsers(new clsCachedGroups());
