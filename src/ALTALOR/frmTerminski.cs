@@ -636,7 +636,9 @@ namespace ALTALOR
 				ResetDatumi();
 				DisableAllDays();
 				EnableFields(false);				
-				buttDodajNovi.Enabled = true;
+				buttDodajNovi.Enabled = BelveTro.FSystem.Context.Authorization.ModifyAllTermPlans ||
+					BelveTro.FSystem.Context.Authorization.ModifyTermplans ||
+					BelveTro.FSystem.Context.Authorization.AddTermplans;
 	
 				clsEmisija emis = null;
 				listPlanovi.Items.Clear();

@@ -46,6 +46,15 @@ namespace Tests.Data
 		}
 
 		/// <summary>
+		/// The logged-on admin is denied the right (KORISNIK_ZABRANE), and the rights are read again.
+		/// </summary>
+		public void Deny(string key)
+		{
+			Execute("INSERT INTO KORISNIK_ZABRANE (UserID, KljucID) SELECT ?, KljucID FROM KLJUCEVI WHERE Naziv = ?", (int)UserID, key);
+			Context.Authorization.InitKeys();
+		}
+
+		/// <summary>
 		/// A category (KATEGORIJA and its value of attribute 9, Kategorije); returns the value's id.
 		/// </summary>
 		public int AddCategory(int id, string name)

@@ -1,5 +1,6 @@
 extern alias sysdata;
 using System;
+using System.Reflection;
 using sysdata::System.Data;
 using System.Windows.Forms;
 using ALTALOR.RecAndScan;
@@ -67,6 +68,31 @@ namespace Tests.Library
 				DataTable folders = data.Select("SELECT DirectoryName FROM DIRECTORIES");
 				Assert.Equal(1, folders.Rows.Count);
 				Assert.Equal("/glazba/stara", folders.Rows[0][0]);
+				form.Close();
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void WithoutTheDirectoryEditRightNeitherDeleteNorDoubleClickChangesAFolder()
+		{
+			using (AppDatabase data = new AppDatabase())
+			{
+				data.AddCategory(1, "Pop");
+				ScanTests.AddFolder(data, 1, data.Music);
+				data.Deny("directory_edit");
+				InsertIntoDatabaseForm form = new InsertIntoDatabaseForm();
+				Gui.Show(form);
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridDirectories");
+				Gui.Pick(grid, 0);
+
+				// Neither asks a question nor opens the folder's editor.
+				Assert.Empty(Gui.Answer("Yes", delegate
+				{
+					typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+					typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+				}).Texts);
+				Assert.Equal(1, data.Scalar("SELECT COUNT(*) FROM DIRECTORIES"));
 				form.Close();
 				form.Dispose();
 			}

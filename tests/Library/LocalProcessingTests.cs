@@ -61,6 +61,30 @@ namespace Tests.Library
 			}
 		}
 
+		[Fact]
+		public void WithoutTheFirerecRightADoubleClickOpensNoEditor()
+		{
+			using (AppDatabase data = new AppDatabase())
+			{
+				SongFiles.WriteSong(Path.Combine(data.Music, "prva.mp3"), "Prva", "Ivo", "Pop");
+				data.Deny("firerec");
+				LocalProccessingForm form = new LocalProccessingForm();
+				Gui.Show(form);
+				MethodInfo onDragDrop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+				onDragDrop.Invoke(form, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { data.Music }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListLocalProccessing");
+				Gui.Pick(grid, 0);
+
+				// An editor that opened would wait for a step that is not there, and fail the run.
+				Gui.Run(delegate
+				{
+					typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+				}, new string[0]);
+				form.Close();
+				form.Dispose();
+			}
+		}
+
 		private static string[] Sorted(string[] paths)
 		{
 			string[] names = new string[paths.Length];

@@ -153,5 +153,22 @@ namespace Tests.Planning
 				Assert.Equal(2, db.Scalar("SELECT COUNT(*) FROM TERMINSKI_PLAN"));
 			}
 		}
+
+		[Fact]
+		public void WithoutTheRightsToAddOrModifyPlansAShowOffersNoNewPlan()
+		{
+			using (AppDatabase db = new AppDatabase())
+			{
+				MakeShows(db);
+				db.Deny("termplan_add");
+				db.Deny("termplan_modify");
+				db.Deny("termplan_modify_any");
+				frmTerminski f = new frmTerminski();
+				Gui.Show(f);
+				Gui.Find<ComboBox>(f, "comboEmisije").SelectedIndex = 0;
+				Assert.False(Gui.Find<Button>(f, "buttDodajNovi").Enabled);
+				f.Dispose();
+			}
+		}
 	}
 }

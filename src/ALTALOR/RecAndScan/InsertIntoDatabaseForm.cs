@@ -350,7 +350,8 @@ namespace ALTALOR.RecAndScan
 
         private void gridDirectories_DoubleClick(object sender, System.EventArgs e)
         {
-            if (_mouseButtonLastClicked != MouseButtonLastClicked.Left)
+            // Without the "directory_edit" key the edit controls are hidden, and so is this way in.
+            if (_mouseButtonLastClicked != MouseButtonLastClicked.Left || !BelveTro.FSystem.Context.Authorization.HasKey("directory_edit"))
                 return;
 
             Edit();
@@ -358,7 +359,7 @@ namespace ALTALOR.RecAndScan
 
         private void gridDirectories_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == System.Windows.Forms.Keys.Delete)
+            if (e.KeyCode == System.Windows.Forms.Keys.Delete && BelveTro.FSystem.Context.Authorization.HasKey("directory_edit"))
                 DeleteFromGrid();
         }
 

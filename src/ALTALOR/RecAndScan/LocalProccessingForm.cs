@@ -466,8 +466,8 @@ namespace ALTALOR.RecAndScan
 		private void gridSongListLocalProccessing_DoubleClick(object sender, System.EventArgs e)
 		{
 			// Double-clicks that follow a press of any button other than the left one are ignored,
-			// so they do not open the editor.
-			if (_mouseButtonLastClicked != MouseButtonLastClicked.Left)
+			// so they do not open the editor; nor do they without the "firerec" key that Uredi needs.
+			if (_mouseButtonLastClicked != MouseButtonLastClicked.Left || !BelveTro.FSystem.Context.Authorization.HasKey("firerec"))
 			{
 				return;
 			}
