@@ -369,6 +369,27 @@ namespace Tests.Songs
 		}
 
 		[Fact]
+		public void ASongSetInThePlayerWindowPlays()
+		{
+			using (AppDatabase d = new AppDatabase())
+			{
+				string file = d.AddSongWithFile(1, "Prva", "Izvodjac", 1, d.AddCategory(1, "Pop"));
+				PlayerForm player = new PlayerForm();
+				Gui.Show(player);
+				player.SetSong(file, "Prva", "Izvodjac");
+				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Gui.Find<Control>(player, "cmdPlay"), new object[] { EventArgs.Empty });
+				// While the song plays, the tracker runs over its length, about 10 s.
+				ProgressBar tracker = Gui.Find<ProgressBar>(player, "tracker");
+				DateTime end = DateTime.Now.AddSeconds(5);
+				while (tracker.Maximum < 9000 && DateTime.Now < end)
+					Application.DoEvents();
+				Assert.InRange(tracker.Maximum, 9000, 11000);
+				player.Close();
+				player.Dispose();
+			}
+		}
+
+		[Fact]
 		public void AReplacedFileIsTheSongsFileFromThenOn()
 		{
 			using (AppDatabase d = new AppDatabase())

@@ -239,6 +239,7 @@ namespace BelveTro.UI
 		public void ToPlayer( string Path, string Title, string Author )
 		{
 			SongFileName.Text = Title + ", " + Author;
+			Player1.SetFile( Path );
 		}
 
 		/// <summary>
