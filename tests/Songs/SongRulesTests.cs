@@ -22,12 +22,15 @@ namespace Tests.Songs
 		{
 			FileNameParser full = new FileNameParser("/glazba/(07) [Best of] Neki Izvodjac - Neka Pjesma #123, 1999.mp3");
 			FileNameParser plain = new FileNameParser("Izvodjac - Pjesma #5, 2001.mp3");
+			FileNameParser track = new FileNameParser("(3) Izvodjac - Pjesma #5, 2001.mp3");
 
 			Assert.Equal(new object[] { 7, "Best of", "Neki Izvodjac", "Neka Pjesma", "123", 1999 },
 				new object[] { full.TrackNo, full.Album, full.Artist, full.Title, full.ID, full.Year });
 			// Without a track number, the artist keeps its first letter.
 			Assert.Equal(new object[] { 0, "", "Izvodjac", "Pjesma", "5", 2001 },
 				new object[] { plain.TrackNo, plain.Album, plain.Artist, plain.Title, plain.ID, plain.Year });
+			// Without an album, the artist starts after the track.
+			Assert.Equal(new object[] { 3, "Izvodjac" }, new object[] { track.TrackNo, track.Artist });
 		}
 
 		private static AttribSearch SearchPanel(AppDatabase d)

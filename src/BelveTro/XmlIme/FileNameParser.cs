@@ -66,6 +66,7 @@ namespace BelveTro.XmlIme
                     strTemp = strTemp.Remove(0, 1); // izbacim (
                 strTrackNo = strTemp.Substring(0, strTemp.IndexOf(')')).Trim();
                 iTrackNo = Convert.ToInt32(strTrackNo);
+                strTemp = strTemp.Remove(0, strTemp.IndexOf(')') + 1); // izbacim track
             }
             catch
             {
