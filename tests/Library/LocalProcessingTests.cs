@@ -28,8 +28,7 @@ namespace Tests.Library
 				LocalProccessingForm form = new LocalProccessingForm();
 				Gui.Show(form);
 				// The folder is dropped on the window; its subfolders are read too.
-				MethodInfo onDragDrop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
-				onDragDrop.Invoke(form, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { data.Music }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+				DropFolder(form, data.Music);
 				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListLocalProccessing");
 				Assert.Equal(2, grid.Rows.Count);
 				int processed = ScanTests.RowOf(grid, "prva.mp3").Index;
@@ -70,8 +69,7 @@ namespace Tests.Library
 				data.Deny("firerec");
 				LocalProccessingForm form = new LocalProccessingForm();
 				Gui.Show(form);
-				MethodInfo onDragDrop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
-				onDragDrop.Invoke(form, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { data.Music }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+				DropFolder(form, data.Music);
 				UltraGrid grid = Gui.Find<UltraGrid>(form, "gridSongListLocalProccessing");
 				Gui.Pick(grid, 0);
 
@@ -83,6 +81,12 @@ namespace Tests.Library
 				form.Close();
 				form.Dispose();
 			}
+		}
+
+		private static void DropFolder(LocalProccessingForm form, string folder)
+		{
+			MethodInfo onDragDrop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+			onDragDrop.Invoke(form, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { folder }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
 		}
 
 		private static string[] Sorted(string[] paths)
